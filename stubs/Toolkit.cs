@@ -1,0 +1,1 @@
+namespace ComponentFactory.Krypton.Toolkit { }
