@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using ICSharpCode.SharpZipLib.Core;
 
 /// <summary>
 /// Header layout for a printed table: a list of rows, each holding columns with their own width and

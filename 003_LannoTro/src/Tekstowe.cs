@@ -1,8 +1,6 @@
-using BraroRa.Controls;
 using System;
 using System.Text;
 using System.Windows.Forms;
-using System.Windows;
 
 public class Tekstowe
 {

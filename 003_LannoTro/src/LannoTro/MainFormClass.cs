@@ -2,21 +2,10 @@ namespace LannoTro
 {
     using ComponentFactory.Krypton.Ribbon;
     using ComponentFactory.Krypton.Toolkit;
-    using KsonBL;
-    using KsonBLcs;
-    using KsonBLcs.Data;
-    using KsonBLcs.Email;
-    using KsonBLcs.Funkcje;
-    using KsonBLcs.ksoap;
-    using KsonBLcs.ksoap.test;
-    using KsonBLcs.PlikiSonela;
-    using KsonBLcs.reg;
-    using KsonBLcs.Report;
     using LannoTro.DastawcyDanych.Protocol;
     using LannoTro.KontrolkiGlowne;
     using LannoTro.KontrolkiGlowne.badania;
     using LannoTro.KontrolkiGlowne.importDanych;
-    using LannoTro.KontrolkiGlowne.Properties;
     using LannoTro.KontrolkiGlowne.zalaczniki;
     using LannoTro.Pomocnicze;
     using LannoTro.Wydruk;

@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using LannoTro.DastawcyDanych.BazaDanych.PunktyPomiarowe;
 using LannoTro.DastawcyDanych.Protocol;
 using LannoTro.DastawcyDanych.Protocol.Table;
+using LannoTro.KontrolkiGlowne.badania.tabele;
 
 namespace LannoTro
 {

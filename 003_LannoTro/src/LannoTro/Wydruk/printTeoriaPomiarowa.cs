@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Drawing.Printing;
-using KRookoo;
 using System.Windows.Forms;
 using LannoTro.DastawcyDanych.Protocol;
 using LannoTro.Wydruki;

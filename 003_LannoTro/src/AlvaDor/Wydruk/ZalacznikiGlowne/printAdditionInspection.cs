@@ -1,4 +1,3 @@
-using KRookoo;
 using KRookoo.Wydruki;
 using LannoTro.DastawcyDanych.Protocol;
 using LannoTro.Wydruki;

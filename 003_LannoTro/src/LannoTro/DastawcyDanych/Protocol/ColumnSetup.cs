@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 
-using LannoTro.DastawcyDanych.ObslugaZdarzen;
 
 namespace LannoTro.DastawcyDanych.Protocol {
 

@@ -1,4 +1,3 @@
-using Importer;
 using LannoTro.DastawcyDanych.Protocol;
 using System;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
 using ComponentFactory.Krypton.Toolkit;
 using LannoTro.DastawcyDanych.Protocol;
-using LannoTro.klasy;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,10 +1,7 @@
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
 using AlvaDor.KontrolkiGlowne.definitinControl;
-using LannoTro.DastawcyDanych.database;
-using LannoTro.DastawcyDanych.MobileDevicesDatabase;
 using LannoTro.DastawcyDanych.Protocol;
-using LannoTro.DB.proxy;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,4 +1,3 @@
-using KRookoo.Drawing;
 using KRookoo.Wydruki;
 using LannoTro.DastawcyDanych.Protocol;
 using System.Drawing;

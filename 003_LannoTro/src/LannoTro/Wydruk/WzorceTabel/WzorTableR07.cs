@@ -1,5 +1,4 @@
 using LannoTro.DastawcyDanych.Protocol;
-using KRookoo.Drawing;
 using KRookoo.Wydruki;
 
 namespace LannoTro.Wydruk.WzorceTabel

@@ -1,5 +1,4 @@
 using System;
-using KRookoo.Drawing;
 using KRookoo.Wydruki;
 using LannoTro.DastawcyDanych.Protocol;
 

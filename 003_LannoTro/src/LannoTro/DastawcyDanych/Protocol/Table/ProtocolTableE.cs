@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data;	//=>DataTable
 using System.Threading;	//=>Task
 using System.Diagnostics;	//=>Stopwatch
-using LannoTro.WymaganiaInterfejsu;
 // ReadString -> Program.interfaceLang.ReadString
 // ReadString -> UWI.GetInterfaceText.ReadString StringInsert MessageBox
 // Program.userProgramSetting-> Program.bazaDanych.userProgramSetting

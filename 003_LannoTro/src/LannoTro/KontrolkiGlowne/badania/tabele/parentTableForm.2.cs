@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Text;
 using ComponentFactory.Krypton.Toolkit;
 using Reader5;
-using KRookoo.Controls;
 using System.Windows.Forms;
 using System.Linq;
 using LannoTro.DastawcyDanych.Protocol.Table;

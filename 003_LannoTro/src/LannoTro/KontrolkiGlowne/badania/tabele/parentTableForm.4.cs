@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using KRookoo.Controls.MessageBoxEx;
 using System.Linq;
-using LannoTro.SupportController;
 
 
 namespace LannoTro.KontrolkiGlowne.badania.tabele

@@ -1,16 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using LannoTro.Komponenty;
-using LannoTro.DataGridViewPE.Standard;
-using LannoTro.DastawcyDanych.sql;
-using LannoTro.DastawcyDanych.mostValue;
 using LannoTro.DastawcyDanych;
-using LannoTro.Formularze;
-using LannoTro.DataGridViewPE;
-using LannoTro.DataGridViewPE.Standard.ComboColumns;
-using AutomaticsImports.Komponenty;
-using AutomaticsImports;
 using LannoTro.DastawcyDanych.Protocol;
 using System.Data;
 
@@ -450,6 +441,10 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
 
         #endregion
 
+        /// <summary>
+        /// Payload stored on the clipboard: the protocol type of the source table, the selection
+        /// mode it was copied in, and the copied rows.
+        /// </summary>
         [Serializable]
         class ClibboardData
         {

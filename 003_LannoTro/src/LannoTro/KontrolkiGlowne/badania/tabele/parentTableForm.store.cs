@@ -6,23 +6,11 @@ using ComponentFactory.Krypton.Toolkit;
 using System.Collections.Generic;
 using LannoTro.DastawcyDanych.Protocol.Table;
 using LannoTro.DastawcyDanych.Protocol;
-using LannoTro.DastawcyDanych.Protocol.Badania;
 
 namespace LannoTro.KontrolkiGlowne.badania.tabele
 {
     partial class parentTableForm
     {
-        /// <summary>
-        /// Payload stored on the clipboard: the protocol type of the source table, the selection
-        /// mode it was copied in, and the copied rows.
-        /// </summary>
-        private class ClibboardData
-        {
-            public string typProtokolu;
-            public DataGridViewSelectionMode sposobZaznaczenia;
-            public DataTable tabela;
-        }
-
         /// <summary>
         /// Builds the clipboard payload from the current selection. Full-row mode copies whole rows
         /// with column metadata marked selected; cell mode copies only the chosen cells per row,

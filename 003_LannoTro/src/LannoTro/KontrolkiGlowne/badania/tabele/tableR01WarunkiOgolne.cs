@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using LannoTro.DastawcyDanych.Protocol;
-using KontrolkiGlowne.controls;
 using LannoTro.DastawcyDanych.BazaDanych.UniwersalData;
 
 namespace LannoTro.KontrolkiGlowne.badania.tabele

@@ -2,8 +2,6 @@ using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
 using LannoTro.DastawcyDanych.BazaDanych.UniwersalData;
 using LannoTro.DastawcyDanych.Protocol;
-using LannoTro.FormatkiGlowne.badania;
-using LannoTro.KontrolkiGlowne.subcontrol;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

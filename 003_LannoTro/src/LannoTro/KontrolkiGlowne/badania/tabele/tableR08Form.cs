@@ -3,15 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Reader5;
 using LannoTro.DastawcyDanych.Protocol;
-using LannoTro.DastawcyDanych.ListaZadan;
-using ICSharpCode.SharpZipLib.Zip;
 using LannoTro.DastawcyDanych.Protocol.Table;
 using System.Data;
 using System.Drawing;
-using LannoTro.DastawcyDanych.PomiaryMierzone;
-using LannoTro.DastawcyDanych.Integracja.Ognivo;
-using KRookoo.Wyrazenia;
-using LannoTro.DastawcyDanych.BazaDanych.TreeManager;
 
 namespace LannoTro.KontrolkiGlowne.badania.tabele
 {

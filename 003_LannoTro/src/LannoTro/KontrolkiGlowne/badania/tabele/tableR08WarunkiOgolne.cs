@@ -5,11 +5,7 @@ using LannoTro.DastawcyDanych.Protocol;
 using LannoTro.DastawcyDanych;
 using LannoTro.DastawcyDanych.BazaDanych.UniwersalData;
 using LannoTro.DastawcyDanych.Protocol.Table;
-using LannoTro.DastawcyDanych.Protocol.Localization;
 using LannoTro.DastawcyDanych.BazaDanych.PunktyPomiarowe;
-using LannoTro.DastawcyDanych.Protocol.Programs.Erka;
-using LannoTro.DastawcyDanych.Protocol.Programs.Base;
-using LannoTro.DastawcyDanych.Protocol.Programs;
 
 
 namespace LannoTro.KontrolkiGlowne.badania.tabele
