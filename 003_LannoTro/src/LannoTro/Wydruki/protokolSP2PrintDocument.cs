@@ -5,7 +5,7 @@ using System.Drawing.Printing;
 using KRookoo.Wydruki;
 using LannoTro.Wydruk;
 
-using DrzewoSpisuTresci = LannoTro.Wydruk.PrintSpisTresci.DrzewoSpisuTresci;
+using static LannoTro.Wydruk.PrintSpisTresci;
 using AlvaDor.Wydruk.ZalacznikiGlowne;
 
 using SP2ParametryDrukuClass = LannoTro.Wydruki.SP2ParametryDrukuClass;

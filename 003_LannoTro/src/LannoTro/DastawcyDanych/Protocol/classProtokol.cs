@@ -631,6 +631,11 @@ namespace LannoTro.DastawcyDanych.Protocol
             return WykonajPolecenie(cmd, transacrionLabel, out zbedny);
         }
 
+        internal bool WykonajPolecenie(System.Data.SQLite.SQLiteCommand cmd)
+        {
+            return WykonajPolecenie(cmd, null);
+        }
+
         internal object ExecuteScalar(System.Data.SQLite.SQLiteCommand cmd)
         {
             return ExecuteScalar(cmd, false);

@@ -1,0 +1,1124 @@
+// Declarations of classes that the first commit uses and does not hold. Each stands here with just
+// the members its callers use, every body throwing NotImplementedException, until the issue that
+// writes it for real moves it into its own file.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using LannoTro.DastawcyDanych.Protocol;
+using LannoTro.DastawcyDanych.Protocol.Table;
+
+static class defaultSetting
+{
+    public enum Directory { AllUser }
+    public static string fileLocalisation(Directory d) { throw new NotImplementedException(); }
+}
+
+enum EnumUnit { NaN }
+
+enum EnumPrefix { NaN }
+
+static class KrookooUnit
+{
+    internal static decimal ConvertFromTo(decimal value, EnumPrefix from, EnumPrefix to) { throw new NotImplementedException(); }
+    internal static string ConvertFromTo(decimal value, EnumPrefix from, EnumPrefix to, string round) { throw new NotImplementedException(); }
+    internal static bool ParseToDefaultUnit(string text, out decimal value) { throw new NotImplementedException(); }
+    internal static string ConvertString(string valueWithUnit, EnumPrefix prefix, string round, string text) { throw new NotImplementedException(); }
+    internal static EnumUnit ParseUnit(string text) { throw new NotImplementedException(); }
+    internal static EnumPrefix ParsePrefix(string text) { throw new NotImplementedException(); }
+}
+
+namespace SQLiteUnpassword
+{
+    static class SQLiteUnpassword
+    {
+        internal static void Unpassword(string dbFile, string exeDirectory) { throw new NotImplementedException(); }
+    }
+}
+
+namespace LannoTro.DastawcyDanych
+{
+    class adminDefaultSettingClass
+    {
+        public adminDefaultSettingClass(defaultSetting.Directory directory) { throw new NotImplementedException(); }
+        public void Dispose() { throw new NotImplementedException(); }
+        internal string ReadStringExactValue(string table, string column, string key, string defaultValue) { throw new NotImplementedException(); }
+        internal string ReadSubSectionStringExactValue(string section, string subSection, string name, string key, string defaultValue) { throw new NotImplementedException(); }
+    }
+
+    class classPowiazania
+    {
+        internal Dictionary<string, string> ReadSubSectionNameAndValue(string section, string subSection, string key) { throw new NotImplementedException(); }
+    }
+
+    class bazaDanychClass
+    {
+        internal int errorCode;
+        internal BazaDanych.UniwersalData.userProgramSettingClass userProgramSetting;
+        internal adminDefaultSettingClass defaultSetting;
+        internal BazaDanych.defaultSettingSQLite defaultProtocolSetting;
+        internal classPowiazania powiazania;
+        internal BazaDanych.bazaFuses Bezpieczniki;
+        internal BazaDanych.PunktyPomiarowe.classPunktyPomiarowe PunktyPomiarowe;
+        internal Reader5.ReaderForm oknoDanych;
+        internal ClassDaneZTelbetorSchematic.frmDaneZTelbetorSchematic oknoDanychSS;
+        internal BazaDanych.UniwersalData.classUniwersalDataBase Zasoby;
+
+        public bazaDanychClass() { throw new NotImplementedException(); }
+        internal void LoadDataNoLang() { throw new NotImplementedException(); }
+        internal void LoadDataForLang(string lang) { throw new NotImplementedException(); }
+        internal void ListaOstatnioOtwartychPlikowDodajNowy(string file) { throw new NotImplementedException(); }
+        internal void WczytajKolumny(ref DataGridView grid, string section, string formName) { throw new NotImplementedException(); }
+        internal void WczytajKolumny(ref KryptonDataGridView grid, string section, string formName) { throw new NotImplementedException(); }
+        public void Dispose() { throw new NotImplementedException(); }
+    }
+}
+
+namespace LannoTro.DastawcyDanych.BazaDanych
+{
+    enum FuseType { Przetezeniowy, RCD }
+
+    class bazaFuses
+    {
+        internal decimal GetIa(string characteristic, decimal In, string timeMs) { throw new NotImplementedException(); }
+        internal Fuse Fuse_SelectFuse(Fuse current, object owner, Rectangle screenRectangle, bool rcd, bool overcurrent) { throw new NotImplementedException(); }
+        internal bool checkFuseExist(string name, string characteristic, FuseType typ) { throw new NotImplementedException(); }
+        internal void AddFuse(string name, FuseType typ, List<string> values) { throw new NotImplementedException(); }
+    }
+
+    class defaultSettingSQLite
+    {
+        internal static string polecenieStruktury { get { throw new NotImplementedException(); } }
+        internal static string tableName { get { throw new NotImplementedException(); } }
+        internal int VersionSettin { get { throw new NotImplementedException(); } }
+        internal DataTable GetAllDefaultSetting() { throw new NotImplementedException(); }
+        internal DataTable GetDefaultSettingForTable(TableAndElements table) { throw new NotImplementedException(); }
+        internal string GetValue(string key, string defaultValue) { throw new NotImplementedException(); }
+    }
+}
+
+namespace LannoTro.DastawcyDanych.BazaDanych.PunktyPomiarowe
+{
+    class classPunktyPomiarowe
+    {
+        internal enum enumFiltryPunktowPomirowych { All, Obwody, PunktyOdbiorcze }
+
+        internal class CallbackPunktyPomiarowe
+        {
+            internal int metodSelect;
+            internal string punktName;
+            internal int numericStart;
+            internal string groupName;
+            internal List<string> groupElements;
+            internal int count;
+            internal bool addAsNewRow;
+            internal bool fillOnlyEmpty;
+            internal bool createStandardRow;
+        }
+
+        internal CallbackPunktyPomiarowe PunktyPomiarowe_ShowSelectPunkty(enumFiltryPunktowPomirowych filter, string currentText, Action<int, bool> animation, Rectangle screenRectangle, bool showStandardRows) { throw new NotImplementedException(); }
+    }
+}
+
+namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
+{
+    class userProgramSettingClass
+    {
+        internal enum settingElement
+        {
+            NumberProtocolMask, NumberPrzedrostekProtocol, NumberNextProtocol, compatibleWithMPI530, UseUserPrintStyle,
+            mainForm_PastOnlyIfEmpty, lastPDFSaveDirectory, zakonczenie_default,
+            FazaGeneratorValue, FazaGeneratorValueUnit, FazaGeneratorDelta, FazaGeneratorDeltaUnit,
+            FazaGeneratorFillName, FazaGeneratorAddAsNewRow, FazaGeneratorAddCount, FazaGeneratorAddOnEnd
+        }
+
+        internal enum ConstansValue { Ra, Kp, ta, Un, Uiso }
+
+        internal class autoFingerSetting
+        {
+            internal bool enable;
+            internal bool goToOnlyEmpty;
+            internal bool autoEdit;
+        }
+
+        internal autoFingerSetting autoFinger;
+
+        internal string interfaceLang { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+        internal string lastOpenDirectory { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+        internal bool CompatibleWithMPI530 { get { throw new NotImplementedException(); } }
+        internal bool StatystykiProtocolAutoObiectList { get { throw new NotImplementedException(); } }
+        internal bool StatystykiProtocolTreeObiectList { get { throw new NotImplementedException(); } }
+        internal bool StatystykiProtocolTitleRowObiectList { get { throw new NotImplementedException(); } }
+
+        internal string GetValue(settingElement element, string defaultValue) { throw new NotImplementedException(); }
+        internal int GetValue(settingElement element, int defaultValue) { throw new NotImplementedException(); }
+        internal bool GetValue(settingElement element, bool defaultValue) { throw new NotImplementedException(); }
+        internal string GetValue(string key, string defaultValue) { throw new NotImplementedException(); }
+        internal void SetValue(settingElement element, string value) { throw new NotImplementedException(); }
+        internal void SetValue(settingElement element, int value) { throw new NotImplementedException(); }
+        internal void SetValue(settingElement element, bool value) { throw new NotImplementedException(); }
+        internal void SetValue(settingElement element, decimal value) { throw new NotImplementedException(); }
+        internal void SetValue(string key, string value) { throw new NotImplementedException(); }
+        internal bool GetBoolValue(string key, bool defaultValue) { throw new NotImplementedException(); }
+        internal int GetIntValue(string key, int defaultValue) { throw new NotImplementedException(); }
+        internal void TransactionStart() { throw new NotImplementedException(); }
+        internal void TransactionStop() { throw new NotImplementedException(); }
+        internal decimal GetConstansValue(TableAndElements table, ConstansValue constans, decimal defaultValue) { throw new NotImplementedException(); }
+        internal void SetConstansValue(TableAndElements table, ConstansValue constans, decimal value) { throw new NotImplementedException(); }
+    }
+
+    class frmDodajMiernik : KryptonForm
+    {
+        internal string ID;
+        internal string MeterName;
+        internal string Typ;
+        internal string SN;
+        internal string MaxValue;
+        internal string Precision;
+        internal DateTime CalibrationDate;
+        internal DateTime NextCalibrationDate;
+        internal string CalibrationNumber;
+        internal string CalibrationLabolatory;
+        internal byte[] swiadectwo;
+        internal bool trybEdit;
+
+        internal void SetButton(string okText, Image okImage, string title) { throw new NotImplementedException(); }
+    }
+
+    class frmPomiarowcy
+    {
+        internal static bool WybierzPomiarowca(ref string name, ref string certificat, ref string power, ref string powerNumber, ref string cyclicalChangeFunction, ref byte[] slownaMatryca, ref byte[] matrycaPodpisu) { throw new NotImplementedException(); }
+    }
+
+    class frmDodajPomiarowca : KryptonForm
+    {
+        internal string ID;
+        internal string imie;
+        internal string nazwisko;
+        internal string nrUprawnien;
+        internal string adres;
+        internal string stanowisko;
+        internal DateTime dataWaznosciUprawnien;
+        internal byte[] podpis;
+        internal byte[] skanUprawnien;
+        internal bool trybEdit;
+        internal ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton ribbonButtonOK;
+
+        internal void SetButton(string okText, Image okImage, string title) { throw new NotImplementedException(); }
+    }
+}
+
+namespace LannoTro.DastawcyDanych.ClassDaneZTelbetorSchematic
+{
+    class EventArgDaneZSS
+    {
+        internal enum EnumValueType { Symbol, Punkt, Value }
+
+        internal List<Dictionary<EnumValueType, string>> dane;
+        internal string valueToColumn;
+    }
+
+    class frmDaneZTelbetorSchematic
+    {
+        internal Func<bool> funckcja_CzyMoznaWyslacDane;
+        internal Action<EventArgDaneZSS> funckja_DodajPomiarClick;
+        internal Action<EventArgDaneZSS> funckja_WstawPomiarClick;
+        internal Action<EventArgDaneZSS> funckja_NadpiszPomiarClick;
+        internal Action<EventArgDaneZSS> funckja_KopiujKomorkeClick;
+        internal DataTable kolumnyDoceloweDlaValue;
+    }
+}
+
+namespace LannoTro.DastawcyDanych.Protocol
+{
+    enum TableAndElements
+    {
+        NoTableTyp, DEFINITION, TableR01, TableR03, TableR04A_STD15, TableR04A_STD20, TableR05, TableR07, TableR08, TableR12,
+        TableMierniki, TablePlan, ZalacznikA, ZalacznikB, ZalacznikC, ZalacznikE
+    }
+
+    enum ZalcznikiType { Empty, Inspection, BasicData, Zakonczenie, TablePlan, Mierniki }
+
+    class ProtocolClassTree
+    {
+        internal class TreeObject
+        {
+            internal int TREk_1_ID;
+            internal string name;
+            internal string description;
+            internal string nextDataTest;
+        }
+
+        internal delegate void TreeChangeCurrentEventHandler(TreeObject currentObject);
+        internal event TreeChangeCurrentEventHandler ChangeCurrentTREk_1_ID;
+
+        internal ProtocolClassTree(classProtokol owner, bool createDefaultTreeStructure) { throw new NotImplementedException(); }
+
+        internal string CurrentTREk_1_ID { set { throw new NotImplementedException(); } }
+
+        internal bool UpdateStructure(int fromVersion) { throw new NotImplementedException(); }
+        internal TreeNode[] GetNodsChildFor(int parentID) { throw new NotImplementedException(); }
+        internal int GetElementsCount() { throw new NotImplementedException(); }
+        internal bool AnyElementsHasIndywidualDataNextTest() { throw new NotImplementedException(); }
+        internal string GetFullStringPathTo(long TREk_1_ID) { throw new NotImplementedException(); }
+    }
+
+    class ProtocolClassTableAndElements
+    {
+        internal class moveSegment
+        {
+            internal long idSasiada;
+            internal ProtocolTableBase.rowType typSasiada;
+            internal int testRowCount;
+            internal void AddMovedIDList(long id) { throw new NotImplementedException(); }
+        }
+
+        internal class paraIdTypWiersza
+        {
+            internal long id;
+            internal long index;
+            internal int rowIndex;
+            internal ProtocolTableBase.rowType typ;
+
+            internal paraIdTypWiersza() { throw new NotImplementedException(); }
+            internal paraIdTypWiersza(int rowIndex, long id, long index, ProtocolTableBase.rowType typ) { throw new NotImplementedException(); }
+        }
+
+        internal ProtocolClassTableAndElements(classProtokol owner) { throw new NotImplementedException(); }
+
+        internal static TableAndElements[] GetOnlyTable() { throw new NotImplementedException(); }
+        internal TableAndElements[] TableList() { throw new NotImplementedException(); }
+        internal bool TableExists(TableAndElements table) { throw new NotImplementedException(); }
+        internal bool CreateTable(string createCommand) { throw new NotImplementedException(); }
+        internal bool UpdateStructure(int fromVersion) { throw new NotImplementedException(); }
+        internal long CheckCountDataInTableForTRE_ID(TableAndElements table, long TREk_1_ID) { throw new NotImplementedException(); }
+        internal DataTable LoadFullTableForSendStrucutre(TableAndElements table, long TREk_1_ID) { throw new NotImplementedException(); }
+        internal DataTable LoadFullTable(TableAndElements table, long TREk_1_ID) { throw new NotImplementedException(); }
+        internal string LoadData(TableAndElements table, long TREk_1_ID, string name) { throw new NotImplementedException(); }
+        internal string LoadData(TableAndElements table, long TREk_1_ID, string name, string defaultValue) { throw new NotImplementedException(); }
+        internal void SaveData(TableAndElements table, long TREk_1_ID, string name, string value) { throw new NotImplementedException(); }
+        internal string TableAndObjectElements_Title(TableAndElements table) { throw new NotImplementedException(); }
+        internal List<ColumnSetup> LoadColumnsOptions(TableAndElements table) { throw new NotImplementedException(); }
+        internal string GetValueForComboBoxColumn(string source, string value) { throw new NotImplementedException(); }
+        internal DataTable GetUwagiFromTestRow(List<TableAndElements> tables) { throw new NotImplementedException(); }
+    }
+
+    class ProtocolZasoby
+    {
+        internal enum typSwiadectwa { uprawnieniaPomiarowca }
+
+        internal ProtocolZasoby(classProtokol owner) { throw new NotImplementedException(); }
+
+        internal bool Update(int fromVersion) { throw new NotImplementedException(); }
+        internal void SwiadectwoDelete(typSwiadectwa typ, long ownerID, string undoLabel) { throw new NotImplementedException(); }
+        internal void SwiadectwoAdd(typSwiadectwa typ, byte[] scan, long ownerID, string label, bool flag, string undoLabel) { throw new NotImplementedException(); }
+        internal bool HasTeoriaPomiarowaFor(TableAndElements table) { throw new NotImplementedException(); }
+        internal string TeoriaPomiarowaExtract(TableAndElements table, string path) { throw new NotImplementedException(); }
+        internal int ZalacznikiCount(long TREk_1_ID) { throw new NotImplementedException(); }
+    }
+
+    class UndoEngine
+    {
+        internal delegate void ChangeUndoListDelegate(int itemsCount);
+        internal event ChangeUndoListDelegate ChangeUndoList;
+
+        internal UndoEngine(SQLiteConnection connection) { throw new NotImplementedException(); }
+
+        internal void CreateNewUndoPoint(string label) { throw new NotImplementedException(); }
+        internal bool CompareLastUndoText(string label) { throw new NotImplementedException(); }
+        internal List<string> GetUndoList() { throw new NotImplementedException(); }
+        internal bool Undo(int key) { throw new NotImplementedException(); }
+        internal bool UndoLast() { throw new NotImplementedException(); }
+        internal bool CommitAll() { throw new NotImplementedException(); }
+        internal void Close(bool commit) { throw new NotImplementedException(); }
+    }
+}
+
+namespace LannoTro.DastawcyDanych.Protocol.Table
+{
+    enum DataRowType { danePomiaru, nazwaSkladnika, statystyki, danePomiaruStatystyki }
+
+    enum StatisticInfoType { evaluateOK, evaluateNOK, danePomiaruOcenaNotSet, danePomiaruUwagi, danePomiaruNrObiektow, danePomiaru1, danePomiaru3 }
+
+    abstract class ProtocolTableBase
+    {
+        internal enum rowType : long { DataRow, TitleRow, serie }
+
+        protected SpecificColumnNameClass specyficzneKolumny;
+        protected List<string> groupFuseField;
+        internal Dictionary<string, ColumnSetup> columnOptions;
+
+        protected ProtocolTableBase() { throw new NotImplementedException(); }
+        protected ProtocolTableBase(long TREk_1_ID) { throw new NotImplementedException(); }
+
+        internal TableAndElements TypProtokolu { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+        internal SpecificColumnNameClass SpecyficzneKolumny { get { throw new NotImplementedException(); } }
+        internal long TREk_1_ID { get { throw new NotImplementedException(); } }
+        internal string ProtocolTitle { get { throw new NotImplementedException(); } }
+        internal int RowCount { get { throw new NotImplementedException(); } }
+        internal List<string> grupyFuse { get { throw new NotImplementedException(); } }
+
+        protected virtual string createString() { throw new NotImplementedException(); }
+        protected bool TRECreateTable() { throw new NotImplementedException(); }
+        protected virtual string GetLastSybol() { throw new NotImplementedException(); }
+        protected virtual string GetSybolForElement(int rowIndex) { throw new NotImplementedException(); }
+        protected virtual void SetGroupField() { throw new NotImplementedException(); }
+        protected bool CanCalculateRow(int rowIndex, Dictionary<string, object> dane) { throw new NotImplementedException(); }
+        protected bool CanCalculateEvaluate(int rowIndex, Dictionary<string, object> dane) { throw new NotImplementedException(); }
+        internal virtual void CalculateField(int rowIndex, Dictionary<string, object> dane) { throw new NotImplementedException(); }
+
+        internal virtual void InsertFuseIntoField(string columnName, BazaDanych.Fuse bezpiecznik, int rowIndex) { throw new NotImplementedException(); }
+        internal virtual bool InsertFuseIntoField(string columnName, BazaDanych.Fuse bezpiecznik, Dictionary<string, object> dane) { throw new NotImplementedException(); }
+        internal virtual BazaDanych.Fuse GetFuseFromGroup(string columnName, int rowIndex, decimal newTa) { throw new NotImplementedException(); }
+        internal BazaDanych.Fuse GetFuseFromGroup(string columnName, int rowIndex) { throw new NotImplementedException(); }
+        internal int GetFuseGroupNumber(string columnName) { throw new NotImplementedException(); }
+        internal decimal GetTaForFuseGroup(ColumnSetup column, int rowIndex) { throw new NotImplementedException(); }
+
+        internal object ValueNeed(int rowIndex, string columnName) { throw new NotImplementedException(); }
+        internal void ValuePush(int rowIndex, string columnName, object value, string undoLabel) { throw new NotImplementedException(); }
+        internal rowType GetRowType(int rowIndex) { throw new NotImplementedException(); }
+        internal int ReLoadRow() { throw new NotImplementedException(); }
+
+        internal List<Dictionary<string, object>> GenerateDefaultDataToNewRowOnEnd(int count, Dictionary<string, object> defaultValues) { throw new NotImplementedException(); }
+        internal List<Dictionary<string, object>> GenerateDefaultDataToNewDataRowBefore(int rowIndex, int count) { throw new NotImplementedException(); }
+        internal List<Dictionary<string, object>> GenerateDefaultDataToNewDataRowBefore(int rowIndex, int count, Dictionary<string, object> defaultValues) { throw new NotImplementedException(); }
+        internal Dictionary<string, object> DictionaryForTitleRowOnEnd(Dictionary<string, object> values) { throw new NotImplementedException(); }
+        internal Dictionary<string, object> DictionaryForTitleRowOnBefore(int rowIndex, Dictionary<string, object> values) { throw new NotImplementedException(); }
+
+        internal void InsertDataRow(List<string> notEdit, Dictionary<string, object> dane, string undoLabel) { throw new NotImplementedException(); }
+        internal void InsertDataRow(List<string> notEdit, List<Dictionary<string, object>> dane, string undoLabel) { throw new NotImplementedException(); }
+        internal void InsertDataRowAsCopy(List<string> notEdit, List<Dictionary<string, object>> dane, string undoLabel) { throw new NotImplementedException(); }
+        internal void AddDataRowToEnd(Dictionary<string, object> dane, string undoLabel) { throw new NotImplementedException(); }
+        internal void AddDataRowToEnd(List<Dictionary<string, object>> dane, string undoLabel) { throw new NotImplementedException(); }
+        internal void AddDataRowToEndAsCopy(List<Dictionary<string, object>> dane, string undoLabel) { throw new NotImplementedException(); }
+
+        internal void UpdateDataRow(int rowIndex, Dictionary<string, object> dane, bool fillOnlyEmpty, List<string> notEdit, string undoLabel) { throw new NotImplementedException(); }
+        internal void UpdateDataRow(int rowIndex, List<Dictionary<string, object>> dane, bool fillOnlyEmpty, List<string> notEdit, string undoLabel) { throw new NotImplementedException(); }
+        internal int UpdateDataRow(int rowIndex, List<Dictionary<string, object>> dane, int count, bool fillOnlyEmpty, List<string> notEdit, string undoLabel) { throw new NotImplementedException(); }
+        internal void UpdateDataRow(int rowIndex, List<Dictionary<string, object>> dane, bool fillOnlyEmpty, string undoLabel) { throw new NotImplementedException(); }
+        internal void UpdateTitleRow(int rowIndex, Dictionary<string, object> dane, bool changeGroupParameters, string section) { throw new NotImplementedException(); }
+
+        internal void DeleteRows(List<ProtocolClassTableAndElements.paraIdTypWiersza> rows, object options, string undoLabel) { throw new NotImplementedException(); }
+        internal bool MoveRows(bool up, List<ProtocolClassTableAndElements.moveSegment> segments, string undoLabel) { throw new NotImplementedException(); }
+        internal string TryGenerateNextSymbol(string symbol) { throw new NotImplementedException(); }
+        internal void GetWorningFromRow(int rowIndex, out long timeTicks, out string remark) { throw new NotImplementedException(); }
+        internal void SetWorningToRow(int rowIndex, string remark, long timeTicks) { throw new NotImplementedException(); }
+    }
+
+    class SpecificColumnNameClass
+    {
+        internal SpecificColumnNameClass(TableAndElements typ) { throw new NotImplementedException(); }
+
+        internal string ColumnNameTABk_1_ID { get { throw new NotImplementedException(); } }
+        internal string ColumnTreeID { get { throw new NotImplementedException(); } }
+        internal string ColumnNameTAB_Index { get { throw new NotImplementedException(); } }
+        internal string ColumnNameRowTyp { get { throw new NotImplementedException(); } }
+        internal string ColumnTitleText { get { throw new NotImplementedException(); } }
+        internal string ColumnSymbol { get { throw new NotImplementedException(); } }
+        internal string ColumnOcena { get { throw new NotImplementedException(); } }
+        internal string ColumnUwagi { get { throw new NotImplementedException(); } }
+        internal string ColumnNo { get { throw new NotImplementedException(); } }
+        internal string ColumnRowInfo { get { throw new NotImplementedException(); } }
+    }
+}
+
+namespace Reader5
+{
+    class EventArgDaneZmiernika
+    {
+        internal object miernik;
+        internal List<Dictionary<string, string>> dane;
+        internal object functionOnTest;
+
+        internal EventArgDaneZmiernika(object miernik, List<Dictionary<string, string>> dane, object functionOnTest) { throw new NotImplementedException(); }
+    }
+
+    class ReaderForm
+    {
+        internal delegate void OnDataFromMeterSendEventDelegate(EventArgDaneZmiernika dane);
+        internal delegate void CzyMoznaWyslacDaneFazoweDelegat(out int l1, out int l3, out bool autoISO);
+
+        internal Func<bool> funckcja_CzyMoznaWyslacDane;
+        internal OnDataFromMeterSendEventDelegate funckja_DodajPomiarClick;
+        internal OnDataFromMeterSendEventDelegate funckja_WstawPomiarClick;
+        internal OnDataFromMeterSendEventDelegate funckja_NadpiszPomiarClick;
+        internal OnDataFromMeterSendEventDelegate funckja_KopiujKomorkeClick;
+        internal CzyMoznaWyslacDaneFazoweDelegat funckja_CzyMoznaWyslacDaneFazowe;
+        internal OnDataFromMeterSendEventDelegate funckja_KopiujFaza1Click;
+        internal OnDataFromMeterSendEventDelegate funckja_KopiujFaza2Click;
+        internal OnDataFromMeterSendEventDelegate funckja_KopiujFaza3Click;
+        internal OnDataFromMeterSendEventDelegate funckja_Kopiuj3FazyClick;
+    }
+}
+
+namespace Reader5.SendStructure
+{
+    class Klient
+    {
+        internal List<StructureElement> elementy;
+        internal Klient(string nazwaWlasna, string mac, string klient, string nrFabryczny, string nrKal, string osoba) { throw new NotImplementedException(); }
+    }
+
+    class StructureElement
+    {
+        internal List<StructureElement> children;
+        internal StructureElement(StructureElement parent, string key, string text) { throw new NotImplementedException(); }
+        internal int Level { get { throw new NotImplementedException(); } }
+        internal string Path { get { throw new NotImplementedException(); } }
+        internal string Key { get { throw new NotImplementedException(); } }
+    }
+}
+
+namespace LannoTro
+{
+    class DataGridViewPE5 : KryptonDataGridView
+    {
+        internal bool endEditOnPressEnter;
+    }
+
+    class tableNextTextDateControl : UserControl
+    {
+    }
+}
+
+namespace LannoTro.KontrolkiGlowne.badania.tabele
+{
+    internal partial class parentTableForm
+    {
+        private System.ComponentModel.IContainer components;
+        protected KryptonHeaderGroup PanelGorny;
+        private ButtonSpecHeaderGroup buttonSpecHeaderGroup1;
+        private AlvaDor.KontrolkiGlowne.badania.tabele.controlTableInformation controlTableInformation1;
+        internal LannoTro.DataGridViewPE5 dataGridView;
+        private KryptonGroup MainGroup;
+        protected KryptonPanel panelStaticSetting;
+        private KryptonPanel kryptonPanel1;
+        private KryptonTrackBar trackBarZoom;
+        private KryptonLabel kryptonLabel1;
+        private KryptonButton buttonZoom1;
+        private KryptonButton buttonZoomMinus;
+        private KryptonButton buttonZoomPlus;
+        private System.Windows.Forms.Timer opuzniacz;
+        private KryptonContextMenu parentTableFormDataGridViewcontextMenu;
+        private KryptonContextMenuItems kryptonContextMenuItems5;
+        private KryptonContextMenuItem contextMenuRenumerateRow;
+        private KryptonContextMenuSeparator kryptonContextMenuSeparator3;
+        private KryptonContextMenuItems kryptonContextMenuItems1;
+        private KryptonContextMenuItem contexMenuCopy;
+        private KryptonContextMenuItem contextMenuCut;
+        private KryptonContextMenuItem contextMenuPast;
+        private KryptonContextMenuItem contextMenuDelete;
+        private KryptonContextMenuSeparator kryptonContextMenuSeparator1;
+        private KryptonContextMenuItems kryptonContextMenuItems2;
+        private KryptonContextMenuItem contextMenuDouble;
+        private KryptonContextMenuItems kryptonContextMenuItems3;
+        private KryptonContextMenuItem contextMenuDoubleMany;
+        private KryptonContextMenuItem contextMenuDoubleOnEnd;
+        private KryptonContextMenuItem contextMenuDoubleOnEndMany;
+        private KryptonContextMenuSeparator kryptonContextMenuSeparator2;
+        private KryptonContextMenuItems kryptonContextMenuItems4;
+        private KryptonContextMenuItem contextMenuUp;
+        private KryptonContextMenuItem contextMenuDown;
+
+        protected ProtocolTableBase protocolTable;
+        protected warunkiOgolne kontrolkaWarunkowOgolnych;
+        protected LannoTro.DastawcyDanych.BazaDanych.PunktyPomiarowe.classPunktyPomiarowe.enumFiltryPunktowPomirowych filtrPunktowPomiarowych;
+        private float zoom;
+
+        protected void initialiseControl() { throw new NotImplementedException(); }
+        internal void DeleteRows() { throw new NotImplementedException(); }
+        internal void AddNewDataRowInEndTable(int count) { throw new NotImplementedException(); }
+        internal void AddNewDataRowInEndTable(List<Dictionary<string, object>> rows) { throw new NotImplementedException(); }
+        internal void AddNewDataRowBeforeCurrentRow(int count) { throw new NotImplementedException(); }
+        internal void AddNewDataRowBeforeCurrentRow(int count, List<Dictionary<string, object>> rows, bool useGivenRows) { throw new NotImplementedException(); }
+        internal void AddNewDataRowBeforeCurrentRow(List<Dictionary<string, object>> rows) { throw new NotImplementedException(); }
+        private void RecalculateRowHeight(int firstRow, int count) { throw new NotImplementedException(); }
+        private int CalculateRowHeight(int rowIndex) { throw new NotImplementedException(); }
+        private void CalculateHeaderRowHeight() { throw new NotImplementedException(); }
+        private void SetStylDataGridView() { throw new NotImplementedException(); }
+        protected virtual Color GetCellColorBack(DataGridViewCellPaintingEventArgs e) { throw new NotImplementedException(); }
+
+        private void dataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e) { throw new NotImplementedException(); }
+        private void kryptonDataGridView1_CellPainting(object sender, DataGridViewCellPaintingEventArgs e) { throw new NotImplementedException(); }
+        private void kryptonDataGridView1_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e) { throw new NotImplementedException(); }
+        private void kryptonDataGridView1_CellValuePushed(object sender, DataGridViewCellValueEventArgs e) { throw new NotImplementedException(); }
+        private void dataGridView_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e) { throw new NotImplementedException(); }
+        private void kryptonDataGridView1_RowHeightInfoNeeded(object sender, DataGridViewRowHeightInfoNeededEventArgs e) { throw new NotImplementedException(); }
+        private void dataGridView_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e) { throw new NotImplementedException(); }
+    }
+
+    public class warunkiOgolne : UserControl
+    {
+        protected bool designTime;
+        protected KryptonButton acceptButton;
+        internal parentTableForm owner;
+
+        protected void UpdateValueInProtocol() { throw new NotImplementedException(); }
+        internal virtual void PrepareLabelParameter(Dictionary<string, ColumnSetup> kolekcjaKolumns) { throw new NotImplementedException(); }
+        internal virtual Dictionary<string, object> GetValue() { throw new NotImplementedException(); }
+        internal virtual string GetValueAsString() { throw new NotImplementedException(); }
+        internal virtual void SetValue(DataGridViewRow wiersz) { throw new NotImplementedException(); }
+        internal virtual Dictionary<string, object> ParseDefaultValueFromRow(DataGridViewRow wiersz) { throw new NotImplementedException(); }
+        protected virtual void SaveUserValue() { throw new NotImplementedException(); }
+    }
+
+    public class wierszWarunkowOgolnychClass
+    {
+        public bool print;
+        public float wymaganaWysokosc;
+        public Dictionary<string, string> currentWarunki;
+        public string tekst;
+    }
+
+    class tableWirtual : parentTableForm
+    {
+    }
+
+    class frmEditTitleRow
+    {
+        internal static Dictionary<string, object> EditTitle(string title, string symbol, ProtocolTableBase protocolTable, warunkiOgolne warunki) { throw new NotImplementedException(); }
+    }
+
+    class comboBoxForm
+    {
+        internal static string ShowComboBoxForm(IWin32Window owner, Rectangle screenRectangle, DataTable items, string currentValue) { throw new NotImplementedException(); }
+    }
+
+    class frmWirtualTable : Form
+    {
+        internal frmWirtualTable(DataGridView grid, int count, Dictionary<string, object> defaultValues, ProtocolTableBase protocolTable) { throw new NotImplementedException(); }
+        internal Dictionary<string, object> Wynik { get { throw new NotImplementedException(); } }
+    }
+
+    class frmAutoWypelnienie
+    {
+        internal static AutoGenerateData GetAutoWypelnienie(parentTableForm table) { throw new NotImplementedException(); }
+
+        internal class AutoGenerateData
+        {
+            internal Dictionary<int, List<int>> listaNavigacji;
+            internal int OptionsColumnFill;
+            internal int OptionsCellFill;
+            internal int OptionsNumericMetod;
+            internal bool useFillText;
+            internal bool FillText_UseNumering;
+            internal string FillText_Tekst;
+            internal decimal FillText_StartNumber;
+            internal bool useFillValue;
+            internal bool Fillvalue_UseDelta;
+            internal decimal FillValue_Value;
+            internal decimal FillValue_Delta;
+            internal string FillValue_Unit;
+            internal bool useFillPunktyPomiarowe;
+            internal bool FillPunktyPomiarowe_Numering;
+            internal string FillPunktyPomiarowe_Text;
+            internal decimal FillPunktyPomiarowe_StartNumber;
+            internal bool useFillFromList;
+            internal Dictionary<string, object> FillFromList_ItemsValue;
+            internal bool useFillFuse;
+            internal LannoTro.DastawcyDanych.BazaDanych.Fuse selectFuse;
+        }
+    }
+
+    class frmWorning
+    {
+        internal static bool EditWorning(IWin32Window owner, ref long ticks, ref string remark, bool edit) { throw new NotImplementedException(); }
+    }
+
+    class frmOpisObwodow : Form
+    {
+        internal frmOpisObwodow(ProtocolTableBase protocolTable) { throw new NotImplementedException(); }
+    }
+
+    class FrmChangeRound : Form
+    {
+        internal string Round { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+    }
+}
+
+namespace KRookoo.Controls.MessageBoxEx
+{
+    static class MessageBoxEx
+    {
+        internal static void ShowMessage(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { throw new NotImplementedException(); }
+    }
+}
+
+namespace LannoTro
+{
+    public partial class MainFormClass
+    {
+        internal KryptonManager kryptonManager;
+        private ComponentFactory.Krypton.Ribbon.KryptonRibbon kryptonRibbon;
+        private ComponentFactory.Krypton.Ribbon.KryptonRibbonTab tabMain;
+        private ComponentFactory.Krypton.Ribbon.KryptonRibbonTab tabDane;
+        private ComponentFactory.Krypton.Ribbon.KryptonRibbonTab tabProtocolElements;
+        private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup groupMPI530;
+        private ComponentFactory.Krypton.Ribbon.KryptonGallery galleryTableInProtocol;
+        private KryptonPanel obszarRoboczy;
+        private KryptonContextMenuItem doubleRow;
+        private KryptonContextMenuItem doubleMany;
+        private KryptonContextMenuItem doubleManyOnEnd;
+        private KryptonContextMenuItem doubleToEnd;
+        private KryptonContextMenuItem contexDoubleRowAsNewRow;
+        private KryptonContextMenuItem contextDoubleRowOnlyEmptyCell;
+        private KryptonContextMenuHeading autoFingerHeading;
+        private KryptonContextMenuItem contextMenuCheckButtonAutoFinger;
+        private KryptonContextMenuItem contextMenuAutofingerOnlyEmpty;
+        private KryptonContextMenuItem contextMenuAutoFingerAutoEdit;
+        private KryptonContextMenuHeading autoSymbolHeading;
+        private KryptonContextMenuItem autoSymbolCheckBox;
+        private KryptonContextMenuItem statystykiProtocol;
+        private KryptonContextMenuItem statystykiFaktura;
+        private KryptonContextMenuItem itemAktyPrawneDefault;
+        private KryptonContextMenuItem itemAktyPrawneOpenInWord;
+        private KryptonContextMenuItem itemAktyPrawneSelectFile;
+        private KryptonContextMenuItem itemAktyPrawneShowFile;
+        private KryptonContextMenuItem itemCheckButtonAutoSymbolEnable;
+        private KryptonContextMenuItem contextMenuNewEmptyFile;
+        private KryptonContextMenuItem contextMenuNewFromMeter;
+
+        internal string[] startArguments;
+
+        public MainFormClass() { throw new NotImplementedException(); }
+
+        private void LoadAndSetLangInterface() { throw new NotImplementedException(); }
+        private void InitialiseAutoSave() { throw new NotImplementedException(); }
+        private void OffAutoSave() { throw new NotImplementedException(); }
+        private void ShowNavigationBar() { throw new NotImplementedException(); }
+        private void DisposeNavigationBar() { throw new NotImplementedException(); }
+        internal void ShowStatusBarText(string text) { throw new NotImplementedException(); }
+        internal void UpdateWindowShow() { throw new NotImplementedException(); }
+        internal void UndoListchange(int itemsCount) { throw new NotImplementedException(); }
+        internal void ShowProgresBar(string text, int maxValue) { throw new NotImplementedException(); }
+        internal void SetProgresBar(int value) { throw new NotImplementedException(); }
+        internal void HideProgresBar() { throw new NotImplementedException(); }
+        internal void SetEnableState(string controlName, bool enable) { throw new NotImplementedException(); }
+        internal bool ClipboardContainsTableData() { throw new NotImplementedException(); }
+        internal void doubleRow_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
+        internal void doubleMany_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
+        internal void doubleToEnd_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
+        internal void doubleManyOnEnd_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
+    }
+}
+
+namespace LannoTro.Properties
+{
+    internal static class Resources
+    {
+        internal static Bitmap add_16 { get { throw new NotImplementedException(); } }
+        internal static Bitmap add_32 { get { throw new NotImplementedException(); } }
+        internal static Bitmap BasicData { get { throw new NotImplementedException(); } }
+        internal static Bitmap BasicData1 { get { throw new NotImplementedException(); } }
+        internal static Bitmap close_32 { get { throw new NotImplementedException(); } }
+        internal static Bitmap default_16 { get { throw new NotImplementedException(); } }
+        internal static Bitmap default_load_16 { get { throw new NotImplementedException(); } }
+        internal static Bitmap default_save_16 { get { throw new NotImplementedException(); } }
+        internal static Bitmap delete_16 { get { throw new NotImplementedException(); } }
+        internal static Bitmap delete_32 { get { throw new NotImplementedException(); } }
+        internal static Bitmap edit_16 { get { throw new NotImplementedException(); } }
+        internal static Bitmap edit_32 { get { throw new NotImplementedException(); } }
+        internal static Bitmap i_16 { get { throw new NotImplementedException(); } }
+        internal static Bitmap Inspection1 { get { throw new NotImplementedException(); } }
+        internal static Bitmap Mierniki { get { throw new NotImplementedException(); } }
+        internal static Bitmap mierniki_32 { get { throw new NotImplementedException(); } }
+        internal static Bitmap ok_16 { get { throw new NotImplementedException(); } }
+        internal static Bitmap ok_32 { get { throw new NotImplementedException(); } }
+        internal static Bitmap ok3x1_24 { get { throw new NotImplementedException(); } }
+        internal static Bitmap signature_32 { get { throw new NotImplementedException(); } }
+        internal static Bitmap TablePlan { get { throw new NotImplementedException(); } }
+    }
+}
+
+namespace LannoTro.Pomocnicze
+{
+    static class langSource
+    {
+        public static string PathToLangXML(string langName) { throw new NotImplementedException(); }
+    }
+}
+
+namespace LannoTro.KontrolkiGlowne
+{
+    static class kontrolkaChild
+    {
+        internal static childUserControl oknoDziecka { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+        internal static Type GetTypOknoDziecka { get { throw new NotImplementedException(); } }
+        internal static void ZamknijOknoDziecka() { throw new NotImplementedException(); }
+    }
+
+    class controlDefinicje : childUserControl
+    {
+        public controlDefinicje() { throw new NotImplementedException(); }
+        internal void ZapiszDane() { throw new NotImplementedException(); }
+    }
+
+    class startControlClass : UserControl
+    {
+        public startControlClass() { throw new NotImplementedException(); }
+        internal void ReloadInterface() { throw new NotImplementedException(); }
+    }
+}
+
+namespace LannoTro.KontrolkiGlowne.badania
+{
+    class mainObiectBadania : childUserControl
+    {
+        public mainObiectBadania(ProtocolClassTree.TreeObject currentObject, ComponentFactory.Krypton.Ribbon.KryptonGallery galleryTables) { throw new NotImplementedException(); }
+        internal void ReloadMainObjectBadania(ProtocolClassTree.TreeObject currentObject) { throw new NotImplementedException(); }
+    }
+}
+
+namespace LannoTro.KontrolkiGlowne.navigationBar
+{
+    class navigationControlClass : UserControl
+    {
+        internal void RealodLang() { throw new NotImplementedException(); }
+    }
+}
+
+namespace LannoTro.KontrolkiGlowne.FirstStart
+{
+    class frmFirstStart : KryptonForm
+    {
+        public bool importFromPE4;
+        public frmFirstStart() { throw new NotImplementedException(); }
+    }
+}
+
+namespace LannoTro.KontrolkiGlowne.importDanych
+{
+    class frmImportFromPEX : KryptonForm
+    {
+    }
+
+    class frmImportDataFromPE4 : KryptonForm
+    {
+        internal static void importDataFromPE4() { throw new NotImplementedException(); }
+    }
+}
+
+namespace LannoTro.KontrolkiGlowne.zalaczniki
+{
+    class ControlZalacznik : childUserControl
+    {
+        protected bool designTime;
+        protected ZalcznikiType _TypZalacznika;
+        protected Dictionary<string, string> dane;
+        internal ZalcznikiType TypZalacznika { get { throw new NotImplementedException(); } }
+    }
+
+    partial class AdditionInspection
+    {
+        private void InitializeComponent() { throw new NotImplementedException(); }
+    }
+
+    class AdditionBasicData : ControlZalacznik
+    {
+        public AdditionBasicData(int TRE_ID) { throw new NotImplementedException(); }
+    }
+
+    class TableMierniki : childUserControl
+    {
+        public TableMierniki() { throw new NotImplementedException(); }
+        internal void SetSource(int TRE_ID) { throw new NotImplementedException(); }
+    }
+}
+
+namespace LannoTro.KontrolkiGlowne.definitinControl
+{
+    class frmControlSignatures : KryptonForm
+    {
+        internal static void ShowFormDialog(long TREk_1_ID, string source) { throw new NotImplementedException(); }
+    }
+}
+
+namespace AlvaDor.KontrolkiGlowne
+{
+    class frmSlownik : KryptonForm
+    {
+        internal enum dictionaryTyp { Zakonczenie }
+        internal static string GetFromDictionary(dictionaryTyp typ) { throw new NotImplementedException(); }
+    }
+}
+
+/// <summary>Millimetre / print-unit conversions (used without any KRookoo using).</summary>
+static class KRookooTools
+{
+    internal static int ConvertToPixelX(float mm) { throw new NotImplementedException(); }
+    internal static int ConvertToPixelY(float mm) { throw new NotImplementedException(); }
+    internal static float ConvertToPixelXf(float mm) { throw new NotImplementedException(); }
+    internal static int ConvertPixelXToMM(int pixel) { throw new NotImplementedException(); }
+}
+
+namespace LannoTro.Wydruk
+{
+    /// <summary>The table of contents: the tree built by frmPrintOptions and printed last.</summary>
+    static class PrintSpisTresci
+    {
+        internal class classSpisTresciElement
+        {
+            internal string identifer;
+            internal string text;
+            internal int level;
+
+            internal classSpisTresciElement() { throw new NotImplementedException(); }
+            internal void AddNode(classSpisTresciElement node) { throw new NotImplementedException(); }
+            internal void FindAndSetPageNumber(string identifer, int page) { throw new NotImplementedException(); }
+        }
+
+        internal static classSpisTresciElement DrzewoSpisuTresci;
+
+        internal static void Reset() { throw new NotImplementedException(); }
+        internal static void Clear() { throw new NotImplementedException(); }
+        internal static void PrintPage(out bool end) { throw new NotImplementedException(); }
+    }
+
+    /// <summary>Prints the measurement tables of every room (element tabelePomiarowe).</summary>
+    static class PrintProtocolTable
+    {
+        internal static void Reset() { throw new NotImplementedException(); }
+        internal static void PrintPage(out bool end) { throw new NotImplementedException(); }
+        internal static bool Landscape { get { throw new NotImplementedException(); } }
+    }
+
+    /// <summary>Attachments required by a standard.</summary>
+    static class printZalacznikiZNormy
+    {
+        internal static void Reset() { throw new NotImplementedException(); }
+    }
+
+    /// <summary>Extended information printer.</summary>
+    static class PrintInformationExtend
+    {
+        internal static void ResetPrintInformationExtend() { throw new NotImplementedException(); }
+    }
+
+    /// <summary>Images of the protocol's general attachments (element zalacznikiOgolne).</summary>
+    static class PrintGallery
+    {
+        internal static void Reset() { throw new NotImplementedException(); }
+        internal static void PrintPageForMainAttachment(out bool end) { throw new NotImplementedException(); }
+    }
+}
+
+namespace LannoTro.Wydruk.WzorceTabel
+{
+    /// <summary>Prints all remark rows of the selected tables (element wszystkieUwagi).</summary>
+    static class wszystkieUwagi
+    {
+        internal static DataTable tabelaUwag;
+
+        internal static void Print(out bool end) { throw new NotImplementedException(); }
+        internal static void Reset() { throw new NotImplementedException(); }
+        internal static void Clear() { throw new NotImplementedException(); }
+    }
+
+    /// <summary>Statistics of the protocol (element statystyki).</summary>
+    static class PrintStatistic
+    {
+        internal static bool PrepareData() { throw new NotImplementedException(); }
+        internal static void Print(out bool end) { throw new NotImplementedException(); }
+        internal static void Reset() { throw new NotImplementedException(); }
+        internal static void Clear() { throw new NotImplementedException(); }
+    }
+}
+
+namespace LannoTro.Wydruki
+{
+    /// <summary>The program's print parameters: element list, rooms, options and styles.</summary>
+    class SP2ParametryDrukuClass : KRookoo.Wydruki.ParametryDrukuClass
+    {
+        internal enum pageDividerType { prywatny, pelnyProtokol, wszystkieRaporty }
+
+        internal enum staleElementy
+        {
+            stronaTytulowa, spisTresci, additionInspection, tableMierniki, tablePlan, basicData, tabelePomiarowe,
+            uprawnieniaPomiarowcow, ending, statystyki, legendaPomiarowa, wszystkieUwagi, listSpecificDateNextTest,
+            zalacznikiOgolne, teoriaPomiarowa
+        }
+
+        /// <summary>One room to print.</summary>
+        internal class Pomieszczenie
+        {
+            internal LannoTro.DastawcyDanych.Protocol.ProtocolClassTree.TreeObject pomieszczenieInfo;
+            internal string path;
+            internal bool hasZalacznikiFromZasoby;
+            internal List<TableAndElements> badania;
+            internal List<object> zalacznikiZNormy;
+
+            internal Pomieszczenie() { throw new NotImplementedException(); }
+        }
+
+        /// <summary>Holder of the rooms to print (field protokoly).</summary>
+        internal class protokolyClass
+        {
+            internal List<Pomieszczenie> listaPomieszczen;
+        }
+
+        /// <summary>Holder of the additional information (field informacjeDodatkowe).</summary>
+        internal class informacjeDodatkoweClass
+        {
+            internal bool swiadectwaWzorcowania;
+        }
+
+        internal int pageDivider;
+        internal List<string> elementydoDruku;
+        internal protokolyClass protokoly;
+        internal informacjeDodatkoweClass informacjeDodatkowe;
+        internal string CopyOryginalText;
+        internal ColorSchematClass schematKolorow;
+        internal ColorSchematClass style;
+
+        internal SP2ParametryDrukuClass() { throw new NotImplementedException(); }
+
+        internal static void PrintHeader() { throw new NotImplementedException(); }
+        internal static void Reset() { throw new NotImplementedException(); }
+    }
+
+    /// <summary>The colour scheme / print styles (black and white, user style).</summary>
+    class ColorSchematClass
+    {
+        internal KRookoo.Wydruki.Styl Header1;
+        internal KRookoo.Wydruki.Styl Header3;
+        internal KRookoo.Wydruki.Styl WstepDoTabeli;
+
+        internal ColorSchematClass(bool blackWhite, bool useUserPrintStyle) { throw new NotImplementedException(); }
+        internal TableStylSetting getStylTabel(TableAndElements typ) { throw new NotImplementedException(); }
+    }
+
+    /// <summary>Fonts and colours of one printed table type.</summary>
+    class TableStylSetting
+    {
+        internal Font CzcionkaNaglowka;
+        internal Font CzcionkaPomiarow;
+        internal Font CzcionkaTytul;
+        internal Color KolorNaglowkaText;
+        internal Color KolorNagowkaTlo;
+        internal Color KolorPomiarowTextOK;
+        internal Color KolorPomiarowTloOK;
+        internal Color KolorPomiarowTextNOK;
+        internal Color KolorPomiarowTloNOK;
+        internal Color KolorPomiarowTextWorning;
+        internal Color KolorPomiarowTloWorning;
+        internal Color KolorTitleText;
+        internal Color KolorTitleTlo;
+
+        internal TableStylSetting(TableAndElements typ, bool blackWhite, bool useUserPrintStyle) { throw new NotImplementedException(); }
+    }
+
+    /// <summary>Print preview of the protocol; prints it from there.</summary>
+    class frmPrintPrewiew : Form
+    {
+        internal frmPrintPrewiew(SP2ParametryDrukuClass parametry, Lang lang, KryptonManager kryptonManager) { throw new NotImplementedException(); }
+    }
+}
+
+namespace KRookoo.Wydruki
+{
+    /// <summary>The print engine: page-drawing state and drawing primitives shared by all printers.</summary>
+    public class PrintInstruction
+    {
+        public enum BorderTyp { Empty, Soft, Normal }
+
+        /// <summary>Description of a text block.</summary>
+        public class PrintTextParameter
+        {
+            public Font font;
+            public StringFormat format;
+            public Color color;
+            public string text;
+            public float width_pix;
+            public float angle;
+
+            public PrintTextParameter() { throw new NotImplementedException(); }
+        }
+
+        public static ParametryDrukuClass parametry;
+        public static float CursorY;
+        public static RectangleF obszarZadruku;
+        public static PrintPageEventArgs kartka;
+        public static Lang printLang;
+
+        public static float PrintText(float x, float y, PrintTextParameter p) { throw new NotImplementedException(); }
+        public static float PrintText(float x, float y, PrintTextParameter p, BorderTyp border) { throw new NotImplementedException(); }
+        public static float PrintText(float x, float y, PrintTextParameter p, BorderTyp border, Color backgroundColor) { throw new NotImplementedException(); }
+        public static float PrintText(float x, float y, PrintTextParameter p, BorderTyp border, float height, float margin) { throw new NotImplementedException(); }
+        public static float PrintText(float x, float y, PrintTextParameter p, BorderTyp border, Color backgroundColor, float height, float margin) { throw new NotImplementedException(); }
+
+        public static float PrintTextHeight(float x, PrintTextParameter p) { throw new NotImplementedException(); }
+        public static float PrintTextHeight(float x, PrintTextParameter p, BorderTyp border) { throw new NotImplementedException(); }
+        public static float PrintTextHeight(float x, PrintTextParameter p, BorderTyp border, float height, float margin) { throw new NotImplementedException(); }
+
+        public static float PrintLabel(float x, float y, PrintTextParameter p, BorderTyp border) { throw new NotImplementedException(); }
+        public static void PrintLabel(float x, float y, PrintTextParameter p, BorderTyp border, float height, Color backgroundColor) { throw new NotImplementedException(); }
+
+        public static float PrintLabelAndText(float x, float y, PrintTextParameter label, PrintTextParameter text, float width, BorderTyp border, float height) { throw new NotImplementedException(); }
+        public static void PrintTextInBox(float x, float y, PrintTextParameter p, BorderTyp border, float height) { throw new NotImplementedException(); }
+
+        public static void PrintLineW(float x, float y, float width, BorderTyp border) { throw new NotImplementedException(); }
+        public static void PrintLineH(float x, float y, float height, BorderTyp border) { throw new NotImplementedException(); }
+        public static void PrintBorder(RectangleF area, BorderTyp border) { throw new NotImplementedException(); }
+
+        public static SizeF TextSize(string text, Font font, SizeF layoutArea, StringFormat format) { throw new NotImplementedException(); }
+
+        public static float PrintGridText(List<int> percentWidths, PrintTextParameter[][] cells, BorderTyp border, float x, float y, float width) { throw new NotImplementedException(); }
+        public static float PrintGridText_CalculateHeight(List<int> percentWidths, PrintTextParameter[][] cells, BorderTyp border, float x, float y, float width) { throw new NotImplementedException(); }
+
+        public static float PrintCheckBox(float x, float y, PrintTextParameter p, bool isChecked) { throw new NotImplementedException(); }
+        public static void PrintProporionalImage(Graphics g, Image image, RectangleF area, bool center) { throw new NotImplementedException(); }
+        public static void PrintFoot(bool isPreview, string centerText) { throw new NotImplementedException(); }
+        public static float PercentObszarZadrukuWidth(float percent) { throw new NotImplementedException(); }
+    }
+
+    /// <summary>Base print parameters: page and printer settings and the current element.</summary>
+    public class ParametryDrukuClass
+    {
+        public int currentElementIndex;
+        public PageSettings ustawieniaStrony;
+        public PrinterSettings ustawieniaDrukarki;
+    }
+
+    /// <summary>A PrintDocument that prints a list of elements page by page.</summary>
+    public abstract class KRookooPrintDocument : PrintDocument
+    {
+        protected ParametryDrukuClass parametry;
+        protected int PageCount;
+        protected int lastPage;
+        protected bool isPreview;
+        protected int previusIndexElement;
+
+        protected KRookooPrintDocument(ParametryDrukuClass parametry) { throw new NotImplementedException(); }
+
+        protected abstract void PrintCurrentElement(PrintPageEventArgs e);
+        protected virtual void PrintCurrentElementPageSize(QueryPageSettingsEventArgs e) { throw new NotImplementedException(); }
+    }
+
+    /// <summary>A text style: font, colours, alignment.</summary>
+    public class Styl
+    {
+        public Font font;
+        public Color fontColor;
+        public Color backgroundColor;
+        public StringAlignment wyrownanie;
+    }
+
+    /// <summary>A RichTextBox that renders its content into a print Graphics.</summary>
+    public class RichTextImager : RichTextBox
+    {
+        public RichTextImager() { throw new NotImplementedException(); }
+        public int Print(bool measureOnly, Graphics g, Rectangle area, int charFrom, int charTo) { throw new NotImplementedException(); }
+    }
+}
+
+namespace BraroRa.Wydruki
+{
+    /// <summary>The print engine under its older name: one class serves both names.</summary>
+    public class PrintInstruction : KRookoo.Wydruki.PrintInstruction
+    {
+    }
+}

@@ -1,0 +1,322 @@
+// Stand-in for ComponentFactory.Krypton.Ribbon, which no registry here serves: the ribbon is a
+// control docked at the top holding a TabControl; each ribbon tab is a TabPage with a row of group
+// boxes, and the groups' buttons, labels and text boxes are real Windows Forms controls whose events
+// are raised on the ribbon items. Quick-access-toolbar and application-button settings are stored.
+// Only the members the program uses are here.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+
+namespace ComponentFactory.Krypton.Ribbon
+{
+    public enum QATLocation { Hidden = 1 }  // 0: the toolbar is shown
+
+    /// <summary>Settings of the application button (stored; this ribbon has no application button).</summary>
+    public class RibbonAppButtonValues
+    {
+        public bool AppButtonShowRecentDocs { get; set; } = true;
+        public bool AppButtonVisible { get; set; } = true;
+    }
+
+    public class KryptonRibbon : Panel, ISupportInitialize
+    {
+        private readonly TabControl tabs = new TabControl { Dock = DockStyle.Fill };
+        private int expandedHeight = 115;
+        private bool minimizedMode;
+
+        public KryptonRibbon()
+        {
+            Dock = DockStyle.Top;
+            Height = expandedHeight;
+            Controls.Add(tabs);
+            RibbonTabs = new KryptonItemCollection<KryptonRibbonTab>();
+            RibbonTabs.Changed += (s, e) =>
+            {
+                foreach (KryptonRibbonTab tab in RibbonTabs) tab.Ribbon = this;
+                SyncTabs();
+            };
+        }
+
+        public KryptonItemCollection<KryptonRibbonTab> RibbonTabs { get; }
+        public RibbonAppButtonValues RibbonAppButton { get; } = new RibbonAppButtonValues();
+
+        /// <summary>Quick access toolbar and designer settings (stored).</summary>
+        public QATLocation QATLocation { get; set; }
+        public bool QATUserChange { get; set; } = true;
+        public bool InDesignHelperMode { get; set; }
+        public bool ShowMinimizeButton { get; set; } = true;
+
+        public KryptonRibbonTab SelectedTab
+        {
+            get { return tabs.SelectedTab?.Tag as KryptonRibbonTab; }
+            set
+            {
+                if (value != null && tabs.TabPages.Contains(value.Page))
+                    tabs.SelectedTab = value.Page;
+            }
+        }
+
+        /// <summary>A minimized ribbon shows only its tab headers.</summary>
+        public bool MinimizedMode
+        {
+            get { return minimizedMode; }
+            set
+            {
+                if (value == minimizedMode) return;
+                if (value) expandedHeight = Height;
+                minimizedMode = value;
+                Height = value ? tabs.ItemSize.Height + 6 : expandedHeight;
+            }
+        }
+
+        /// <summary>Shows the visible tabs, in order, keeping the selected one.</summary>
+        internal void SyncTabs()
+        {
+            TabPage selected = tabs.SelectedTab;
+            tabs.SuspendLayout();
+            tabs.TabPages.Clear();
+            foreach (KryptonRibbonTab tab in RibbonTabs)
+                if (tab.Visible)
+                    tabs.TabPages.Add(tab.Page);
+            if (selected != null && tabs.TabPages.Contains(selected))
+                tabs.SelectedTab = selected;
+            tabs.ResumeLayout();
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { SyncTabs(); }
+    }
+
+    /// <summary>A ribbon tab: a TabPage showing its groups side by side.</summary>
+    public class KryptonRibbonTab : Component
+    {
+        private readonly FlowLayoutPanel row = new FlowLayoutPanel
+        {
+            Dock = DockStyle.Fill, WrapContents = false, FlowDirection = FlowDirection.LeftToRight,
+        };
+        private bool visible = true;
+
+        public KryptonRibbonTab()
+        {
+            Page = new TabPage { Tag = this };
+            Page.Controls.Add(row);
+            Groups = new KryptonItemCollection<KryptonRibbonGroup>();
+            Groups.Changed += (s, e) =>
+            {
+                row.Controls.Clear();
+                foreach (KryptonRibbonGroup group in Groups) row.Controls.Add(group.View);
+            };
+        }
+
+        internal TabPage Page { get; }
+        internal KryptonRibbon Ribbon { get; set; }
+
+        public KryptonItemCollection<KryptonRibbonGroup> Groups { get; }
+        public object Tag { get; set; }
+
+        public string Text
+        {
+            get { return Page.Text; }
+            set { Page.Text = value; }
+        }
+
+        /// <summary>A hidden tab is taken off the ribbon.</summary>
+        public bool Visible
+        {
+            get { return visible; }
+            set
+            {
+                visible = value;
+                Ribbon?.SyncTabs();
+            }
+        }
+    }
+
+    /// <summary>A ribbon group: a captioned box holding its containers side by side.</summary>
+    public class KryptonRibbonGroup : Component
+    {
+        private readonly FlowLayoutPanel row = new FlowLayoutPanel
+        {
+            AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Dock = DockStyle.Fill,
+        };
+
+        public KryptonRibbonGroup()
+        {
+            View = new GroupBox { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Padding = new Padding(3, 0, 3, 3) };
+            View.Controls.Add(row);
+            Items = new KryptonItemCollection<KryptonRibbonGroupContainer>();
+            Items.Changed += (s, e) =>
+            {
+                row.Controls.Clear();
+                foreach (KryptonRibbonGroupContainer item in Items) row.Controls.Add(item.View);
+            };
+        }
+
+        internal GroupBox View { get; }
+
+        public KryptonItemCollection<KryptonRibbonGroupContainer> Items { get; }
+        public object Tag { get; set; }
+
+        /// <summary>The group's caption.</summary>
+        public string TextLine1
+        {
+            get { return View.Text; }
+            set { View.Text = value; }
+        }
+
+        public bool Visible
+        {
+            get { return View.Visible; }
+            set { View.Visible = value; }
+        }
+
+        /// <summary>Whether the caption has a dialog launcher button (stored).</summary>
+        public bool DialogBoxLauncher { get; set; } = true;
+    }
+
+    /// <summary>Anything a ribbon group or container holds.</summary>
+    public abstract class KryptonRibbonGroupItem : Component
+    {
+        internal abstract Control View { get; }
+    }
+
+    /// <summary>A column of items inside a ribbon group.</summary>
+    public abstract class KryptonRibbonGroupContainer : KryptonRibbonGroupItem
+    {
+        private readonly FlowLayoutPanel panel;
+
+        protected KryptonRibbonGroupContainer(FlowDirection direction)
+        {
+            panel = new FlowLayoutPanel
+            {
+                AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false,
+                FlowDirection = direction, Margin = new Padding(0),
+            };
+            Items = new KryptonItemCollection<KryptonRibbonGroupItem>();
+            Items.Changed += (s, e) =>
+            {
+                panel.Controls.Clear();
+                foreach (KryptonRibbonGroupItem item in Items) panel.Controls.Add(item.View);
+            };
+        }
+
+        internal override Control View => panel;
+
+        public KryptonItemCollection<KryptonRibbonGroupItem> Items { get; }
+    }
+
+    /// <summary>Up to three large items side by side.</summary>
+    public class KryptonRibbonGroupTriple : KryptonRibbonGroupContainer
+    {
+        public KryptonRibbonGroupTriple() : base(FlowDirection.LeftToRight) { }
+    }
+
+    /// <summary>Small items one under another.</summary>
+    public class KryptonRibbonGroupLines : KryptonRibbonGroupContainer
+    {
+        public KryptonRibbonGroupLines() : base(FlowDirection.TopDown) { }
+    }
+
+    /// <summary>A ribbon button: a real Button whose Click is raised with the ribbon item as sender.</summary>
+    public class KryptonRibbonGroupButton : KryptonRibbonGroupItem
+    {
+        private readonly Button button = new Button
+        {
+            AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, TextImageRelation = TextImageRelation.ImageAboveText,
+            FlatStyle = FlatStyle.Flat, MinimumSize = new Size(48, 0),
+        };
+        private Image imageLarge, imageSmall;
+
+        public KryptonRibbonGroupButton()
+        {
+            button.FlatAppearance.BorderSize = 0;
+            button.Click += (s, e) => Click?.Invoke(this, e);
+        }
+
+        internal override Control View => button;
+
+        public event EventHandler Click;
+
+        public object Tag { get; set; }
+
+        public string TextLine1
+        {
+            get { return button.Text; }
+            set { button.Text = value; }
+        }
+
+        public bool Enabled
+        {
+            get { return button.Enabled; }
+            set { button.Enabled = value; }
+        }
+
+        /// <summary>The button shows its large image, or the small one when it has no large image.</summary>
+        public Image ImageLarge
+        {
+            get { return imageLarge; }
+            set { imageLarge = value; button.Image = imageLarge ?? imageSmall; }
+        }
+
+        public Image ImageSmall
+        {
+            get { return imageSmall; }
+            set { imageSmall = value; button.Image = imageLarge ?? imageSmall; }
+        }
+    }
+
+    /// <summary>A ribbon label with a small image.</summary>
+    public class KryptonRibbonGroupLabel : KryptonRibbonGroupItem
+    {
+        private readonly KryptonLabel label = new KryptonLabel { TextAlign = ContentAlignment.MiddleLeft };
+
+        internal override Control View => label;
+
+        public object Tag { get; set; }
+
+        public string TextLine1
+        {
+            get { return label.Text; }
+            set { label.Text = value; }
+        }
+
+        public Image ImageSmall
+        {
+            get { return label.Values.Image; }
+            set { label.Values.Image = value; }
+        }
+    }
+
+    /// <summary>A ribbon text box; TextChanged is raised with the ribbon item as sender.</summary>
+    public class KryptonRibbonGroupTextBox : KryptonRibbonGroupItem
+    {
+        private readonly TextBox box = new TextBox { Width = 120 };
+
+        public KryptonRibbonGroupTextBox()
+        {
+            box.TextChanged += (s, e) => TextChanged?.Invoke(this, e);
+        }
+
+        internal override Control View => box;
+
+        public event EventHandler TextChanged;
+
+        public string Text
+        {
+            get { return box.Text; }
+            set { box.Text = value; }
+        }
+    }
+
+    /// <summary>A gallery of image items to pick from: a ListView showing large icons.</summary>
+    public class KryptonGallery : ListView
+    {
+        public KryptonGallery()
+        {
+            View = View.LargeIcon;
+            MultiSelect = false;
+        }
+    }
+}
