@@ -859,7 +859,6 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public event CancelEventHandler Opening;
 
-        /// <summary>Shows the menu at the mouse position.</summary>
         /// <summary>Shows the menu at the mouse position; Opening is raised first and may cancel it.</summary>
         public void Show(object caller)
         {
