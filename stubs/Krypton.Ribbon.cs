@@ -310,6 +310,26 @@ namespace ComponentFactory.Krypton.Ribbon
         }
     }
 
+    /// <summary>A ribbon item hosting any control.</summary>
+    public class KryptonRibbonGroupCustomControl : KryptonRibbonGroupItem
+    {
+        private readonly Panel host = new Panel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+        private Control customControl;
+
+        internal override Control View => host;
+
+        public Control CustomControl
+        {
+            get { return customControl; }
+            set
+            {
+                host.Controls.Clear();
+                customControl = value;
+                if (value != null) host.Controls.Add(value);
+            }
+        }
+    }
+
     /// <summary>A gallery of image items to pick from: a ListView showing large icons.</summary>
     public class KryptonGallery : ListView
     {

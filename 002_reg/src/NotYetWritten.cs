@@ -6,28 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-/// <summary>The language file reader shared by the program, the registration part and printing.</summary>
-public class Lang
-{
-    public Lang(string fileName, string rootName) { throw new NotImplementedException(); }
-    public Lang(Stream file, string rootName) { throw new NotImplementedException(); }
-    public virtual bool CzyPominacBoWczytaSieSama(Control c) { throw new NotImplementedException(); }
-    public string ReadString(string section, string key, string defaultValue) { throw new NotImplementedException(); }
-    public string ReadStringFromValue(string section, string key, string attribute, string defaultValue) { throw new NotImplementedException(); }
-    public void WczytajAutoDlaKontenera(Control.ControlCollection controls, bool isForm, string sectionName) { throw new NotImplementedException(); }
-    public void WczytajAutoDlaKontenera(Control.ControlCollection controls, bool isForm, string sectionName, List<string> ignoredControlNames) { throw new NotImplementedException(); }
-    public string WczytajJezyk() { throw new NotImplementedException(); }
-}
-
-/// <summary>The program's log file.</summary>
-public static class Logger
-{
-    public static string PathToLogFile { get { throw new NotImplementedException(); } }
-    public static void WriteError(string message, bool important = false) { throw new NotImplementedException(); }
-    public static void LogInfo(string message) { throw new NotImplementedException(); }
-    public static void LogError(string message) { throw new NotImplementedException(); }
-}
-
 namespace reg_wspulne
 {
     public enum TeleKeyTyp { BRAK = 0 }
@@ -49,19 +27,6 @@ namespace reg_wspulne.Programy
 
 namespace reg
 {
-    public class Reg
-    {
-        public static reg_wspulne.Programy.ListaProgramow aktualnyProgram;
-        public Reg() { throw new NotImplementedException(); }
-        public string a5(UInt32 programID) { throw new NotImplementedException(); }
-        public string a8() { throw new NotImplementedException(); }
-        public void a1_fast(string szyfr, string langName, string s1, UInt32 programID, string productVersion, ref string haszWywolania) { throw new NotImplementedException(); }
-        public void a7(ref string haszWywolania, ref Int32 numerWywolania) { throw new NotImplementedException(); }
-        public bool a3(string hasz) { throw new NotImplementedException(); }
-        public string a4(string hasz) { throw new NotImplementedException(); }
-        public void a2(string hasz) { throw new NotImplementedException(); }
-    }
-
     class frmRejestruj : ComponentFactory.Krypton.Toolkit.KryptonForm
     {
         public static List<reg_wspulne.Programy.ListaProgramow> DranelorProduct;
@@ -69,6 +34,7 @@ namespace reg
         public Lang lang;
         public int NrPublicznyDostepu;
         public KlasaRejestracji KlasaRejestracji;
+        public frmRejestruj() { throw new NotImplementedException(); }
         public void ZmienInfo(string key) { throw new NotImplementedException(); }
         public void ShowControl(UserControl control) { throw new NotImplementedException(); }
     }

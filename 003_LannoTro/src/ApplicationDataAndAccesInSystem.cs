@@ -121,11 +121,11 @@ internal class ApplicationDataAndAccesInSystem
 	{
 		get
 		{
-			// Goes one level up from CommonAppDataPath and always ends with a backslash, so
-			// callers can append names directly.
-			string katalog = Path.GetFullPath(Application.CommonAppDataPath + "\\..\\");
+			// Goes one level up from CommonAppDataPath and always ends with a directory separator,
+			// so callers can append names directly.
+			string katalog = Path.GetFullPath(Path.Combine(Application.CommonAppDataPath, ".."));
 
-			if (!katalog.EndsWith("\\")) { katalog = katalog + "\\"; }
+			if (!katalog.EndsWith(Path.DirectorySeparatorChar.ToString())) { katalog = katalog + Path.DirectorySeparatorChar; }
 			return katalog;
 
 		}
@@ -205,9 +205,9 @@ internal class ApplicationDataAndAccesInSystem
 	{
 		get
 		{
-			string katalog = Path.GetFullPath(Application.LocalUserAppDataPath + "\\..\\");
+			string katalog = Path.GetFullPath(Path.Combine(Application.LocalUserAppDataPath, ".."));
 
-			if (!katalog.EndsWith("\\")) { katalog = katalog + "\\"; }
+			if (!katalog.EndsWith(Path.DirectorySeparatorChar.ToString())) { katalog = katalog + Path.DirectorySeparatorChar; }
 			return katalog;
 		}
 	}

@@ -12,12 +12,6 @@ using ComponentFactory.Krypton.Toolkit;
 using LannoTro.DastawcyDanych.Protocol;
 using LannoTro.DastawcyDanych.Protocol.Table;
 
-static class defaultSetting
-{
-    public enum Directory { AllUser }
-    public static string fileLocalisation(Directory d) { throw new NotImplementedException(); }
-}
-
 enum EnumUnit { NaN }
 
 enum EnumPrefix { NaN }
@@ -42,39 +36,22 @@ namespace SQLiteUnpassword
 
 namespace LannoTro.DastawcyDanych
 {
-    class adminDefaultSettingClass
-    {
-        public adminDefaultSettingClass(defaultSetting.Directory directory) { throw new NotImplementedException(); }
-        public void Dispose() { throw new NotImplementedException(); }
-        internal string ReadStringExactValue(string table, string column, string key, string defaultValue) { throw new NotImplementedException(); }
-        internal string ReadSubSectionStringExactValue(string section, string subSection, string name, string key, string defaultValue) { throw new NotImplementedException(); }
-    }
-
     class classPowiazania
     {
         internal Dictionary<string, string> ReadSubSectionNameAndValue(string section, string subSection, string key) { throw new NotImplementedException(); }
     }
 
-    class bazaDanychClass
+    partial class bazaDanychClass
     {
-        internal int errorCode;
-        internal BazaDanych.UniwersalData.userProgramSettingClass userProgramSetting;
-        internal adminDefaultSettingClass defaultSetting;
         internal BazaDanych.defaultSettingSQLite defaultProtocolSetting;
         internal classPowiazania powiazania;
         internal BazaDanych.bazaFuses Bezpieczniki;
         internal BazaDanych.PunktyPomiarowe.classPunktyPomiarowe PunktyPomiarowe;
         internal Reader5.ReaderForm oknoDanych;
         internal ClassDaneZTelbetorSchematic.frmDaneZTelbetorSchematic oknoDanychSS;
-        internal BazaDanych.UniwersalData.classUniwersalDataBase Zasoby;
 
-        public bazaDanychClass() { throw new NotImplementedException(); }
-        internal void LoadDataNoLang() { throw new NotImplementedException(); }
-        internal void LoadDataForLang(string lang) { throw new NotImplementedException(); }
-        internal void ListaOstatnioOtwartychPlikowDodajNowy(string file) { throw new NotImplementedException(); }
         internal void WczytajKolumny(ref DataGridView grid, string section, string formName) { throw new NotImplementedException(); }
         internal void WczytajKolumny(ref KryptonDataGridView grid, string section, string formName) { throw new NotImplementedException(); }
-        public void Dispose() { throw new NotImplementedException(); }
     }
 }
 
@@ -126,51 +103,6 @@ namespace LannoTro.DastawcyDanych.BazaDanych.PunktyPomiarowe
 
 namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
 {
-    class userProgramSettingClass
-    {
-        internal enum settingElement
-        {
-            NumberProtocolMask, NumberPrzedrostekProtocol, NumberNextProtocol, compatibleWithMPI530, UseUserPrintStyle,
-            mainForm_PastOnlyIfEmpty, lastPDFSaveDirectory, zakonczenie_default,
-            FazaGeneratorValue, FazaGeneratorValueUnit, FazaGeneratorDelta, FazaGeneratorDeltaUnit,
-            FazaGeneratorFillName, FazaGeneratorAddAsNewRow, FazaGeneratorAddCount, FazaGeneratorAddOnEnd
-        }
-
-        internal enum ConstansValue { Ra, Kp, ta, Un, Uiso }
-
-        internal class autoFingerSetting
-        {
-            internal bool enable;
-            internal bool goToOnlyEmpty;
-            internal bool autoEdit;
-        }
-
-        internal autoFingerSetting autoFinger;
-
-        internal string interfaceLang { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        internal string lastOpenDirectory { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        internal bool CompatibleWithMPI530 { get { throw new NotImplementedException(); } }
-        internal bool StatystykiProtocolAutoObiectList { get { throw new NotImplementedException(); } }
-        internal bool StatystykiProtocolTreeObiectList { get { throw new NotImplementedException(); } }
-        internal bool StatystykiProtocolTitleRowObiectList { get { throw new NotImplementedException(); } }
-
-        internal string GetValue(settingElement element, string defaultValue) { throw new NotImplementedException(); }
-        internal int GetValue(settingElement element, int defaultValue) { throw new NotImplementedException(); }
-        internal bool GetValue(settingElement element, bool defaultValue) { throw new NotImplementedException(); }
-        internal string GetValue(string key, string defaultValue) { throw new NotImplementedException(); }
-        internal void SetValue(settingElement element, string value) { throw new NotImplementedException(); }
-        internal void SetValue(settingElement element, int value) { throw new NotImplementedException(); }
-        internal void SetValue(settingElement element, bool value) { throw new NotImplementedException(); }
-        internal void SetValue(settingElement element, decimal value) { throw new NotImplementedException(); }
-        internal void SetValue(string key, string value) { throw new NotImplementedException(); }
-        internal bool GetBoolValue(string key, bool defaultValue) { throw new NotImplementedException(); }
-        internal int GetIntValue(string key, int defaultValue) { throw new NotImplementedException(); }
-        internal void TransactionStart() { throw new NotImplementedException(); }
-        internal void TransactionStop() { throw new NotImplementedException(); }
-        internal decimal GetConstansValue(TableAndElements table, ConstansValue constans, decimal defaultValue) { throw new NotImplementedException(); }
-        internal void SetConstansValue(TableAndElements table, ConstansValue constans, decimal value) { throw new NotImplementedException(); }
-    }
-
     class frmDodajMiernik : KryptonForm
     {
         internal string ID;
@@ -652,45 +584,10 @@ namespace LannoTro
 {
     public partial class MainFormClass
     {
-        internal KryptonManager kryptonManager;
-        private ComponentFactory.Krypton.Ribbon.KryptonRibbon kryptonRibbon;
-        private ComponentFactory.Krypton.Ribbon.KryptonRibbonTab tabMain;
-        private ComponentFactory.Krypton.Ribbon.KryptonRibbonTab tabDane;
-        private ComponentFactory.Krypton.Ribbon.KryptonRibbonTab tabProtocolElements;
-        private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup groupMPI530;
-        private ComponentFactory.Krypton.Ribbon.KryptonGallery galleryTableInProtocol;
-        private KryptonPanel obszarRoboczy;
-        private KryptonContextMenuItem doubleRow;
-        private KryptonContextMenuItem doubleMany;
-        private KryptonContextMenuItem doubleManyOnEnd;
-        private KryptonContextMenuItem doubleToEnd;
-        private KryptonContextMenuItem contexDoubleRowAsNewRow;
-        private KryptonContextMenuItem contextDoubleRowOnlyEmptyCell;
-        private KryptonContextMenuHeading autoFingerHeading;
-        private KryptonContextMenuItem contextMenuCheckButtonAutoFinger;
-        private KryptonContextMenuItem contextMenuAutofingerOnlyEmpty;
-        private KryptonContextMenuItem contextMenuAutoFingerAutoEdit;
-        private KryptonContextMenuHeading autoSymbolHeading;
-        private KryptonContextMenuItem autoSymbolCheckBox;
-        private KryptonContextMenuItem statystykiProtocol;
-        private KryptonContextMenuItem statystykiFaktura;
-        private KryptonContextMenuItem itemAktyPrawneDefault;
-        private KryptonContextMenuItem itemAktyPrawneOpenInWord;
-        private KryptonContextMenuItem itemAktyPrawneSelectFile;
-        private KryptonContextMenuItem itemAktyPrawneShowFile;
-        private KryptonContextMenuItem itemCheckButtonAutoSymbolEnable;
-        private KryptonContextMenuItem contextMenuNewEmptyFile;
-        private KryptonContextMenuItem contextMenuNewFromMeter;
-
-        internal string[] startArguments;
-
-        public MainFormClass() { throw new NotImplementedException(); }
-
         private void LoadAndSetLangInterface() { throw new NotImplementedException(); }
         private void InitialiseAutoSave() { throw new NotImplementedException(); }
         private void OffAutoSave() { throw new NotImplementedException(); }
         private void ShowNavigationBar() { throw new NotImplementedException(); }
-        private void DisposeNavigationBar() { throw new NotImplementedException(); }
         internal void ShowStatusBarText(string text) { throw new NotImplementedException(); }
         internal void UpdateWindowShow() { throw new NotImplementedException(); }
         internal void UndoListchange(int itemsCount) { throw new NotImplementedException(); }
@@ -734,33 +631,12 @@ namespace LannoTro.Properties
     }
 }
 
-namespace LannoTro.Pomocnicze
-{
-    static class langSource
-    {
-        public static string PathToLangXML(string langName) { throw new NotImplementedException(); }
-    }
-}
-
 namespace LannoTro.KontrolkiGlowne
 {
-    static class kontrolkaChild
-    {
-        internal static childUserControl oknoDziecka { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        internal static Type GetTypOknoDziecka { get { throw new NotImplementedException(); } }
-        internal static void ZamknijOknoDziecka() { throw new NotImplementedException(); }
-    }
-
     class controlDefinicje : childUserControl
     {
         public controlDefinicje() { throw new NotImplementedException(); }
         internal void ZapiszDane() { throw new NotImplementedException(); }
-    }
-
-    class startControlClass : UserControl
-    {
-        public startControlClass() { throw new NotImplementedException(); }
-        internal void ReloadInterface() { throw new NotImplementedException(); }
     }
 }
 
@@ -778,15 +654,6 @@ namespace LannoTro.KontrolkiGlowne.navigationBar
     class navigationControlClass : UserControl
     {
         internal void RealodLang() { throw new NotImplementedException(); }
-    }
-}
-
-namespace LannoTro.KontrolkiGlowne.FirstStart
-{
-    class frmFirstStart : KryptonForm
-    {
-        public bool importFromPE4;
-        public frmFirstStart() { throw new NotImplementedException(); }
     }
 }
 

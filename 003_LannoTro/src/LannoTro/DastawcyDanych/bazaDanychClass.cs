@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using LannoTro.DastawcyDanych.BazaDanych.UniwersalData;
+
+namespace LannoTro.DastawcyDanych
+{
+    /// <summary>
+    /// The program's local data: the current user's settings, the database of meters and
+    /// persons, and the program-wide default settings.
+    /// </summary>
+    partial class bazaDanychClass
+    {
+        private const string keyOstatnioOtwartePliki = "ostatnioOtwartePliki";
+        private const int maxOstatnioOtwartychPlikow = 10;
+
+        /// <summary>
+        /// 0 when the constructor succeeded; any other value means the data could not be opened.
+        /// </summary>
+        internal int errorCode;
+        internal userProgramSettingClass userProgramSetting;
+        internal classUniwersalDataBase Zasoby;
+
+        /// <summary>
+        /// The program-wide default settings (the all-users settings file).
+        /// </summary>
+        internal adminDefaultSettingClass defaultSetting;
+
+        /// <summary>
+        /// Language passed to the last LoadDataForLang call.
+        /// </summary>
+        private string jezyk;
+
+        /// <summary>
+        /// Opens the user's settings and the universal database in the user's data folder,
+        /// creating the folder and the files on the first start. Errors are logged and set
+        /// errorCode instead of being thrown.
+        /// </summary>
+        public bazaDanychClass()
+        {
+            errorCode = 0;
+            try
+            {
+                string katalogDanych = ApplicationDataAndAccesInSystem.CurrentUserDataDirectory;
+                if (!Directory.Exists(katalogDanych))
+                {
+                    Directory.CreateDirectory(katalogDanych);
+                }
+                userProgramSetting = new userProgramSettingClass(katalogDanych);
+                Zasoby = new classUniwersalDataBase(katalogDanych);
+            }
+            catch (Exception ex)
+            {
+                errorCode = 1;
+                Logger.WriteError("bazaDanychClass: " + ex.Message + "\n" + ex.StackTrace, true);
+            }
+        }
+
+        /// <summary>
+        /// Loads the data that does not depend on the interface language: the program-wide
+        /// default settings, which Program has already opened.
+        /// </summary>
+        internal void LoadDataNoLang()
+        {
+            defaultSetting = Program.adminProgramSetting;
+        }
+
+        /// <summary>
+        /// Remembers the interface language for the language-dependent data.
+        /// </summary>
+        internal void LoadDataForLang(string lang)
+        {
+            jezyk = lang;
+        }
+
+        /// <summary>
+        /// Recently opened protocol files, newest first, as stored: the files may no longer exist.
+        /// </summary>
+        private List<string> DajZapisaneOstatnioOtwartePliki()
+        {
+            List<string> lista = new List<string>();
+            string zapisane = userProgramSetting.GetValue(keyOstatnioOtwartePliki, "");
+            foreach (string plik in zapisane.Split('\n'))
+            {
+                if (plik.Length > 0)
+                {
+                    lista.Add(plik);
+                }
+            }
+            return lista;
+        }
+
+        /// <summary>
+        /// Recently opened protocol files that still exist, newest first.
+        /// </summary>
+        internal List<string> ListaOstatnioOtwartychPlikow
+        {
+            get
+            {
+                return DajZapisaneOstatnioOtwartePliki().FindAll(File.Exists);
+            }
+        }
+
+        /// <summary>
+        /// Puts the file at the top of the recent files list. An earlier entry of the same file
+        /// is removed, and only the newest ten entries are kept.
+        /// </summary>
+        internal void ListaOstatnioOtwartychPlikowDodajNowy(string file)
+        {
+            if (string.IsNullOrEmpty(file)) return;
+            List<string> lista = DajZapisaneOstatnioOtwartePliki();
+            lista.Remove(file);
+            lista.Insert(0, file);
+            if (lista.Count > maxOstatnioOtwartychPlikow)
+            {
+                lista.RemoveRange(maxOstatnioOtwartychPlikow, lista.Count - maxOstatnioOtwartychPlikow);
+            }
+            userProgramSetting.SetValue(keyOstatnioOtwartePliki, string.Join("\n", lista));
+        }
+
+        /// <summary>
+        /// Closes the user's settings and the universal database. The program-wide defaults are
+        /// disposed by Program.
+        /// </summary>
+        public void Dispose()
+        {
+            // Both Dispose methods may run twice, so the references are kept.
+            if (userProgramSetting != null)
+            {
+                userProgramSetting.Dispose();
+            }
+            if (Zasoby != null)
+            {
+                Zasoby.Dispose();
+            }
+        }
+    }
+}

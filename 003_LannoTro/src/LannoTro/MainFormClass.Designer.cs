@@ -1,0 +1,367 @@
+namespace LannoTro
+{
+    using ComponentFactory.Krypton.Ribbon;
+    using ComponentFactory.Krypton.Toolkit;
+    using System.Windows.Forms;
+
+    public partial class MainFormClass
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Kod generowany przez program
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.kryptonManager = new ComponentFactory.Krypton.Toolkit.KryptonManager();
+            this.kryptonRibbon = new ComponentFactory.Krypton.Ribbon.KryptonRibbon();
+            this.tabMain = new ComponentFactory.Krypton.Ribbon.KryptonRibbonTab();
+            this.groupFile = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup();
+            this.tripleFile = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple();
+            this.buttonNewFile = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.bittonOpenProtokol = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.buttonSave = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.tripleClose = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple();
+            this.buttonCloseProtocol = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.groupPrint = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup();
+            this.triplePrint = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple();
+            this.buttonPrint = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.tabDane = new ComponentFactory.Krypton.Ribbon.KryptonRibbonTab();
+            this.tabProtocolElements = new ComponentFactory.Krypton.Ribbon.KryptonRibbonTab();
+            this.groupTables = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup();
+            this.tripleTables = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple();
+            this.customGallery = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupCustomControl();
+            this.galleryTableInProtocol = new ComponentFactory.Krypton.Ribbon.KryptonGallery();
+            this.groupMPI530 = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup();
+            this.obszarRoboczy = new ComponentFactory.Krypton.Toolkit.KryptonPanel();
+            this.statusStrip = new System.Windows.Forms.StatusStrip();
+            this.statusLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.contextMenuDouble = new ComponentFactory.Krypton.Toolkit.KryptonContextMenu();
+            this.doubleRow = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.doubleMany = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.doubleToEnd = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.doubleManyOnEnd = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.contextMenuDoubleSeparator = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuSeparator();
+            this.contexDoubleRowAsNewRow = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.contextDoubleRowOnlyEmptyCell = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.contextMenuAutoFinger = new ComponentFactory.Krypton.Toolkit.KryptonContextMenu();
+            this.autoFingerHeading = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuHeading();
+            this.contextMenuCheckButtonAutoFinger = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.contextMenuAutofingerOnlyEmpty = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.contextMenuAutoFingerAutoEdit = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.autoSymbolHeading = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuHeading();
+            this.autoSymbolCheckBox = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.contextMenuAutoSymbol = new ComponentFactory.Krypton.Toolkit.KryptonContextMenu();
+            this.itemCheckButtonAutoSymbolEnable = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.contextMenuStatystyki = new ComponentFactory.Krypton.Toolkit.KryptonContextMenu();
+            this.statystykiProtocol = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.statystykiFaktura = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.contextMenuAktyPrawne = new ComponentFactory.Krypton.Toolkit.KryptonContextMenu();
+            this.itemAktyPrawneDefault = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.itemAktyPrawneOpenInWord = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.itemAktyPrawneSelectFile = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.itemAktyPrawneShowFile = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.contextMenuNewFile = new ComponentFactory.Krypton.Toolkit.KryptonContextMenu();
+            this.contextMenuNewEmptyFile = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.contextMenuNewFromMeter = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            ((System.ComponentModel.ISupportInitialize)(this.kryptonRibbon)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.obszarRoboczy)).BeginInit();
+            this.statusStrip.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // kryptonRibbon
+            // 
+            this.kryptonRibbon.Name = "kryptonRibbon";
+            this.kryptonRibbon.RibbonTabs.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonTab[] {
+            this.tabMain,
+            this.tabDane,
+            this.tabProtocolElements});
+            this.kryptonRibbon.SelectedTab = this.tabMain;
+            // 
+            // tabMain
+            // 
+            this.tabMain.Groups.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup[] {
+            this.groupFile,
+            this.groupPrint});
+            this.tabMain.Tag = "tabMain";
+            this.tabMain.Text = "Main";
+            // 
+            // groupFile
+            // 
+            this.groupFile.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupContainer[] {
+            this.tripleFile,
+            this.tripleClose});
+            this.groupFile.Tag = "groupFile";
+            this.groupFile.TextLine1 = "Protocol";
+            // 
+            // tripleFile
+            // 
+            this.tripleFile.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem[] {
+            this.buttonNewFile,
+            this.bittonOpenProtokol,
+            this.buttonSave});
+            // 
+            // buttonNewFile
+            // 
+            this.buttonNewFile.Tag = "buttonNewFile";
+            this.buttonNewFile.TextLine1 = "New";
+            this.buttonNewFile.Click += new System.EventHandler(this.buttonNewFile_Click);
+            // 
+            // bittonOpenProtokol
+            // 
+            this.bittonOpenProtokol.Tag = "bittonOpenProtokol";
+            this.bittonOpenProtokol.TextLine1 = "Open";
+            this.bittonOpenProtokol.Click += new System.EventHandler(this.bittonOpenProtokol_Click);
+            // 
+            // buttonSave
+            // 
+            this.buttonSave.Tag = "buttonSave";
+            this.buttonSave.TextLine1 = "Save";
+            this.buttonSave.Click += new System.EventHandler(this.buttonSave_Click);
+            // 
+            // tripleClose
+            // 
+            this.tripleClose.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem[] {
+            this.buttonCloseProtocol});
+            // 
+            // buttonCloseProtocol
+            // 
+            this.buttonCloseProtocol.Tag = "buttonCloseProtocol";
+            this.buttonCloseProtocol.TextLine1 = "Close";
+            this.buttonCloseProtocol.Click += new System.EventHandler(this.buttonCloseProtocol_Click);
+            // 
+            // groupPrint
+            // 
+            this.groupPrint.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupContainer[] {
+            this.triplePrint});
+            this.groupPrint.Tag = "groupPrint";
+            this.groupPrint.TextLine1 = "Print";
+            // 
+            // triplePrint
+            // 
+            this.triplePrint.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem[] {
+            this.buttonPrint});
+            // 
+            // buttonPrint
+            // 
+            this.buttonPrint.Tag = "buttonPrint";
+            this.buttonPrint.TextLine1 = "Print";
+            this.buttonPrint.Click += new System.EventHandler(this.buttonPrint_Click);
+            // 
+            // tabDane
+            // 
+            this.tabDane.Tag = "tabDane";
+            this.tabDane.Text = "Data";
+            // 
+            // tabProtocolElements
+            // 
+            this.tabProtocolElements.Groups.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup[] {
+            this.groupTables,
+            this.groupMPI530});
+            this.tabProtocolElements.Tag = "tabProtocolElements";
+            this.tabProtocolElements.Text = "Protocol elements";
+            // 
+            // groupTables
+            // 
+            this.groupTables.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupContainer[] {
+            this.tripleTables});
+            this.groupTables.Tag = "groupTables";
+            this.groupTables.TextLine1 = "Tables";
+            // 
+            // tripleTables
+            // 
+            this.tripleTables.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem[] {
+            this.customGallery});
+            // 
+            // customGallery
+            // 
+            this.customGallery.CustomControl = this.galleryTableInProtocol;
+            // 
+            // galleryTableInProtocol
+            // 
+            this.galleryTableInProtocol.Name = "galleryTableInProtocol";
+            this.galleryTableInProtocol.Size = new System.Drawing.Size(400, 70);
+            // 
+            // groupMPI530
+            // 
+            this.groupMPI530.Tag = "groupMPI530";
+            this.groupMPI530.TextLine1 = "MPI-530";
+            this.groupMPI530.Visible = false;
+            // 
+            // obszarRoboczy
+            // 
+            this.obszarRoboczy.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.obszarRoboczy.Name = "obszarRoboczy";
+            this.obszarRoboczy.Visible = false;
+            // 
+            // statusStrip
+            // 
+            this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.statusLabel});
+            this.statusStrip.Name = "statusStrip";
+            // 
+            // statusLabel
+            // 
+            this.statusLabel.Name = "statusLabel";
+            this.statusLabel.Spring = true;
+            this.statusLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // contextMenuDouble
+            // 
+            this.contextMenuDouble.Items.AddRange(new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItemBase[] {
+            this.doubleRow,
+            this.doubleMany,
+            this.doubleToEnd,
+            this.doubleManyOnEnd,
+            this.contextMenuDoubleSeparator,
+            this.contexDoubleRowAsNewRow,
+            this.contextDoubleRowOnlyEmptyCell});
+            this.doubleRow.Tag = "doubleRow";
+            this.doubleRow.Text = "doubleRow";
+            this.doubleMany.Tag = "doubleMany";
+            this.doubleMany.Text = "doubleMany";
+            this.doubleToEnd.Tag = "doubleToEnd";
+            this.doubleToEnd.Text = "doubleToEnd";
+            this.doubleManyOnEnd.Tag = "doubleManyOnEnd";
+            this.doubleManyOnEnd.Text = "doubleManyOnEnd";
+            this.contexDoubleRowAsNewRow.Tag = "contexDoubleRowAsNewRow";
+            this.contexDoubleRowAsNewRow.Text = "contexDoubleRowAsNewRow";
+            this.contextDoubleRowOnlyEmptyCell.Tag = "contextDoubleRowOnlyEmptyCell";
+            this.contextDoubleRowOnlyEmptyCell.Text = "contextDoubleRowOnlyEmptyCell";
+            // 
+            // contextMenuAutoFinger
+            // 
+            this.contextMenuAutoFinger.Items.AddRange(new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItemBase[] {
+            this.autoFingerHeading,
+            this.contextMenuCheckButtonAutoFinger,
+            this.contextMenuAutofingerOnlyEmpty,
+            this.contextMenuAutoFingerAutoEdit,
+            this.autoSymbolHeading,
+            this.autoSymbolCheckBox});
+            this.autoFingerHeading.Text = "autoFingerHeading";
+            this.contextMenuCheckButtonAutoFinger.Text = "contextMenuCheckButtonAutoFinger";
+            this.contextMenuAutofingerOnlyEmpty.Text = "contextMenuAutofingerOnlyEmpty";
+            this.contextMenuAutoFingerAutoEdit.Text = "contextMenuAutoFingerAutoEdit";
+            this.autoSymbolHeading.Text = "autoSymbolHeading";
+            this.autoSymbolCheckBox.Text = "itemCheckButtonAutoSymbolEnable";
+            // 
+            // contextMenuAutoSymbol
+            // 
+            this.contextMenuAutoSymbol.Items.AddRange(new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItemBase[] {
+            this.itemCheckButtonAutoSymbolEnable});
+            this.itemCheckButtonAutoSymbolEnable.Text = "itemCheckButtonAutoSymbolEnable";
+            // 
+            // contextMenuStatystyki
+            // 
+            this.contextMenuStatystyki.Items.AddRange(new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItemBase[] {
+            this.statystykiProtocol,
+            this.statystykiFaktura});
+            this.statystykiProtocol.Text = "statystykiProtocol";
+            this.statystykiFaktura.Text = "statystykiFaktura";
+            // 
+            // contextMenuAktyPrawne
+            // 
+            this.contextMenuAktyPrawne.Items.AddRange(new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItemBase[] {
+            this.itemAktyPrawneDefault,
+            this.itemAktyPrawneOpenInWord,
+            this.itemAktyPrawneSelectFile,
+            this.itemAktyPrawneShowFile});
+            this.itemAktyPrawneDefault.Tag = "itemAktyPrawneDefault";
+            this.itemAktyPrawneDefault.Text = "itemAktyPrawneDefault";
+            this.itemAktyPrawneOpenInWord.Tag = "itemAktyPrawneOpenInWord";
+            this.itemAktyPrawneOpenInWord.Text = "itemAktyPrawneOpenInWord";
+            this.itemAktyPrawneSelectFile.Tag = "itemAktyPrawneSelectFile";
+            this.itemAktyPrawneSelectFile.Text = "itemAktyPrawneSelectFile";
+            this.itemAktyPrawneShowFile.Tag = "itemAktyPrawneShowFile";
+            this.itemAktyPrawneShowFile.Text = "itemAktyPrawneShowFile";
+            // 
+            // contextMenuNewFile
+            // 
+            this.contextMenuNewFile.Items.AddRange(new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItemBase[] {
+            this.contextMenuNewEmptyFile,
+            this.contextMenuNewFromMeter});
+            this.contextMenuNewEmptyFile.Text = "contextMenuNewEmptyFile";
+            this.contextMenuNewFromMeter.Text = "contextMenuNewFromMeter";
+            // 
+            // MainFormClass
+            // 
+            this.ClientSize = new System.Drawing.Size(1200, 800);
+            this.Controls.Add(this.obszarRoboczy);
+            this.Controls.Add(this.statusStrip);
+            this.Controls.Add(this.kryptonRibbon);
+            this.Name = "MainFormClass";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "LannoTro";
+            this.Load += new System.EventHandler(this.MainFormClass_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.kryptonRibbon)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.obszarRoboczy)).EndInit();
+            this.statusStrip.ResumeLayout(false);
+            this.statusStrip.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        internal KryptonManager kryptonManager;
+        private KryptonRibbon kryptonRibbon;
+        private KryptonRibbonTab tabMain;
+        private KryptonRibbonGroup groupFile;
+        private KryptonRibbonGroupTriple tripleFile;
+        private KryptonRibbonGroupButton buttonNewFile;
+        private KryptonRibbonGroupButton bittonOpenProtokol;
+        private KryptonRibbonGroupButton buttonSave;
+        private KryptonRibbonGroupTriple tripleClose;
+        private KryptonRibbonGroupButton buttonCloseProtocol;
+        private KryptonRibbonGroup groupPrint;
+        private KryptonRibbonGroupTriple triplePrint;
+        private KryptonRibbonGroupButton buttonPrint;
+        private KryptonRibbonTab tabDane;
+        private KryptonRibbonTab tabProtocolElements;
+        private KryptonRibbonGroup groupTables;
+        private KryptonRibbonGroupTriple tripleTables;
+        private KryptonRibbonGroupCustomControl customGallery;
+        private KryptonGallery galleryTableInProtocol;
+        private KryptonRibbonGroup groupMPI530;
+        private KryptonPanel obszarRoboczy;
+        private StatusStrip statusStrip;
+        private ToolStripStatusLabel statusLabel;
+        private KryptonContextMenu contextMenuDouble;
+        private KryptonContextMenuItem doubleRow;
+        private KryptonContextMenuItem doubleMany;
+        private KryptonContextMenuItem doubleToEnd;
+        private KryptonContextMenuItem doubleManyOnEnd;
+        private KryptonContextMenuSeparator contextMenuDoubleSeparator;
+        private KryptonContextMenuItem contexDoubleRowAsNewRow;
+        private KryptonContextMenuItem contextDoubleRowOnlyEmptyCell;
+        private KryptonContextMenu contextMenuAutoFinger;
+        private KryptonContextMenuHeading autoFingerHeading;
+        private KryptonContextMenuItem contextMenuCheckButtonAutoFinger;
+        private KryptonContextMenuItem contextMenuAutofingerOnlyEmpty;
+        private KryptonContextMenuItem contextMenuAutoFingerAutoEdit;
+        private KryptonContextMenuHeading autoSymbolHeading;
+        private KryptonContextMenuItem autoSymbolCheckBox;
+        private KryptonContextMenu contextMenuAutoSymbol;
+        private KryptonContextMenuItem itemCheckButtonAutoSymbolEnable;
+        private KryptonContextMenu contextMenuStatystyki;
+        private KryptonContextMenuItem statystykiProtocol;
+        private KryptonContextMenuItem statystykiFaktura;
+        private KryptonContextMenu contextMenuAktyPrawne;
+        private KryptonContextMenuItem itemAktyPrawneDefault;
+        private KryptonContextMenuItem itemAktyPrawneOpenInWord;
+        private KryptonContextMenuItem itemAktyPrawneSelectFile;
+        private KryptonContextMenuItem itemAktyPrawneShowFile;
+        private KryptonContextMenu contextMenuNewFile;
+        private KryptonContextMenuItem contextMenuNewEmptyFile;
+        private KryptonContextMenuItem contextMenuNewFromMeter;
+    }
+}
