@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using System.Reflection;
 using System.Windows.Forms;
 using LannoTro.DastawcyDanych;
@@ -46,6 +49,82 @@ namespace LannoTro.Tests
                 Program.mainForm.Close();
                 Program.mainForm.Dispose();
                 Program.bazaDanych.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SettingsFile_IsWrittenOnDisposeSoOnlyTheFirstStartFindsItMissing()
+        {
+            string plik = defaultSetting.fileLocalisation(defaultSetting.Directory.AllUser);
+            string kopia = plik + ".test";
+            if (File.Exists(plik)) File.Move(plik, kopia);
+            try
+            {
+                adminDefaultSettingClass ustawienia = new adminDefaultSettingClass(defaultSetting.Directory.AllUser);
+                Assert.False(File.Exists(plik));
+                ustawienia.Dispose();
+                Assert.True(File.Exists(plik));
+            }
+            finally
+            {
+                if (File.Exists(kopia))
+                {
+                    File.Delete(plik);
+                    File.Move(kopia, plik);
+                }
+            }
+        }
+
+        [Fact]
+        public void RecentFiles_NewestFirstWithoutRepeatsAtMostTenAndOnlyExistingFiles()
+        {
+            bazaDanychClass baza = new bazaDanychClass();
+            string katalog = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(katalog);
+            try
+            {
+                for (int i = 0; i < 12; i++)
+                {
+                    string plik = Path.Combine(katalog, i + ".sp2");
+                    File.WriteAllText(plik, "");
+                    baza.ListaOstatnioOtwartychPlikowDodajNowy(plik);
+                }
+                baza.ListaOstatnioOtwartychPlikowDodajNowy(Path.Combine(katalog, "5.sp2"));
+                File.Delete(Path.Combine(katalog, "11.sp2"));
+
+                List<string> lista = baza.ListaOstatnioOtwartychPlikow;
+                Assert.Equal(new[] { "5", "10", "9", "8", "7", "6", "4", "3", "2" }, lista.ConvertAll(Path.GetFileNameWithoutExtension));
+            }
+            finally
+            {
+                Directory.Delete(katalog, true);
+                baza.Dispose();
+            }
+        }
+
+        [Fact]
+        public void WczytajAutoDlaKontenera_SetsTextsByTagOrNameAndSkipsIgnoredControls()
+        {
+            string xml = "<Settings language=\"Test\"><Section name=\"S\"><Key name=\"Text\" value=\"Caption\" />"
+                + "<Key name=\"tagged\" value=\"By tag\" /><Key name=\"named\" value=\"By name\" /><Key name=\"ignored\" value=\"No\" /></Section></Settings>";
+            myLang3 lang = new myLang3(new MemoryStream(Encoding.UTF8.GetBytes(xml)));
+            using (Form form = new Form())
+            {
+                Panel panel = new Panel();
+                Label tagged = new Label { Name = "x", Tag = "tagged", Text = "old" };
+                Label named = new Label { Name = "named", Text = "old" };
+                Label ignored = new Label { Name = "ignored", Text = "old" };
+                Label unknown = new Label { Name = "unknown", Text = "old" };
+                panel.Controls.AddRange(new Control[] { tagged, named, ignored, unknown });
+                form.Controls.Add(panel);
+
+                lang.WczytajAutoDlaKontenera(form.Controls, true, "S", new List<string> { "ignored" });
+
+                Assert.Equal("Caption", form.Text);
+                Assert.Equal("By tag", tagged.Text);
+                Assert.Equal("By name", named.Text);
+                Assert.Equal("old", ignored.Text);
+                Assert.Equal("old", unknown.Text);
             }
         }
 
