@@ -603,34 +603,6 @@ namespace LannoTro
     }
 }
 
-namespace LannoTro.Properties
-{
-    internal static class Resources
-    {
-        internal static Bitmap add_16 { get { throw new NotImplementedException(); } }
-        internal static Bitmap add_32 { get { throw new NotImplementedException(); } }
-        internal static Bitmap BasicData { get { throw new NotImplementedException(); } }
-        internal static Bitmap BasicData1 { get { throw new NotImplementedException(); } }
-        internal static Bitmap close_32 { get { throw new NotImplementedException(); } }
-        internal static Bitmap default_16 { get { throw new NotImplementedException(); } }
-        internal static Bitmap default_load_16 { get { throw new NotImplementedException(); } }
-        internal static Bitmap default_save_16 { get { throw new NotImplementedException(); } }
-        internal static Bitmap delete_16 { get { throw new NotImplementedException(); } }
-        internal static Bitmap delete_32 { get { throw new NotImplementedException(); } }
-        internal static Bitmap edit_16 { get { throw new NotImplementedException(); } }
-        internal static Bitmap edit_32 { get { throw new NotImplementedException(); } }
-        internal static Bitmap i_16 { get { throw new NotImplementedException(); } }
-        internal static Bitmap Inspection1 { get { throw new NotImplementedException(); } }
-        internal static Bitmap Mierniki { get { throw new NotImplementedException(); } }
-        internal static Bitmap mierniki_32 { get { throw new NotImplementedException(); } }
-        internal static Bitmap ok_16 { get { throw new NotImplementedException(); } }
-        internal static Bitmap ok_32 { get { throw new NotImplementedException(); } }
-        internal static Bitmap ok3x1_24 { get { throw new NotImplementedException(); } }
-        internal static Bitmap signature_32 { get { throw new NotImplementedException(); } }
-        internal static Bitmap TablePlan { get { throw new NotImplementedException(); } }
-    }
-}
-
 namespace LannoTro.KontrolkiGlowne
 {
     class controlDefinicje : childUserControl
