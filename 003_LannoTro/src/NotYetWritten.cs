@@ -49,9 +49,6 @@ namespace LannoTro.DastawcyDanych
         internal BazaDanych.PunktyPomiarowe.classPunktyPomiarowe PunktyPomiarowe;
         internal Reader5.ReaderForm oknoDanych;
         internal ClassDaneZTelbetorSchematic.frmDaneZTelbetorSchematic oknoDanychSS;
-
-        internal void WczytajKolumny(ref DataGridView grid, string section, string formName) { throw new NotImplementedException(); }
-        internal void WczytajKolumny(ref KryptonDataGridView grid, string section, string formName) { throw new NotImplementedException(); }
     }
 }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 
@@ -22,16 +23,22 @@ namespace LannoTro.DastawcyDanych
         private XmlDocument _dokument;
 
         /// <summary>
-        /// Loads the settings file of the given directory. A missing file starts an empty
-        /// document, which Dispose then writes out.
+        /// Loads the settings file of the given directory. A missing file starts from the
+        /// defaults shipped beside the program (Data\defaultSetting.xml), or from an empty
+        /// document when they are missing too; Dispose then writes it out.
         /// </summary>
         public adminDefaultSettingClass(defaultSetting.Directory directory)
         {
             _plikUstawien = defaultSetting.fileLocalisation(directory);
+            string plikWzorcowy = Program.katalogEXE + @"Data\defaultSetting.xml";
             _dokument = new XmlDocument();
             if (File.Exists(_plikUstawien))
             {
                 _dokument.Load(_plikUstawien);
+            }
+            else if (File.Exists(plikWzorcowy))
+            {
+                _dokument.Load(plikWzorcowy);
             }
             else
             {
@@ -84,6 +91,25 @@ namespace LannoTro.DastawcyDanych
             XmlElement sectionElement = DajElement(_dokument.DocumentElement, sectionName, section);
             XmlElement subSectionElement = DajElement(sectionElement, subSectionName, subSection);
             return DajAtrybut(DajElement(subSectionElement, itemName, name), key, defaultValue);
+        }
+
+        /// <summary>
+        /// Names of the items of Section[section]/SubSection[subSection], in the file's order.
+        /// </summary>
+        internal List<string> ReadSubSectionItemNames(string section, string subSection)
+        {
+            List<string> nazwy = new List<string>();
+            XmlElement subSectionElement = DajElement(DajElement(_dokument.DocumentElement, sectionName, section), subSectionName, subSection);
+            if (subSectionElement == null) return nazwy;
+            foreach (XmlNode node in subSectionElement.ChildNodes)
+            {
+                XmlElement element = node as XmlElement;
+                if (element != null && element.Name == itemName)
+                {
+                    nazwy.Add(element.GetAttribute(nameAttribute));
+                }
+            }
+            return nazwy;
         }
 
         /// <summary>

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
 using LannoTro.DastawcyDanych.BazaDanych.UniwersalData;
 
 namespace LannoTro.DastawcyDanych
@@ -116,6 +118,42 @@ namespace LannoTro.DastawcyDanych
                 lista.RemoveRange(maxOstatnioOtwartychPlikow, lista.Count - maxOstatnioOtwartychPlikow);
             }
             userProgramSetting.SetValue(keyOstatnioOtwartePliki, string.Join("\n", lista));
+        }
+
+        /// <summary>
+        /// Builds the grid's columns from the program's default settings: one column for each
+        /// item of Section[section]/SubSection["kolumny"], in that order, bound to the data column
+        /// of the same name. The item's "visible" ("True") shows the column, its "typ" "Image"
+        /// makes an image column, and the header text is read from the language section formName.
+        /// </summary>
+        internal void WczytajKolumny(ref DataGridView grid, string section, string formName)
+        {
+            grid.Columns.Clear();
+            foreach (string kolumna in defaultSetting.ReadSubSectionItemNames(section, "kolumny"))
+            {
+                DataGridViewColumn column;
+                if (defaultSetting.ReadSubSectionStringExactValue(section, "kolumny", kolumna, "typ", "") == "Image")
+                {
+                    column = new DataGridViewImageColumn();
+                }
+                else
+                {
+                    column = new DataGridViewTextBoxColumn();
+                }
+                column.Name = kolumna;
+                column.DataPropertyName = kolumna;
+                column.Visible = defaultSetting.ReadSubSectionStringExactValue(section, "kolumny", kolumna, "visible", "False") == "True";
+                column.HeaderText = Program.interfaceLang.ReadString(formName, kolumna, kolumna);
+                grid.Columns.Add(column);
+            }
+            grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+            grid.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
+        }
+
+        internal void WczytajKolumny(ref KryptonDataGridView grid, string section, string formName)
+        {
+            DataGridView d = grid;
+            WczytajKolumny(ref d, section, formName);
         }
 
         /// <summary>
