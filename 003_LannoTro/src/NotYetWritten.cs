@@ -26,14 +26,6 @@ static class KrookooUnit
     internal static EnumPrefix ParsePrefix(string text) { throw new NotImplementedException(); }
 }
 
-namespace SQLiteUnpassword
-{
-    static class SQLiteUnpassword
-    {
-        internal static void Unpassword(string dbFile, string exeDirectory) { throw new NotImplementedException(); }
-    }
-}
-
 namespace LannoTro.DastawcyDanych
 {
     class classPowiazania
@@ -43,9 +35,7 @@ namespace LannoTro.DastawcyDanych
 
     partial class bazaDanychClass
     {
-        internal BazaDanych.defaultSettingSQLite defaultProtocolSetting;
         internal classPowiazania powiazania;
-        internal BazaDanych.bazaFuses Bezpieczniki;
         internal BazaDanych.PunktyPomiarowe.classPunktyPomiarowe PunktyPomiarowe;
         internal Reader5.ReaderForm oknoDanych;
         internal ClassDaneZTelbetorSchematic.frmDaneZTelbetorSchematic oknoDanychSS;
@@ -54,24 +44,9 @@ namespace LannoTro.DastawcyDanych
 
 namespace LannoTro.DastawcyDanych.BazaDanych
 {
-    enum FuseType { Przetezeniowy, RCD }
-
-    class bazaFuses
+    partial class bazaFuses
     {
-        internal decimal GetIa(string characteristic, decimal In, string timeMs) { throw new NotImplementedException(); }
         internal Fuse Fuse_SelectFuse(Fuse current, object owner, Rectangle screenRectangle, bool rcd, bool overcurrent) { throw new NotImplementedException(); }
-        internal bool checkFuseExist(string name, string characteristic, FuseType typ) { throw new NotImplementedException(); }
-        internal void AddFuse(string name, FuseType typ, List<string> values) { throw new NotImplementedException(); }
-    }
-
-    class defaultSettingSQLite
-    {
-        internal static string polecenieStruktury { get { throw new NotImplementedException(); } }
-        internal static string tableName { get { throw new NotImplementedException(); } }
-        internal int VersionSettin { get { throw new NotImplementedException(); } }
-        internal DataTable GetAllDefaultSetting() { throw new NotImplementedException(); }
-        internal DataTable GetDefaultSettingForTable(TableAndElements table) { throw new NotImplementedException(); }
-        internal string GetValue(string key, string defaultValue) { throw new NotImplementedException(); }
     }
 }
 
@@ -120,6 +95,7 @@ namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
 
     class frmPomiarowcy
     {
+        internal static void OtworzOknoPomiarowcy() { throw new NotImplementedException(); }
         internal static bool WybierzPomiarowca(ref string name, ref string certificat, ref string power, ref string powerNumber, ref string cyclicalChangeFunction, ref byte[] slownaMatryca, ref byte[] matrycaPodpisu) { throw new NotImplementedException(); }
     }
 

@@ -19,7 +19,8 @@ namespace LannoTro.Tests
         [Fact]
         public void StartChain_OpensTheStartScreenWithTheDemoHolderInTheTitle()
         {
-            Program.katalogEXE = AppDomain.CurrentDomain.BaseDirectory;
+            // With the trailing separator, as Program.Main gives it (the fuse catalogue reads Data\ beside it).
+            Program.katalogEXE = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + "\\";
             Program.adminProgramSetting = new adminDefaultSettingClass(defaultSetting.Directory.AllUser);
             Program.bazaDanych = new bazaDanychClass();
             Assert.Equal(0, Program.bazaDanych.errorCode);

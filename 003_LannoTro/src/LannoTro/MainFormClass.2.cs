@@ -1,5 +1,6 @@
 namespace LannoTro
 {
+    using LannoTro.DastawcyDanych.BazaDanych.UniwersalData;
     using LannoTro.KontrolkiGlowne.navigationBar;
     using System;
 
@@ -26,6 +27,22 @@ namespace LannoTro
         private void MainFormClass_Load(object sender, EventArgs e)
         {
             this.ShowStartControlChild();
+        }
+
+        /// <summary>
+        /// Opens the catalogue of meters.
+        /// </summary>
+        private void buttonMierniki_Click(object sender, EventArgs e)
+        {
+            frmMierniki.OtworzOknoMierniki();
+        }
+
+        /// <summary>
+        /// Opens the catalogue of persons who carry out and sign the measurements.
+        /// </summary>
+        private void buttonPomiarowcy_Click(object sender, EventArgs e)
+        {
+            frmPomiarowcy.OtworzOknoPomiarowcy();
         }
 
         private void DisposeNavigationBar()

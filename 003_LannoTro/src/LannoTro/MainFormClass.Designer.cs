@@ -36,6 +36,10 @@ namespace LannoTro
             this.triplePrint = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple();
             this.buttonPrint = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
             this.tabDane = new ComponentFactory.Krypton.Ribbon.KryptonRibbonTab();
+            this.groupBazaDanych = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup();
+            this.tripleBazaDanych = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple();
+            this.buttonMierniki = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.buttonPomiarowcy = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
             this.tabProtocolElements = new ComponentFactory.Krypton.Ribbon.KryptonRibbonTab();
             this.groupTables = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup();
             this.tripleTables = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple();
@@ -159,8 +163,37 @@ namespace LannoTro
             // 
             // tabDane
             // 
+            this.tabDane.Groups.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup[] {
+            this.groupBazaDanych});
             this.tabDane.Tag = "tabDane";
             this.tabDane.Text = "Data";
+            // 
+            // groupBazaDanych
+            // 
+            this.groupBazaDanych.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupContainer[] {
+            this.tripleBazaDanych});
+            this.groupBazaDanych.Tag = "groupBazaDanych";
+            this.groupBazaDanych.TextLine1 = "Catalogues";
+            // 
+            // tripleBazaDanych
+            // 
+            this.tripleBazaDanych.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem[] {
+            this.buttonMierniki,
+            this.buttonPomiarowcy});
+            // 
+            // buttonMierniki
+            // 
+            this.buttonMierniki.ImageLarge = global::LannoTro.Properties.Resources.mierniki_32;
+            this.buttonMierniki.Tag = "buttonMierniki";
+            this.buttonMierniki.TextLine1 = "Meters";
+            this.buttonMierniki.Click += new System.EventHandler(this.buttonMierniki_Click);
+            // 
+            // buttonPomiarowcy
+            // 
+            this.buttonPomiarowcy.ImageLarge = global::LannoTro.Properties.Resources.signature_32;
+            this.buttonPomiarowcy.Tag = "buttonPomiarowcy";
+            this.buttonPomiarowcy.TextLine1 = "Persons";
+            this.buttonPomiarowcy.Click += new System.EventHandler(this.buttonPomiarowcy_Click);
             // 
             // tabProtocolElements
             // 
@@ -326,6 +359,10 @@ namespace LannoTro
         private KryptonRibbonGroupTriple triplePrint;
         private KryptonRibbonGroupButton buttonPrint;
         private KryptonRibbonTab tabDane;
+        private KryptonRibbonGroup groupBazaDanych;
+        private KryptonRibbonGroupTriple tripleBazaDanych;
+        private KryptonRibbonGroupButton buttonMierniki;
+        private KryptonRibbonGroupButton buttonPomiarowcy;
         private KryptonRibbonTab tabProtocolElements;
         private KryptonRibbonGroup groupTables;
         private KryptonRibbonGroupTriple tripleTables;

@@ -22,6 +22,7 @@ namespace LannoTro.DastawcyDanych
         internal int errorCode;
         internal userProgramSettingClass userProgramSetting;
         internal classUniwersalDataBase Zasoby;
+        internal BazaDanych.bazaFuses Bezpieczniki;
 
         /// <summary>
         /// The program-wide default settings (the all-users settings file).
@@ -29,14 +30,19 @@ namespace LannoTro.DastawcyDanych
         internal adminDefaultSettingClass defaultSetting;
 
         /// <summary>
+        /// The program's default settings of a new protocol (defaultProtocolSetting.db5).
+        /// </summary>
+        internal BazaDanych.defaultSettingSQLite defaultProtocolSetting;
+
+        /// <summary>
         /// Language passed to the last LoadDataForLang call.
         /// </summary>
         private string jezyk;
 
         /// <summary>
-        /// Opens the user's settings and the universal database in the user's data folder,
-        /// creating the folder and the files on the first start. Errors are logged and set
-        /// errorCode instead of being thrown.
+        /// Opens the user's settings, the universal database and the fuse catalogue in the user's
+        /// data folder, creating the folder and the files on the first start. Errors are logged
+        /// and set errorCode instead of being thrown.
         /// </summary>
         public bazaDanychClass()
         {
@@ -50,6 +56,7 @@ namespace LannoTro.DastawcyDanych
                 }
                 userProgramSetting = new userProgramSettingClass(katalogDanych);
                 Zasoby = new classUniwersalDataBase(katalogDanych);
+                Bezpieczniki = new BazaDanych.bazaFuses(katalogDanych);
             }
             catch (Exception ex)
             {
@@ -60,11 +67,12 @@ namespace LannoTro.DastawcyDanych
 
         /// <summary>
         /// Loads the data that does not depend on the interface language: the program-wide
-        /// default settings, which Program has already opened.
+        /// default settings, which Program has already opened, and the default protocol settings.
         /// </summary>
         internal void LoadDataNoLang()
         {
             defaultSetting = Program.adminProgramSetting;
+            defaultProtocolSetting = new BazaDanych.defaultSettingSQLite();
         }
 
         /// <summary>
@@ -157,12 +165,12 @@ namespace LannoTro.DastawcyDanych
         }
 
         /// <summary>
-        /// Closes the user's settings and the universal database. The program-wide defaults are
-        /// disposed by Program.
+        /// Closes the user's settings, the universal database, the fuse catalogue and the default
+        /// protocol settings. The program-wide defaults are disposed by Program.
         /// </summary>
         public void Dispose()
         {
-            // Both Dispose methods may run twice, so the references are kept.
+            // The Dispose methods may run twice, so the references are kept.
             if (userProgramSetting != null)
             {
                 userProgramSetting.Dispose();
@@ -170,6 +178,14 @@ namespace LannoTro.DastawcyDanych
             if (Zasoby != null)
             {
                 Zasoby.Dispose();
+            }
+            if (Bezpieczniki != null)
+            {
+                Bezpieczniki.Dispose();
+            }
+            if (defaultProtocolSetting != null)
+            {
+                defaultProtocolSetting.Dispose();
             }
         }
     }
