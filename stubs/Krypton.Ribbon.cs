@@ -97,6 +97,7 @@ namespace ComponentFactory.Krypton.Ribbon
             Dock = DockStyle.Fill, WrapContents = false, FlowDirection = FlowDirection.LeftToRight,
         };
         private bool visible = true;
+        private object tag;
 
         public KryptonRibbonTab()
         {
@@ -114,7 +115,16 @@ namespace ComponentFactory.Krypton.Ribbon
         internal KryptonRibbon Ribbon { get; set; }
 
         public KryptonItemCollection<KryptonRibbonGroup> Groups { get; }
-        public object Tag { get; set; }
+        /// <summary>A string tag also names the tab's page, so the language pass finds the tab's text by it.</summary>
+        public object Tag
+        {
+            get { return tag; }
+            set
+            {
+                tag = value;
+                Page.Name = value as string;
+            }
+        }
 
         public string Text
         {
@@ -157,7 +167,12 @@ namespace ComponentFactory.Krypton.Ribbon
         internal GroupBox View { get; }
 
         public KryptonItemCollection<KryptonRibbonGroupContainer> Items { get; }
-        public object Tag { get; set; }
+        /// <summary>Kept on the item's control, so the language pass finds the item's text by it.</summary>
+        public object Tag
+        {
+            get { return View.Tag; }
+            set { View.Tag = value; }
+        }
 
         /// <summary>The group's caption.</summary>
         public string TextLine1
@@ -239,7 +254,12 @@ namespace ComponentFactory.Krypton.Ribbon
 
         public event EventHandler Click;
 
-        public object Tag { get; set; }
+        /// <summary>Kept on the item's control, so the language pass finds the item's text by it.</summary>
+        public object Tag
+        {
+            get { return button.Tag; }
+            set { button.Tag = value; }
+        }
 
         public string TextLine1
         {
@@ -274,7 +294,12 @@ namespace ComponentFactory.Krypton.Ribbon
 
         internal override Control View => label;
 
-        public object Tag { get; set; }
+        /// <summary>Kept on the item's control, so the language pass finds the item's text by it.</summary>
+        public object Tag
+        {
+            get { return label.Tag; }
+            set { label.Tag = value; }
+        }
 
         public string TextLine1
         {

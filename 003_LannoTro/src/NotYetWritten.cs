@@ -75,24 +75,6 @@ namespace LannoTro.DastawcyDanych.BazaDanych.PunktyPomiarowe
 
 namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
 {
-    class frmDodajMiernik : KryptonForm
-    {
-        internal string ID;
-        internal string MeterName;
-        internal string Typ;
-        internal string SN;
-        internal string MaxValue;
-        internal string Precision;
-        internal DateTime CalibrationDate;
-        internal DateTime NextCalibrationDate;
-        internal string CalibrationNumber;
-        internal string CalibrationLabolatory;
-        internal byte[] swiadectwo;
-        internal bool trybEdit;
-
-        internal void SetButton(string okText, Image okImage, string title) { throw new NotImplementedException(); }
-    }
-
     class frmPomiarowcy
     {
         internal static void OtworzOknoPomiarowcy() { throw new NotImplementedException(); }

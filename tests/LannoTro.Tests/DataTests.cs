@@ -27,6 +27,76 @@ namespace LannoTro.Tests
         }
 
         [Fact]
+        public void Meters_AreAddedEditedFoundAndDeleted_WithTheirPrecisionAndEmptyDates()
+        {
+            classUniwersalDataBase baza = new classUniwersalDataBase(NowyKatalog());
+            try
+            {
+                Assert.True(baza.DodajMiernik("MRU-200", "earth meter", "SN-1", "2000 Ω", "2 %", new DateTime(2026, 1, 5), DateTime.MinValue, "C-17", "Lab A", null));
+                Assert.True(baza.DodajMiernik("MPI-530", "multimeter", "SN-2", "1000 V", "1 %", DateTime.MinValue, DateTime.MinValue, "", "", null));
+
+                DataTable znalezione = baza.DajMierniki("SN-1");
+                Assert.Single(znalezione.Rows);
+                DataRow miernik = znalezione.Rows[0];
+                Assert.Equal("2000 Ω", miernik["MIE_MaxValue"]);
+                Assert.Equal("2 %", miernik["MIE_Precision"]);
+                Assert.Equal(new DateTime(2026, 1, 5), miernik["MIE_CalibrationDate"]);
+                Assert.Equal(DBNull.Value, miernik["MIE_NextCalibrationDate"]);
+
+                string id = miernik["MIEk_1_ID"].ToString();
+                Assert.True(baza.UpdateMiernik(id, "MRU-200", "earth meter", "SN-1", "20 kΩ", "3 %", new DateTime(2026, 1, 5), new DateTime(2027, 1, 5), "C-18", "Lab B", null));
+                miernik = baza.DajMierniki("SN-1").Rows[0];
+                Assert.Equal("20 kΩ", miernik["MIE_MaxValue"]);
+                Assert.Equal("3 %", miernik["MIE_Precision"]);
+                Assert.Equal(new DateTime(2027, 1, 5), miernik["MIE_NextCalibrationDate"]);
+
+                Assert.True(baza.UsunMiernik(id));
+                Assert.Empty(baza.DajMierniki("SN-1").Rows);
+                Assert.Single(baza.DajMierniki("").Rows);
+            }
+            finally
+            {
+                baza.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Persons_RoundTrip_WithTheirSignatureAndWithoutALicenceDate()
+        {
+            classUniwersalDataBase baza = new classUniwersalDataBase(NowyKatalog());
+            try
+            {
+                byte[] podpis = new byte[300];
+                podpis[299] = 7;
+                Assert.True(baza.DodajOsobe("Nowak", "Anna", "Street 1", "E/123", "inspector", podpis, DateTime.MinValue, new byte[10]));
+
+                long id;
+                string adres, stanowisko;
+                DateTime dataUprawnien;
+                byte[] odczytanyPodpis, skan;
+                Assert.True(baza.DajOsobe("Anna", "Nowak", "E/123", out id, out adres, out stanowisko, out dataUprawnien, out odczytanyPodpis, out skan));
+                Assert.Equal("Street 1", adres);
+                Assert.Equal("inspector", stanowisko);
+                Assert.Equal(DateTime.MinValue, dataUprawnien);
+                Assert.Equal(podpis, odczytanyPodpis);
+                // An image of 256 bytes or less counts as none.
+                Assert.Null(skan);
+
+                Assert.True(baza.EdytujOsobe(id.ToString(), "Nowak", "Anna", "Street 2", "E/123", "manager", podpis, new DateTime(2030, 6, 1), null));
+                Assert.True(baza.DajOsobe("Anna", "Nowak", "E/123", out id, out adres, out stanowisko, out dataUprawnien, out odczytanyPodpis, out skan));
+                Assert.Equal("manager", stanowisko);
+                Assert.Equal(new DateTime(2030, 6, 1), dataUprawnien);
+
+                Assert.True(baza.UsunOsobe(id.ToString()));
+                Assert.Empty(baza.DajOsoby("").Rows);
+            }
+            finally
+            {
+                baza.Dispose();
+            }
+        }
+
+        [Fact]
         public void UserSetting_SurvivesReopen_AndCompatibleWithMPI530IsTheSameKey()
         {
             string katalog = NowyKatalog();

@@ -1358,7 +1358,7 @@ namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
         /// Adds a meter and returns true on success. A DateTime.MinValue date is stored as NULL.
         /// </summary>
         public bool DodajMiernik(string name, string typ, string sn, 
-                     string maxValue, DateTime calibrationDate, DateTime nextCalibrationDate,  
+                     string maxValue, string precision, DateTime calibrationDate, DateTime nextCalibrationDate,  
                      string calibrationNumber, string calibrationLabolatory, byte[] swiadectwoWzorcowania)
         {
             try
@@ -1380,7 +1380,7 @@ namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
                 cmd.Parameters.Add("@MIE_MaxValue", DbType.String, 255);
                     cmd.Parameters["@MIE_MaxValue"].Value = maxValue;
                 cmd.Parameters.Add("@MIE_Precision", DbType.String, 255);
-                    cmd.Parameters["@MIE_Precision"].Value = maxValue;
+                    cmd.Parameters["@MIE_Precision"].Value = precision;
 
                 // MinValue is written as NULL. Otherwise only the date part of the calibration
                 // date is kept.

@@ -38,10 +38,9 @@ namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
 			{
 				for (int i = 0; i < f.dataGridView1.SelectedRows.Count; i++)
 				{
-					// Rows are looked up by each selected row's grid index in the bound table.
-					// This holds only while the grid shows the table unsorted and unfiltered,
-					// because the grid index and the table index are then the same.
-					mierniki.Add(((DataTable)f.dataGridView1.DataSource).Rows[f.dataGridView1.SelectedRows[i].Index]);
+					// Each selected grid row gives the table row bound to it, so the pick stays
+					// right after the user sorts the grid by a column header.
+					mierniki.Add(((DataRowView)f.dataGridView1.SelectedRows[i].DataBoundItem).Row);
 				}
 				wynik = true;
 			}
@@ -99,6 +98,19 @@ namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
 			dataGridView1.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
 		}
 
+		/// <summary>
+		/// An image cell without an image is formatted as null, since Mono's grid would otherwise
+		/// throw while converting DBNull to an image, before CellPainting can replace the value.
+		/// </summary>
+		private void dataGridView1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+		{
+			if (e.Value == DBNull.Value && dataGridView1.Columns[e.ColumnIndex] is DataGridViewImageColumn)
+			{
+				e.Value = null;
+				e.FormattingApplied = true;
+			}
+		}
+
 		private void dataGridView1_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
 		{
 			if (e.ColumnIndex == -1) return;
@@ -109,6 +121,7 @@ namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
 
 				if (e.Value is DateTime)
 				{
+					e.Paint(e.CellBounds, DataGridViewPaintParts.All);
 					if (DateTime.Now.Date > ((DateTime)e.Value).Date && warning16 != null)
 					{
 						Rectangle rectangle = new Rectangle();
@@ -118,8 +131,8 @@ namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
 						rectangle.Y = e.CellBounds.Y + (e.CellBounds.Height - warning16.Height) / 2;
 						e.Graphics.DrawImage(warning16, rectangle);
 					}
-					// The cell is marked handled for every date value, overdue or not, so the
-					// default painter never draws the date text in this column.
+					// The date is painted first, so the overdue icon is drawn over it at the
+					// right edge.
 					e.Handled = true;
 				}
 			}
@@ -166,9 +179,14 @@ namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
 				}
 				else
 				{
-					// Only the background and border are painted, so the image content itself is
-					// never drawn by the default painter here.
+					// The background and border are painted, then the image as a thumbnail
+					// zoomed into the cell at its left edge (the column may be as wide as the image).
 					e.Paint(e.CellBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.Border);
+					if (e.FormattedValue is Image obraz)
+					{
+						float skala = Math.Min((e.CellBounds.Width - 4f) / obraz.Width, (e.CellBounds.Height - 4f) / obraz.Height);
+						e.Graphics.DrawImage(obraz, e.CellBounds.X + 2, e.CellBounds.Y + (e.CellBounds.Height - obraz.Height * skala) / 2, obraz.Width * skala, obraz.Height * skala);
+					}
 					e.Handled = true;
 				return;
 			}
@@ -199,7 +217,7 @@ namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
 			frmDodajMiernik.trybEdit = false;
 
 			frmDodajMiernik.SetButton(Program.interfaceLang.ReadString(this.Name, "DodajMiernik", "DodajMienrik"), ribbonButtonDodajMiernik.ImageLarge, Program.interfaceLang.ReadString(this.Name, "DodajMiernikTytul", "DodajMiernikTytul"));
-			if (frmDodajMiernik.ShowDialog(this) == DialogResult.OK && Program.bazaDanych.Zasoby.DodajMiernik(frmDodajMiernik.MeterName, frmDodajMiernik.Typ, frmDodajMiernik.SN, frmDodajMiernik.MaxValue, frmDodajMiernik.CalibrationDate, frmDodajMiernik.NextCalibrationDate, frmDodajMiernik.CalibrationNumber, frmDodajMiernik.CalibrationLabolatory, frmDodajMiernik.swiadectwo))
+			if (frmDodajMiernik.ShowDialog(this) == DialogResult.OK && Program.bazaDanych.Zasoby.DodajMiernik(frmDodajMiernik.MeterName, frmDodajMiernik.Typ, frmDodajMiernik.SN, frmDodajMiernik.MaxValue, frmDodajMiernik.Precision, frmDodajMiernik.CalibrationDate, frmDodajMiernik.NextCalibrationDate, frmDodajMiernik.CalibrationNumber, frmDodajMiernik.CalibrationLabolatory, frmDodajMiernik.swiadectwo))
 			{
 				// Clearing the filter raises TextChanged, which reloads the data. The explicit
 				// call reloads it again, even when the text was already empty and no event fires.
@@ -231,11 +249,11 @@ namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
 				frmDodajMiernik.MeterName = dataGridView1.CurrentRow.Cells["MIE_Name"].Value.ToString();
 				frmDodajMiernik.Typ = dataGridView1.CurrentRow.Cells["MIE_Typ"].Value.ToString();
 				frmDodajMiernik.SN = dataGridView1.CurrentRow.Cells["MIE_SN"].Value.ToString();
-				frmDodajMiernik.MaxValue = dataGridView1.CurrentRow.Cells["MIE_Precision"].Value.ToString();
-				// These casts throw if a stored date is DBNull, so the edit dialog assumes both
-				// dates are always filled.
-				frmDodajMiernik.CalibrationDate = (DateTime)dataGridView1.CurrentRow.Cells["MIE_CalibrationDate"].Value;
-				frmDodajMiernik.NextCalibrationDate = (DateTime)dataGridView1.CurrentRow.Cells["MIE_NextCalibrationDate"].Value;
+				frmDodajMiernik.MaxValue = dataGridView1.CurrentRow.Cells["MIE_MaxValue"].Value.ToString();
+				frmDodajMiernik.Precision = dataGridView1.CurrentRow.Cells["MIE_Precision"].Value.ToString();
+				// An empty (DBNull) date goes to the dialog as DateTime.MinValue.
+				frmDodajMiernik.CalibrationDate = dataGridView1.CurrentRow.Cells["MIE_CalibrationDate"].Value as DateTime? ?? DateTime.MinValue;
+				frmDodajMiernik.NextCalibrationDate = dataGridView1.CurrentRow.Cells["MIE_NextCalibrationDate"].Value as DateTime? ?? DateTime.MinValue;
 				frmDodajMiernik.CalibrationLabolatory = dataGridView1.CurrentRow.Cells["MIE_CalibrationLabolatory"].Value.ToString();
 				frmDodajMiernik.CalibrationNumber = dataGridView1.CurrentRow.Cells["MIE_CalibrationNumber"].Value.ToString();
 
