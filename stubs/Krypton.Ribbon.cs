@@ -31,6 +31,12 @@ namespace ComponentFactory.Krypton.Ribbon
             Dock = DockStyle.Top;
             Height = expandedHeight;
             Controls.Add(tabs);
+            // A click on a tab header of a minimized ribbon shows its groups; another click hides them.
+            tabs.MouseClick += (s, e) =>
+            {
+                if (minimizedMode)
+                    Height = Height == expandedHeight ? tabs.ItemSize.Height + 6 : expandedHeight;
+            };
             RibbonTabs = new KryptonItemCollection<KryptonRibbonTab>();
             RibbonTabs.Changed += (s, e) =>
             {
@@ -58,7 +64,7 @@ namespace ComponentFactory.Krypton.Ribbon
             }
         }
 
-        /// <summary>A minimized ribbon shows only its tab headers.</summary>
+        /// <summary>A minimized ribbon shows only its tab headers, until a header is clicked.</summary>
         public bool MinimizedMode
         {
             get { return minimizedMode; }

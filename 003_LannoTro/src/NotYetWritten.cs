@@ -73,32 +73,6 @@ namespace LannoTro.DastawcyDanych.BazaDanych.PunktyPomiarowe
     }
 }
 
-namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
-{
-    class frmPomiarowcy
-    {
-        internal static void OtworzOknoPomiarowcy() { throw new NotImplementedException(); }
-        internal static bool WybierzPomiarowca(ref string name, ref string certificat, ref string power, ref string powerNumber, ref string cyclicalChangeFunction, ref byte[] slownaMatryca, ref byte[] matrycaPodpisu) { throw new NotImplementedException(); }
-    }
-
-    class frmDodajPomiarowca : KryptonForm
-    {
-        internal string ID;
-        internal string imie;
-        internal string nazwisko;
-        internal string nrUprawnien;
-        internal string adres;
-        internal string stanowisko;
-        internal DateTime dataWaznosciUprawnien;
-        internal byte[] podpis;
-        internal byte[] skanUprawnien;
-        internal bool trybEdit;
-        internal ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton ribbonButtonOK;
-
-        internal void SetButton(string okText, Image okImage, string title) { throw new NotImplementedException(); }
-    }
-}
-
 namespace LannoTro.DastawcyDanych.ClassDaneZTelbetorSchematic
 {
     class EventArgDaneZSS

@@ -1,10 +1,12 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Windows.Forms;
 using LannoTro.DastawcyDanych;
 using LannoTro.DastawcyDanych.BazaDanych;
 using LannoTro.DastawcyDanych.BazaDanych.UniwersalData;
 using LannoTro.DastawcyDanych.Protocol;
+using LannoTro.Pomocnicze;
 using Xunit;
 
 // The tests share Program's static state and the user's data files, so they run one at a time.
@@ -93,6 +95,45 @@ namespace LannoTro.Tests
             finally
             {
                 baza.Dispose();
+            }
+        }
+
+        [Fact]
+        public void MetersWindow_ListsTheCatalogue_WithTheColumnsOfTheDefaultSettings()
+        {
+            Program.katalogEXE = AppDomain.CurrentDomain.BaseDirectory + "\\";
+            Program.adminProgramSetting = new adminDefaultSettingClass(defaultSetting.Directory.AllUser);
+            Program.bazaDanych = new bazaDanychClass();
+            Program.interfaceLang = new myLang3(langSource.PathToLangXML("English"));
+            Program.bazaDanych.LoadDataNoLang();
+            string sn = "SN-" + Guid.NewGuid().ToString("N");
+            Program.bazaDanych.Zasoby.DodajMiernik("MRU-200", "earth meter", sn, "2000 Ω", "2 %", DateTime.MinValue, DateTime.MinValue, "", "", null);
+            frmMierniki okno = new frmMierniki();
+            okno.Width = 1000;
+            okno.Height = 700;
+            try
+            {
+                // The window is modal, as the main window opens it; a timer reads the grid and closes it.
+                DataGridView siatka = (DataGridView)okno.Controls.Find("dataGridView1", true)[0];
+                int wiersze = -1;
+                Timer zegar = new Timer { Interval = 300 };
+                zegar.Tick += (s, e) => { zegar.Stop(); wiersze = siatka.Rows.Count; okno.Close(); };
+                zegar.Start();
+                okno.ShowDialog();
+                zegar.Dispose();
+
+                Assert.Equal(Program.bazaDanych.Zasoby.DajMierniki("").Rows.Count, wiersze);
+                Assert.False(siatka.Columns["MIEk_1_ID"].Visible);
+                Assert.True(siatka.Columns["MIE_SN"].Visible);
+                Assert.Equal("Serial number", siatka.Columns["MIE_SN"].HeaderText);
+                Assert.IsType<DataGridViewImageColumn>(siatka.Columns["MIE_CalibrationDocument"]);
+            }
+            finally
+            {
+                okno.Dispose();
+                DataTable dodany = Program.bazaDanych.Zasoby.DajMierniki(sn);
+                Program.bazaDanych.Zasoby.UsunMiernik(dodany.Rows[0]["MIEk_1_ID"].ToString());
+                Program.bazaDanych.Dispose();
             }
         }
 

@@ -527,6 +527,8 @@ namespace LannoTro
         {
             kontrolkaChild.ZamknijOknoDziecka();
             this.RibbonControlVisible(false);
+            // The catalogues on the data tab need no protocol, so its header stays on the start screen.
+            this.tabDane.Visible = true;
             base.Refresh();
             this.SuspendPaint();
             Registration.CheckRegisterData(Program.Lang.ReadString("MainFormClass", "RegisterFor", "RegisterFor"));
