@@ -99,6 +99,32 @@ namespace LannoTro.Tests
         }
 
         [Fact]
+        public void Owners_AndTheirSites_AreAddedEditedAndDeletedTogether()
+        {
+            classUniwersalDataBase baza = new classUniwersalDataBase(NowyKatalog());
+            try
+            {
+                long firma = baza.DodajWlasciciel("Energo Ltd", "Energo", "Street 1", "00-001 Town", "", "", "", "", "", "123");
+                Assert.True(firma > 0);
+                Assert.True(baza.DodajMiejsce(firma.ToString(), "Plant", "P", "Road 2", "00-002 Town", "", "", "", "", "") > 0);
+                Assert.True(baza.EdytujWlasciciela(firma.ToString(), "Energo S.A.", "Energo", "Street 1", "00-001 Town", "", "", "", "", "", "123"));
+
+                DataTable firmy = baza.DajFirmy("S.A.");
+                Assert.Single(firmy.Rows);
+                Assert.Equal("Energo S.A.", firmy.Rows[0]["WLA_Nazwa"]);
+                Assert.Single(baza.DajObiektyFirmy((int)firma).Rows);
+
+                Assert.True(baza.UsunWlasiciela(firma.ToString()));
+                Assert.Empty(baza.DajFirmy("").Rows);
+                Assert.Empty(baza.DajObiektyFirmy((int)firma).Rows);
+            }
+            finally
+            {
+                baza.Dispose();
+            }
+        }
+
+        [Fact]
         public void MetersWindow_ListsTheCatalogue_WithTheColumnsOfTheDefaultSettings()
         {
             Program.katalogEXE = AppDomain.CurrentDomain.BaseDirectory + "\\";
