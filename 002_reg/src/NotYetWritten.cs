@@ -6,25 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-namespace reg_wspulne
-{
-    public enum TeleKeyTyp { BRAK = 0 }
-
-    public static class funkcjeWspulne
-    {
-        public static int NRPublicznyAK;
-        public static string ZakodujASCI(string text) { throw new NotImplementedException(); }
-        public static string KodujMD5(string text) { throw new NotImplementedException(); }
-        public static string GenerujAK(int codeNo, string name, string hid, string sn) { throw new NotImplementedException(); }
-    }
-}
-
-namespace reg_wspulne.Programy
-{
-    [Flags]
-    public enum ListaProgramow { BRAK = 0, SPRZETOWY = 1, patManager = 2, GMST = 4 }
-}
-
 namespace reg
 {
     class frmRejestruj : ComponentFactory.Krypton.Toolkit.KryptonForm
@@ -82,16 +63,6 @@ namespace reg.FunkcjeWewnetrzne
     static class ObiektRejestracji
     {
         public static frmRejestruj oknoRejestracji;
-    }
-
-    static class funkcjeReg
-    {
-        public static string OdczytajPeselKluczaUSB(reg_wspulne.TeleKeyTyp typ) { throw new NotImplementedException(); }
-        public static string DajHIDCPU(int variant) { throw new NotImplementedException(); }
-        public static void ZapiszAKDoKluczaUSB(reg_wspulne.TeleKeyTyp typ, string ak) { throw new NotImplementedException(); }
-        public static void ZapiszREG(string nazwa, string fullName, string ulica, string kod, string miasto, string kraj, string tel, string fax,
-            string email, bool update, bool reklama, reg_wspulne.Programy.ListaProgramow program, string sn, string snUpdate, bool wyslano, string ak, string hid)
-        { throw new NotImplementedException(); }
     }
 }
 

@@ -1,6 +1,4 @@
 using System;
-using System.Security.Cryptography;
-using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
@@ -68,13 +66,14 @@ namespace reg
         /// </summary>
         public string a8()
         {
-            szyfr = Hasz(programID + ":" + s1);
+            szyfr = reg_wspulne.funkcjeWspulne.KodujMD5(programID + ":" + s1);
             return szyfr;
         }
 
         /// <summary>
         /// Quiet start: when the start values are the ones a5 and a8 gave for this program, sets the
-        /// first call hash. Otherwise the hash is left as it is and every later check fails.
+        /// current program (aktualnyProgram, whose record a3/a4 read) and the first call hash.
+        /// Otherwise the hash is left as it is and every later check fails.
         /// </summary>
         public void a1_fast(string szyfr, string langName, string s1, UInt32 programID, string productVersion, ref string haszWywolania)
         {
@@ -82,6 +81,7 @@ namespace reg
             {
                 return;
             }
+            aktualnyProgram = (reg_wspulne.Programy.ListaProgramow)programID;
             aktualnyHasz = HaszWywolania(0);
             haszWywolania = aktualnyHasz;
         }
@@ -199,22 +199,7 @@ namespace reg
 
         private string HaszWywolania(Int32 numerWywolania)
         {
-            return Hasz(programID + ":" + numerWywolania + ":" + szyfr);
-        }
-
-        /// <summary>Lowercase hex MD5 of the UTF-8 text.</summary>
-        private static string Hasz(string tekst)
-        {
-            using (MD5 md5 = MD5.Create())
-            {
-                byte[] bajty = md5.ComputeHash(Encoding.UTF8.GetBytes(tekst));
-                StringBuilder wynik = new StringBuilder(bajty.Length * 2);
-                foreach (byte b in bajty)
-                {
-                    wynik.Append(b.ToString("x2"));
-                }
-                return wynik.ToString();
-            }
+            return reg_wspulne.funkcjeWspulne.KodujMD5(programID + ":" + numerWywolania + ":" + szyfr);
         }
 
         /// <summary>The record's key of the current program opened for reading, or null when there is none.</summary>

@@ -6,8 +6,8 @@ using ComponentFactory.Krypton.Toolkit;
 namespace LannoTro.KontrolkiGlowne
 {
     /// <summary>
-    /// The start screen shown while no protocol is open: new protocol, open protocol and the recently
-    /// opened files.
+    /// The start screen shown while no protocol is open: new protocol, open protocol, the
+    /// registration of the program and the recently opened files.
     /// </summary>
     class startControlClass : UserControl
     {
@@ -15,6 +15,7 @@ namespace LannoTro.KontrolkiGlowne
         private KryptonLabel labelTitle;
         private KryptonButton buttonNew;
         private KryptonButton buttonOpen;
+        private KryptonButton buttonRegistration;
         private KryptonLabel labelRecent;
         private FlowLayoutPanel listRecent;
 
@@ -52,6 +53,14 @@ namespace LannoTro.KontrolkiGlowne
             Program.mainForm.OtworzProtokol(null);
         }
 
+        /// <summary>
+        /// Opens the registration wizard; the licence holder is read again when it closes.
+        /// </summary>
+        private void buttonRegistration_Click(object sender, EventArgs e)
+        {
+            Registration.ShowRegistrationForm();
+        }
+
         private void recent_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Program.mainForm.OtworzProtokol((string)((LinkLabel)sender).Tag);
@@ -63,6 +72,7 @@ namespace LannoTro.KontrolkiGlowne
             this.labelTitle = new KryptonLabel();
             this.buttonNew = new KryptonButton();
             this.buttonOpen = new KryptonButton();
+            this.buttonRegistration = new KryptonButton();
             this.labelRecent = new KryptonLabel();
             this.listRecent = new FlowLayoutPanel();
             this.panel.SuspendLayout();
@@ -72,6 +82,7 @@ namespace LannoTro.KontrolkiGlowne
             // 
             this.panel.Controls.Add(this.listRecent);
             this.panel.Controls.Add(this.labelRecent);
+            this.panel.Controls.Add(this.buttonRegistration);
             this.panel.Controls.Add(this.buttonOpen);
             this.panel.Controls.Add(this.buttonNew);
             this.panel.Controls.Add(this.labelTitle);
@@ -100,6 +111,14 @@ namespace LannoTro.KontrolkiGlowne
             this.buttonOpen.Size = new System.Drawing.Size(200, 40);
             this.buttonOpen.Text = "buttonOpen";
             this.buttonOpen.Click += new EventHandler(this.buttonOpen_Click);
+            // 
+            // buttonRegistration
+            // 
+            this.buttonRegistration.Location = new System.Drawing.Point(40, 200);
+            this.buttonRegistration.Name = "buttonRegistration";
+            this.buttonRegistration.Size = new System.Drawing.Size(200, 40);
+            this.buttonRegistration.Text = "buttonRegistration";
+            this.buttonRegistration.Click += new EventHandler(this.buttonRegistration_Click);
             // 
             // labelRecent
             // 
