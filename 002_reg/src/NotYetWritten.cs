@@ -2,7 +2,6 @@
 // the members its callers use until the issue that writes it for real moves it into its own file.
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
@@ -63,14 +62,5 @@ namespace reg.FunkcjeWewnetrzne
     static class ObiektRejestracji
     {
         public static frmRejestruj oknoRejestracji;
-    }
-}
-
-namespace reg.Properties
-{
-    internal static class Resources
-    {
-        internal static Image next_32 { get { throw new NotImplementedException(); } }
-        internal static Image previous_32 { get { throw new NotImplementedException(); } }
     }
 }
