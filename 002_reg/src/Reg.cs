@@ -44,6 +44,8 @@ namespace reg
         private UInt32 programID;
         private string s1;
         private string szyfr;
+        // The program's language name given to a1_fast; the wizard reads its texts in it.
+        private string jezyk;
         // The hash the next call must bring; null until a1_fast accepts the start values.
         private string aktualnyHasz;
 
@@ -72,8 +74,9 @@ namespace reg
 
         /// <summary>
         /// Quiet start: when the start values are the ones a5 and a8 gave for this program, sets the
-        /// current program (aktualnyProgram, whose record a3/a4 read) and the first call hash.
-        /// Otherwise the hash is left as it is and every later check fails.
+        /// current program (aktualnyProgram, whose record a3/a4 read) and the first call hash, and
+        /// keeps the language name for the wizard. Otherwise the hash is left as it is and every
+        /// later check fails.
         /// </summary>
         public void a1_fast(string szyfr, string langName, string s1, UInt32 programID, string productVersion, ref string haszWywolania)
         {
@@ -82,6 +85,7 @@ namespace reg
                 return;
             }
             aktualnyProgram = (reg_wspulne.Programy.ListaProgramow)programID;
+            jezyk = langName;
             aktualnyHasz = HaszWywolania(0);
             haszWywolania = aktualnyHasz;
         }
@@ -178,7 +182,7 @@ namespace reg
         }
 
         /// <summary>
-        /// Shows the registration wizard as a modal window.
+        /// Shows the registration wizard as a modal window, for this program and in its language.
         /// </summary>
         public void a2(string hasz)
         {
@@ -186,7 +190,7 @@ namespace reg
             {
                 return;
             }
-            using (frmRejestruj okno = new frmRejestruj())
+            using (frmRejestruj okno = new frmRejestruj(programID, jezyk))
             {
                 okno.ShowDialog();
             }
