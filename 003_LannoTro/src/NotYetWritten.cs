@@ -96,14 +96,6 @@ namespace LannoTro.DastawcyDanych.ClassDaneZTelbetorSchematic
 
 namespace LannoTro.DastawcyDanych.Protocol
 {
-    enum TableAndElements
-    {
-        NoTableTyp, DEFINITION, TableR01, TableR03, TableR04A_STD15, TableR04A_STD20, TableR05, TableR07, TableR08, TableR12,
-        TableMierniki, TablePlan, ZalacznikA, ZalacznikB, ZalacznikC, ZalacznikE
-    }
-
-    enum ZalcznikiType { Empty, Inspection, BasicData, Zakonczenie, TablePlan, Mierniki }
-
     class ProtocolClassTree
     {
         internal class TreeObject
@@ -168,35 +160,6 @@ namespace LannoTro.DastawcyDanych.Protocol
         internal DataTable GetUwagiFromTestRow(List<TableAndElements> tables) { throw new NotImplementedException(); }
     }
 
-    class ProtocolZasoby
-    {
-        internal enum typSwiadectwa { uprawnieniaPomiarowca }
-
-        internal ProtocolZasoby(classProtokol owner) { throw new NotImplementedException(); }
-
-        internal bool Update(int fromVersion) { throw new NotImplementedException(); }
-        internal void SwiadectwoDelete(typSwiadectwa typ, long ownerID, string undoLabel) { throw new NotImplementedException(); }
-        internal void SwiadectwoAdd(typSwiadectwa typ, byte[] scan, long ownerID, string label, bool flag, string undoLabel) { throw new NotImplementedException(); }
-        internal bool HasTeoriaPomiarowaFor(TableAndElements table) { throw new NotImplementedException(); }
-        internal string TeoriaPomiarowaExtract(TableAndElements table, string path) { throw new NotImplementedException(); }
-        internal int ZalacznikiCount(long TREk_1_ID) { throw new NotImplementedException(); }
-    }
-
-    class UndoEngine
-    {
-        internal delegate void ChangeUndoListDelegate(int itemsCount);
-        internal event ChangeUndoListDelegate ChangeUndoList;
-
-        internal UndoEngine(SQLiteConnection connection) { throw new NotImplementedException(); }
-
-        internal void CreateNewUndoPoint(string label) { throw new NotImplementedException(); }
-        internal bool CompareLastUndoText(string label) { throw new NotImplementedException(); }
-        internal List<string> GetUndoList() { throw new NotImplementedException(); }
-        internal bool Undo(int key) { throw new NotImplementedException(); }
-        internal bool UndoLast() { throw new NotImplementedException(); }
-        internal bool CommitAll() { throw new NotImplementedException(); }
-        internal void Close(bool commit) { throw new NotImplementedException(); }
-    }
 }
 
 namespace LannoTro.DastawcyDanych.Protocol.Table
