@@ -411,7 +411,6 @@ namespace LannoTro
         private void LoadAndSetLangInterface() { throw new NotImplementedException(); }
         private void InitialiseAutoSave() { throw new NotImplementedException(); }
         private void OffAutoSave() { throw new NotImplementedException(); }
-        private void ShowNavigationBar() { throw new NotImplementedException(); }
         internal void ShowStatusBarText(string text) { throw new NotImplementedException(); }
         internal void UpdateWindowShow() { throw new NotImplementedException(); }
         internal void UndoListchange(int itemsCount) { throw new NotImplementedException(); }
@@ -427,29 +426,12 @@ namespace LannoTro
     }
 }
 
-namespace LannoTro.KontrolkiGlowne
-{
-    class controlDefinicje : childUserControl
-    {
-        public controlDefinicje() { throw new NotImplementedException(); }
-        internal void ZapiszDane() { throw new NotImplementedException(); }
-    }
-}
-
 namespace LannoTro.KontrolkiGlowne.badania
 {
     class mainObiectBadania : childUserControl
     {
         public mainObiectBadania(ProtocolClassTree.TreeObject currentObject, ComponentFactory.Krypton.Ribbon.KryptonGallery galleryTables) { throw new NotImplementedException(); }
         internal void ReloadMainObjectBadania(ProtocolClassTree.TreeObject currentObject) { throw new NotImplementedException(); }
-    }
-}
-
-namespace LannoTro.KontrolkiGlowne.navigationBar
-{
-    class navigationControlClass : UserControl
-    {
-        internal void RealodLang() { throw new NotImplementedException(); }
     }
 }
 
