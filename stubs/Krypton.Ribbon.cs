@@ -81,6 +81,14 @@ namespace ComponentFactory.Krypton.Ribbon
         internal void SyncTabs()
         {
             TabPage selected = tabs.SelectedTab;
+            // Under Mono, removing the page that holds the active control (a ribbon button that
+            // hides its own tab) makes the form select another control while the pages are being
+            // removed, which throws; the tab control itself is made the active control first.
+            if (tabs.ContainsFocus)
+            {
+                Form form = FindForm();
+                if (form != null) form.ActiveControl = tabs;
+            }
             tabs.SuspendLayout();
             tabs.TabPages.Clear();
             foreach (KryptonRibbonTab tab in RibbonTabs)
@@ -150,12 +158,15 @@ namespace ComponentFactory.Krypton.Ribbon
         }
     }
 
-    /// <summary>A ribbon group: a captioned box holding its containers side by side.</summary>
+    /// <summary>
+    /// A ribbon group: a captioned box holding its containers side by side. The row is placed
+    /// below the caption rather than docked, so the box grows to show all of its items.
+    /// </summary>
     public class KryptonRibbonGroup : Component
     {
         private readonly FlowLayoutPanel row = new FlowLayoutPanel
         {
-            AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Dock = DockStyle.Fill,
+            AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Location = new Point(3, 16),
         };
 
         public KryptonRibbonGroup()

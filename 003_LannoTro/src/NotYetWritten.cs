@@ -409,14 +409,6 @@ namespace LannoTro
     public partial class MainFormClass
     {
         private void LoadAndSetLangInterface() { throw new NotImplementedException(); }
-        private void InitialiseAutoSave() { throw new NotImplementedException(); }
-        private void OffAutoSave() { throw new NotImplementedException(); }
-        internal void ShowStatusBarText(string text) { throw new NotImplementedException(); }
-        internal void UpdateWindowShow() { throw new NotImplementedException(); }
-        internal void UndoListchange(int itemsCount) { throw new NotImplementedException(); }
-        internal void ShowProgresBar(string text, int maxValue) { throw new NotImplementedException(); }
-        internal void SetProgresBar(int value) { throw new NotImplementedException(); }
-        internal void HideProgresBar() { throw new NotImplementedException(); }
         internal void SetEnableState(string controlName, bool enable) { throw new NotImplementedException(); }
         internal bool ClipboardContainsTableData() { throw new NotImplementedException(); }
         internal void doubleRow_Click(object sender, EventArgs e) { throw new NotImplementedException(); }

@@ -31,7 +31,11 @@ namespace LannoTro
             this.bittonOpenProtokol = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
             this.buttonSave = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
             this.tripleClose = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple();
+            this.buttonSaveAs = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
             this.buttonCloseProtocol = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.groupUndo = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup();
+            this.tripleUndo = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple();
+            this.buttonUndo = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
             this.groupPrint = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup();
             this.triplePrint = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple();
             this.buttonPrint = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
@@ -49,6 +53,8 @@ namespace LannoTro
             this.obszarRoboczy = new ComponentFactory.Krypton.Toolkit.KryptonPanel();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.statusLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.statusProgressBar = new System.Windows.Forms.ToolStripProgressBar();
+            this.contextMenuUndo = new ComponentFactory.Krypton.Toolkit.KryptonContextMenu();
             this.contextMenuDouble = new ComponentFactory.Krypton.Toolkit.KryptonContextMenu();
             this.doubleRow = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
             this.doubleMany = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
@@ -95,6 +101,7 @@ namespace LannoTro
             // 
             this.tabMain.Groups.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup[] {
             this.groupFile,
+            this.groupUndo,
             this.groupPrint});
             this.tabMain.Tag = "tabMain";
             this.tabMain.Text = "Main";
@@ -135,13 +142,39 @@ namespace LannoTro
             // tripleClose
             // 
             this.tripleClose.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem[] {
+            this.buttonSaveAs,
             this.buttonCloseProtocol});
+            // 
+            // buttonSaveAs
+            // 
+            this.buttonSaveAs.Tag = "buttonSaveAs";
+            this.buttonSaveAs.TextLine1 = "Save as";
+            this.buttonSaveAs.Click += new System.EventHandler(this.buttonSaveAs_Click);
             // 
             // buttonCloseProtocol
             // 
             this.buttonCloseProtocol.Tag = "buttonCloseProtocol";
             this.buttonCloseProtocol.TextLine1 = "Close";
             this.buttonCloseProtocol.Click += new System.EventHandler(this.buttonCloseProtocol_Click);
+            // 
+            // groupUndo
+            // 
+            this.groupUndo.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupContainer[] {
+            this.tripleUndo});
+            this.groupUndo.Tag = "groupUndo";
+            this.groupUndo.TextLine1 = "Edit";
+            // 
+            // tripleUndo
+            // 
+            this.tripleUndo.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem[] {
+            this.buttonUndo});
+            // 
+            // buttonUndo
+            // 
+            this.buttonUndo.Enabled = false;
+            this.buttonUndo.Tag = "buttonUndo";
+            this.buttonUndo.TextLine1 = "Undo";
+            this.buttonUndo.Click += new System.EventHandler(this.buttonUndo_Click);
             // 
             // groupPrint
             // 
@@ -239,7 +272,8 @@ namespace LannoTro
             // statusStrip
             // 
             this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.statusLabel});
+            this.statusLabel,
+            this.statusProgressBar});
             this.statusStrip.Name = "statusStrip";
             // 
             // statusLabel
@@ -247,6 +281,12 @@ namespace LannoTro
             this.statusLabel.Name = "statusLabel";
             this.statusLabel.Spring = true;
             this.statusLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // statusProgressBar
+            // 
+            this.statusProgressBar.Name = "statusProgressBar";
+            this.statusProgressBar.Size = new System.Drawing.Size(200, 16);
+            this.statusProgressBar.Visible = false;
             // 
             // contextMenuDouble
             // 
@@ -335,6 +375,7 @@ namespace LannoTro
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "LannoTro";
             this.Load += new System.EventHandler(this.MainFormClass_Load);
+            this.Shown += new System.EventHandler(this.MainFormClass_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.kryptonRibbon)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.obszarRoboczy)).EndInit();
             this.statusStrip.ResumeLayout(false);
@@ -354,7 +395,12 @@ namespace LannoTro
         private KryptonRibbonGroupButton bittonOpenProtokol;
         private KryptonRibbonGroupButton buttonSave;
         private KryptonRibbonGroupTriple tripleClose;
+        private KryptonRibbonGroupButton buttonSaveAs;
         private KryptonRibbonGroupButton buttonCloseProtocol;
+        private KryptonRibbonGroup groupUndo;
+        private KryptonRibbonGroupTriple tripleUndo;
+        private KryptonRibbonGroupButton buttonUndo;
+        private KryptonContextMenu contextMenuUndo;
         private KryptonRibbonGroup groupPrint;
         private KryptonRibbonGroupTriple triplePrint;
         private KryptonRibbonGroupButton buttonPrint;
@@ -372,6 +418,7 @@ namespace LannoTro
         private KryptonPanel obszarRoboczy;
         private StatusStrip statusStrip;
         private ToolStripStatusLabel statusLabel;
+        private ToolStripProgressBar statusProgressBar;
         private KryptonContextMenu contextMenuDouble;
         private KryptonContextMenuItem doubleRow;
         private KryptonContextMenuItem doubleMany;
