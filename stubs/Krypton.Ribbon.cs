@@ -81,13 +81,13 @@ namespace ComponentFactory.Krypton.Ribbon
         internal void SyncTabs()
         {
             TabPage selected = tabs.SelectedTab;
-            // Under Mono, removing the page that holds the active control (a ribbon button that
-            // hides its own tab) makes the form select another control while the pages are being
-            // removed, which throws; the tab control itself is made the active control first.
-            if (tabs.ContainsFocus)
+            // Under Mono, removing the page that holds the form's active control (a ribbon button
+            // that hides its own tab) makes the form select another control while the pages are
+            // being removed, which throws; the tab control itself is made the active control first.
+            Form form = FindForm();
+            if (form != null && form.ActiveControl != null && tabs.Contains(form.ActiveControl))
             {
-                Form form = FindForm();
-                if (form != null) form.ActiveControl = tabs;
+                form.ActiveControl = tabs;
             }
             tabs.SuspendLayout();
             tabs.TabPages.Clear();

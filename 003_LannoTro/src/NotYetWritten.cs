@@ -418,15 +418,6 @@ namespace LannoTro
     }
 }
 
-namespace LannoTro.KontrolkiGlowne.badania
-{
-    class mainObiectBadania : childUserControl
-    {
-        public mainObiectBadania(ProtocolClassTree.TreeObject currentObject, ComponentFactory.Krypton.Ribbon.KryptonGallery galleryTables) { throw new NotImplementedException(); }
-        internal void ReloadMainObjectBadania(ProtocolClassTree.TreeObject currentObject) { throw new NotImplementedException(); }
-    }
-}
-
 namespace LannoTro.KontrolkiGlowne.importDanych
 {
     class frmImportFromPEX : KryptonForm

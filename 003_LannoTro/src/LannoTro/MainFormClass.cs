@@ -493,7 +493,7 @@ namespace LannoTro
 
         /// <summary>
         /// Showing the ribbon always disposes the start screen and selects the protocol elements
-        /// tab. Hiding it hides every tab, not only the three shown here.
+        /// tab. Hiding it hides every tab but the data tab, not only the three shown here.
         /// </summary>
         public void RibbonControlVisible(bool show)
         {
@@ -505,6 +505,8 @@ namespace LannoTro
                 {
                     this.kryptonRibbon.RibbonTabs[i].Visible = false;
                 }
+                // The catalogues on the data tab need no protocol, so its header stays.
+                this.tabDane.Visible = true;
                 this.DisposeNavigationBar();
             }
             else
@@ -527,8 +529,6 @@ namespace LannoTro
         {
             kontrolkaChild.ZamknijOknoDziecka();
             this.RibbonControlVisible(false);
-            // The catalogues on the data tab need no protocol, so its header stays on the start screen.
-            this.tabDane.Visible = true;
             base.Refresh();
             this.SuspendPaint();
             Registration.CheckRegisterData(Program.Lang.ReadString("MainFormClass", "RegisterFor", "RegisterFor"));

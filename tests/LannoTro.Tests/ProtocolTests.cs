@@ -1,0 +1,101 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Windows.Forms;
+using LannoTro.DastawcyDanych;
+using LannoTro.DastawcyDanych.Protocol;
+using LannoTro.Pomocnicze;
+using Xunit;
+
+namespace LannoTro.Tests
+{
+    /// <summary>
+    /// Protocol files through classProtokol, as the main window creates, saves and opens them.
+    /// </summary>
+    public class ProtocolTests : IDisposable
+    {
+        private readonly string katalog;
+
+        public ProtocolTests()
+        {
+            Program.katalogEXE = AppDomain.CurrentDomain.BaseDirectory + "\\";
+            Program.adminProgramSetting = new adminDefaultSettingClass(defaultSetting.Directory.AllUser);
+            Program.bazaDanych = new bazaDanychClass();
+            Program.interfaceLang = new myLang3(langSource.PathToLangXML("English"));
+            Program.bazaDanych.LoadDataNoLang();
+            Program.mainForm = new MainFormClass();
+            katalog = Path.Combine(Path.GetTempPath(), "LannoTroProt" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(katalog);
+        }
+
+        public void Dispose()
+        {
+            if (Program.protokol != null)
+            {
+                Program.protokol.Close(false);
+                Program.protokol = null;
+            }
+            Program.mainForm.Dispose();
+            Program.bazaDanych.Dispose();
+        }
+
+        private classProtokol NowyProtokol(string nazwa)
+        {
+            Program.protokol = new classProtokol(Path.Combine(katalog, nazwa));
+            Assert.True(Program.protokol.CreateNew());
+            return Program.protokol;
+        }
+
+        [Fact]
+        public void NewProtocol_SavedAndReopened_KeepsItsTreeAndDefinition()
+        {
+            classProtokol protokol = NowyProtokol("a.sp2");
+            long obiekt = protokol.ObiectTree.AddObject(0, "Switchboard A");
+            protokol.ObiectTree.AddObject(obiekt, "Circuit 1");
+            protokol.mainInformationData.Set(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxCustomer, "ACME Plant");
+            protokol.Save();
+            protokol.Close(false);
+
+            Program.protokol = protokol = new classProtokol(Path.Combine(katalog, "a.sp2"));
+            Assert.True(protokol.Open(false, false, false));
+            TreeNode[] obiekty = protokol.ObiectTree.GetNodsChildFor(0);
+            Assert.Single(obiekty);
+            Assert.Equal("Switchboard A", obiekty[0].Text);
+            Assert.Equal("Circuit 1", obiekty[0].Nodes[0].Text);
+            Assert.Equal("ACME Plant", protokol.mainInformationData.Get(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxCustomer, ""));
+            Assert.False(protokol.isModified);
+        }
+
+        [Fact]
+        public void Undo_RevertsTheLastChangeOnly()
+        {
+            classProtokol protokol = NowyProtokol("b.sp2");
+            protokol.ObiectTree.AddObject(0, "Switchboard A");
+            protokol.ObiectTree.AddObject(0, "Switchboard B");
+            Assert.Equal(2, protokol.ObiectTree.GetNodsChildFor(0).Length);
+
+            Assert.True(protokol.UNDORollbackLast());
+            TreeNode[] obiekty = protokol.ObiectTree.GetNodsChildFor(0);
+            Assert.Single(obiekty);
+            Assert.Equal("Switchboard A", obiekty[0].Text);
+        }
+
+        [Fact]
+        public void OpeningADatabaseThatIsNotAProtocol_IsRefused()
+        {
+            string plik = Path.Combine(katalog, "other.sp2");
+            using (SQLiteConnection polaczenie = new SQLiteConnection("Data Source=" + plik + ";Version=3;"))
+            {
+                polaczenie.Open();
+                using (SQLiteCommand polecenie = new SQLiteCommand("CREATE TABLE Other (a TEXT)", polaczenie))
+                {
+                    polecenie.ExecuteNonQuery();
+                }
+            }
+            SQLiteConnection.ClearAllPools();
+
+            classProtokol protokol = new classProtokol(plik);
+            Assert.False(protokol.Open(false, false, false));
+        }
+    }
+}
