@@ -12,20 +12,6 @@ using ComponentFactory.Krypton.Toolkit;
 using LannoTro.DastawcyDanych.Protocol;
 using LannoTro.DastawcyDanych.Protocol.Table;
 
-enum EnumUnit { NaN }
-
-enum EnumPrefix { NaN }
-
-static class KrookooUnit
-{
-    internal static decimal ConvertFromTo(decimal value, EnumPrefix from, EnumPrefix to) { throw new NotImplementedException(); }
-    internal static string ConvertFromTo(decimal value, EnumPrefix from, EnumPrefix to, string round) { throw new NotImplementedException(); }
-    internal static bool ParseToDefaultUnit(string text, out decimal value) { throw new NotImplementedException(); }
-    internal static string ConvertString(string valueWithUnit, EnumPrefix prefix, string round, string text) { throw new NotImplementedException(); }
-    internal static EnumUnit ParseUnit(string text) { throw new NotImplementedException(); }
-    internal static EnumPrefix ParsePrefix(string text) { throw new NotImplementedException(); }
-}
-
 namespace LannoTro.DastawcyDanych
 {
     class classPowiazania
@@ -91,94 +77,6 @@ namespace LannoTro.DastawcyDanych.ClassDaneZTelbetorSchematic
         internal Action<EventArgDaneZSS> funckja_NadpiszPomiarClick;
         internal Action<EventArgDaneZSS> funckja_KopiujKomorkeClick;
         internal DataTable kolumnyDoceloweDlaValue;
-    }
-}
-
-namespace LannoTro.DastawcyDanych.Protocol.Table
-{
-    enum DataRowType { danePomiaru, nazwaSkladnika, statystyki, danePomiaruStatystyki }
-
-    enum StatisticInfoType { evaluateOK, evaluateNOK, danePomiaruOcenaNotSet, danePomiaruUwagi, danePomiaruNrObiektow, danePomiaru1, danePomiaru3 }
-
-    abstract class ProtocolTableBase
-    {
-        internal enum rowType : long { DataRow, TitleRow, serie }
-
-        protected SpecificColumnNameClass specyficzneKolumny;
-        protected List<string> groupFuseField;
-        internal Dictionary<string, ColumnSetup> columnOptions;
-
-        protected ProtocolTableBase() { throw new NotImplementedException(); }
-        protected ProtocolTableBase(long TREk_1_ID) { throw new NotImplementedException(); }
-
-        internal TableAndElements TypProtokolu { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        internal SpecificColumnNameClass SpecyficzneKolumny { get { throw new NotImplementedException(); } }
-        internal long TREk_1_ID { get { throw new NotImplementedException(); } }
-        internal string ProtocolTitle { get { throw new NotImplementedException(); } }
-        internal int RowCount { get { throw new NotImplementedException(); } }
-        internal List<string> grupyFuse { get { throw new NotImplementedException(); } }
-
-        protected virtual string createString() { throw new NotImplementedException(); }
-        protected bool TRECreateTable() { throw new NotImplementedException(); }
-        protected virtual string GetLastSybol() { throw new NotImplementedException(); }
-        protected virtual string GetSybolForElement(int rowIndex) { throw new NotImplementedException(); }
-        protected virtual void SetGroupField() { throw new NotImplementedException(); }
-        protected bool CanCalculateRow(int rowIndex, Dictionary<string, object> dane) { throw new NotImplementedException(); }
-        protected bool CanCalculateEvaluate(int rowIndex, Dictionary<string, object> dane) { throw new NotImplementedException(); }
-        internal virtual void CalculateField(int rowIndex, Dictionary<string, object> dane) { throw new NotImplementedException(); }
-
-        internal virtual void InsertFuseIntoField(string columnName, BazaDanych.Fuse bezpiecznik, int rowIndex) { throw new NotImplementedException(); }
-        internal virtual bool InsertFuseIntoField(string columnName, BazaDanych.Fuse bezpiecznik, Dictionary<string, object> dane) { throw new NotImplementedException(); }
-        internal virtual BazaDanych.Fuse GetFuseFromGroup(string columnName, int rowIndex, decimal newTa) { throw new NotImplementedException(); }
-        internal BazaDanych.Fuse GetFuseFromGroup(string columnName, int rowIndex) { throw new NotImplementedException(); }
-        internal int GetFuseGroupNumber(string columnName) { throw new NotImplementedException(); }
-        internal decimal GetTaForFuseGroup(ColumnSetup column, int rowIndex) { throw new NotImplementedException(); }
-
-        internal object ValueNeed(int rowIndex, string columnName) { throw new NotImplementedException(); }
-        internal void ValuePush(int rowIndex, string columnName, object value, string undoLabel) { throw new NotImplementedException(); }
-        internal rowType GetRowType(int rowIndex) { throw new NotImplementedException(); }
-        internal int ReLoadRow() { throw new NotImplementedException(); }
-
-        internal List<Dictionary<string, object>> GenerateDefaultDataToNewRowOnEnd(int count, Dictionary<string, object> defaultValues) { throw new NotImplementedException(); }
-        internal List<Dictionary<string, object>> GenerateDefaultDataToNewDataRowBefore(int rowIndex, int count) { throw new NotImplementedException(); }
-        internal List<Dictionary<string, object>> GenerateDefaultDataToNewDataRowBefore(int rowIndex, int count, Dictionary<string, object> defaultValues) { throw new NotImplementedException(); }
-        internal Dictionary<string, object> DictionaryForTitleRowOnEnd(Dictionary<string, object> values) { throw new NotImplementedException(); }
-        internal Dictionary<string, object> DictionaryForTitleRowOnBefore(int rowIndex, Dictionary<string, object> values) { throw new NotImplementedException(); }
-
-        internal void InsertDataRow(List<string> notEdit, Dictionary<string, object> dane, string undoLabel) { throw new NotImplementedException(); }
-        internal void InsertDataRow(List<string> notEdit, List<Dictionary<string, object>> dane, string undoLabel) { throw new NotImplementedException(); }
-        internal void InsertDataRowAsCopy(List<string> notEdit, List<Dictionary<string, object>> dane, string undoLabel) { throw new NotImplementedException(); }
-        internal void AddDataRowToEnd(Dictionary<string, object> dane, string undoLabel) { throw new NotImplementedException(); }
-        internal void AddDataRowToEnd(List<Dictionary<string, object>> dane, string undoLabel) { throw new NotImplementedException(); }
-        internal void AddDataRowToEndAsCopy(List<Dictionary<string, object>> dane, string undoLabel) { throw new NotImplementedException(); }
-
-        internal void UpdateDataRow(int rowIndex, Dictionary<string, object> dane, bool fillOnlyEmpty, List<string> notEdit, string undoLabel) { throw new NotImplementedException(); }
-        internal void UpdateDataRow(int rowIndex, List<Dictionary<string, object>> dane, bool fillOnlyEmpty, List<string> notEdit, string undoLabel) { throw new NotImplementedException(); }
-        internal int UpdateDataRow(int rowIndex, List<Dictionary<string, object>> dane, int count, bool fillOnlyEmpty, List<string> notEdit, string undoLabel) { throw new NotImplementedException(); }
-        internal void UpdateDataRow(int rowIndex, List<Dictionary<string, object>> dane, bool fillOnlyEmpty, string undoLabel) { throw new NotImplementedException(); }
-        internal void UpdateTitleRow(int rowIndex, Dictionary<string, object> dane, bool changeGroupParameters, string section) { throw new NotImplementedException(); }
-
-        internal void DeleteRows(List<ProtocolClassTableAndElements.paraIdTypWiersza> rows, object options, string undoLabel) { throw new NotImplementedException(); }
-        internal bool MoveRows(bool up, List<ProtocolClassTableAndElements.moveSegment> segments, string undoLabel) { throw new NotImplementedException(); }
-        internal string TryGenerateNextSymbol(string symbol) { throw new NotImplementedException(); }
-        internal void GetWorningFromRow(int rowIndex, out long timeTicks, out string remark) { throw new NotImplementedException(); }
-        internal void SetWorningToRow(int rowIndex, string remark, long timeTicks) { throw new NotImplementedException(); }
-    }
-
-    class SpecificColumnNameClass
-    {
-        internal SpecificColumnNameClass(TableAndElements typ) { throw new NotImplementedException(); }
-
-        internal string ColumnNameTABk_1_ID { get { throw new NotImplementedException(); } }
-        internal string ColumnTreeID { get { throw new NotImplementedException(); } }
-        internal string ColumnNameTAB_Index { get { throw new NotImplementedException(); } }
-        internal string ColumnNameRowTyp { get { throw new NotImplementedException(); } }
-        internal string ColumnTitleText { get { throw new NotImplementedException(); } }
-        internal string ColumnSymbol { get { throw new NotImplementedException(); } }
-        internal string ColumnOcena { get { throw new NotImplementedException(); } }
-        internal string ColumnUwagi { get { throw new NotImplementedException(); } }
-        internal string ColumnNo { get { throw new NotImplementedException(); } }
-        internal string ColumnRowInfo { get { throw new NotImplementedException(); } }
     }
 }
 
@@ -472,15 +370,6 @@ namespace AlvaDor.KontrolkiGlowne
         internal enum dictionaryTyp { Zakonczenie }
         internal static string GetFromDictionary(dictionaryTyp typ) { throw new NotImplementedException(); }
     }
-}
-
-/// <summary>Millimetre / print-unit conversions (used without any KRookoo using).</summary>
-static class KRookooTools
-{
-    internal static int ConvertToPixelX(float mm) { throw new NotImplementedException(); }
-    internal static int ConvertToPixelY(float mm) { throw new NotImplementedException(); }
-    internal static float ConvertToPixelXf(float mm) { throw new NotImplementedException(); }
-    internal static int ConvertPixelXToMM(int pixel) { throw new NotImplementedException(); }
 }
 
 namespace LannoTro.Wydruk

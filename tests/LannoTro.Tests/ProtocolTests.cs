@@ -12,7 +12,7 @@ namespace LannoTro.Tests
     /// <summary>
     /// Protocol files through classProtokol, as the main window creates, saves and opens them.
     /// </summary>
-    public class ProtocolTests : IDisposable
+    public partial class ProtocolTests : IDisposable
     {
         private readonly string katalog;
 

@@ -91,8 +91,7 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
                 }
                 else
                 {
-                    // Add throws if dane already holds a grade, and that exception is logged by
-                    // CalculateField.
+                    dane.Remove(SpecyficzneKolumny.ColumnOcena);
                     dane.Add(SpecyficzneKolumny.ColumnOcena, "0");
                     return;
                 }

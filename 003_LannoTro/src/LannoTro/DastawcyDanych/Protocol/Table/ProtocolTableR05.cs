@@ -179,13 +179,13 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
             }
         }
         /// <summary>
-        /// Group columns for one device pick; the last entry, TAB_FuseIdo, has no trailing ';', so
-        /// it does not match in InsertFuseIntoField.
+        /// Group columns for one device pick, each followed by ';' as InsertFuseIntoField matches
+        /// them.
         /// </summary>
         protected override void SetGroupField()
         {
             base.SetGroupField();
-            groupFuseField.Add("TAB_FuseName;TAB_FuseType;TAB_FuseIdn;TAB_FuseSetup;TAB_In;TAB_FuseIdo");
+            groupFuseField.Add("TAB_FuseName;TAB_FuseType;TAB_FuseIdn;TAB_FuseSetup;TAB_FuseIn;TAB_FuseIdo;");
         }
         #endregion Private
 
@@ -242,9 +242,9 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
                     }
                     else
                     {
-                        // Other characteristics use 0.005×Idn rounded to 3 places; e.g. Idn 0.03
-                        // gives 0.00015, which rounds to 0, so "<0".
-                        t1_2 = "<" + (decimal.ToDouble(Decimal.Round(((decimal)0.005) * bezpiecznik.Idn, 3)) / Math.Pow(10, (int)columnOptions["TAB_FuseIdo"].prefix)).ToString();
+                        // Other characteristics use 0.5×Idn rounded to 3 places; e.g. Idn 0.03
+                        // with prefix m gives "<15".
+                        t1_2 = "<" + (decimal.ToDouble(Decimal.Round(((decimal)0.5) * bezpiecznik.Idn, 3)) / Math.Pow(10, (int)columnOptions["TAB_FuseIdo"].prefix)).ToString();
                     }
                     // TAB_FuseIdo is written only for RCD devices; for other types the old value
                     // is removed and not replaced.
@@ -263,9 +263,9 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
                 newFuse = new Fuse();
                 newFuse.Name = ValueNeed(rowIndex, "TAB_FuseName").ToString();
                 newFuse.Characteristic = ValueNeed(rowIndex, "TAB_FuseType").ToString();
-                // TAB_FuseIdn is parsed into newFuse.In, not Idn; a value that does not parse
-                // leaves In at 0.
-                decimal.TryParse(ValueNeed(rowIndex, "TAB_FuseIdn").ToString(), out newFuse.In);
+                // A value that does not parse leaves In or Idn at 0.
+                decimal.TryParse(ValueNeed(rowIndex, "TAB_FuseIn").ToString(), out newFuse.In);
+                decimal.TryParse(ValueNeed(rowIndex, "TAB_FuseIdn").ToString(), out newFuse.Idn);
                 try
                 {
                     long setup;

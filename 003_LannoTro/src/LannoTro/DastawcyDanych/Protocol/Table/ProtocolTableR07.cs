@@ -249,32 +249,25 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
         }
 
         /// <summary>
-        /// Only the first phase resistance present in dane is handled, checked in the order RL1,
-        /// RL2, RL3, so each edit recalculates the current of just that one phase.
+        /// Recalculates the current of every phase whose resistance is in dane.
         /// </summary>
         void CalculateIL(int rowIndex, Dictionary<string, object> dane)
+        {
+            CalculateIL(rowIndex, dane, "TAB_RL1", "TAB_IL1");
+            CalculateIL(rowIndex, dane, "TAB_RL2", "TAB_IL2");
+            CalculateIL(rowIndex, dane, "TAB_RL3", "TAB_IL3");
+        }
+
+        /// <summary>
+        /// IL = Un / RL of one phase, when its resistance tRL1 is in dane.
+        /// </summary>
+        void CalculateIL(int rowIndex, Dictionary<string, object> dane, string tRL1, string tIL1)
         {
             try
             {
                 decimal Un, RL1;
-                string tRL1 = "", tIL1 = "";
 
-                if (dane.ContainsKey("TAB_RL1"))
-                {
-                    tRL1 = "TAB_RL1";
-                    tIL1 = "TAB_IL1";
-                }
-                else if (dane.ContainsKey("TAB_RL2"))
-                {
-                    tRL1 = "TAB_RL2";
-                    tIL1 = "TAB_IL2";
-                }
-                else if (dane.ContainsKey("TAB_RL3"))
-                {
-                    tRL1 = "TAB_RL3";
-                    tIL1 = "TAB_IL3";
-                }
-                else
+                if (!dane.ContainsKey(tRL1))
                 {
                     return;
                 }
@@ -342,9 +335,8 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
 
 
         /// <summary>
-        /// Counts named measurement rows of two kinds for the invoice statistics: rows with a
-        /// phase-to-PE value but not all three phase-to-phase values, and rows with any
-        /// phase-to-phase value.
+        /// Counts named measurement rows of two kinds for the invoice statistics: rows with one or
+        /// two phase resistances, and rows with all three.
         /// </summary>
         internal static void FillStatisticForFactura(TableAndElements typ, DataTable tabela)
         {
@@ -352,16 +344,16 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
             //STATYSTYKI:
             command.CommandText = "SELECT COUNT(*) FROM `" + typ.ToString() + "` WHERE " + "`" + "TAB_RowTyp" + "`" + " = "
                 + ((int)DataRowType.danePomiaru).ToString()
-                + " AND (" + "`" + "TAB_Name" + "`" + "<>'' AND `TAB_Name` IS NOT NULL)" + "AND "
-                + " NOT((`TAB_RL1L2`<>'' AND `TAB_RL1L2`IS NOT NULL) AND (`TAB_RL2L3`<>'' AND `TAB_RL2L3`IS NOT NULL) AND (`TAB_RL3L1`<>'' AND `TAB_RL3L1`IS NOT NULL)) AND"
-                + " ((`TAB_RL1PEN`<>'' AND `TAB_RL1PEN`IS NOT NULL) OR (`TAB_RL2PEN`<>'' AND `TAB_RL2PEN`IS NOT NULL) OR (`TAB_RL3PEN`<>'' AND `TAB_RL3PEN`IS NOT NULL) )";
+                + " AND (" + "`" + "TAB_Name" + "`" + "<>'' AND `TAB_Name` IS NOT NULL)"
+                + "AND  ((`TAB_RL1`<>'' AND `TAB_RL1`IS NOT NULL) OR (`TAB_RL2`<>'' AND `TAB_RL2`IS NOT NULL) OR (`TAB_RL3`<>'' AND `TAB_RL3`IS NOT NULL))"
+                + "AND  NOT((`TAB_RL1`<>'' AND `TAB_RL1`IS NOT NULL) AND (`TAB_RL2`<>'' AND `TAB_RL2`IS NOT NULL) AND (`TAB_RL3`<>'' AND `TAB_RL3`IS NOT NULL))";
 
             object ile1 = Program.protokol.ExecuteScalar(command);
 
             command.CommandText = "SELECT COUNT(*) FROM `" + typ.ToString() + "` " +
                 " WHERE " + "`" + "TAB_RowTyp" + "`" + " = " + ((int)DataRowType.danePomiaru).ToString()
-                + " AND (" + "`" + "TAB_Name" + "`" + "<>'' AND `TAB_Name` IS NOT NULL) AND "
-                + "((`TAB_RL1L2` <> '' AND `TAB_RL1L2`IS NOT NULL) OR (`TAB_RL2L3` <> '' AND `TAB_RL2L3`IS NOT NULL) OR (`TAB_RL3L1` IS NOT NULL AND `TAB_RL3L1` <> ''))";
+                + " AND (" + "`" + "TAB_Name" + "`" + "<>'' AND `TAB_Name` IS NOT NULL) "
+                + "AND (`TAB_RL1` <> '' AND `TAB_RL1`IS NOT NULL) AND (`TAB_RL2` <> '' AND `TAB_RL2`IS NOT NULL) AND (`TAB_RL3` <> '' AND `TAB_RL3`IS NOT NULL)";
             object ile2 = Program.protokol.ExecuteScalar(command);
 
             // When both counts are zero no rows are added, not even the heading row.
@@ -629,7 +621,7 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
             base.SetGroupField();
             // Each column in this list is joined with a trailing ';', so a lookup with columnName
             // + ";" matches only whole names.
-            groupFuseField.Add("TAB_FuseName;TAB_FuseType;TAB_FuseIn;TAB_FuseIa;TAB_FuseSetup;TAB_TaChar");
+            groupFuseField.Add("TAB_FuseName;TAB_FuseType;TAB_FuseIn;TAB_FuseIa;TAB_FuseSetup;TAB_TaChar;");
         }
 
         internal override void InsertFuseIntoField(string columnName, Fuse bezpiecznik, int rowIndex)
@@ -658,7 +650,9 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
                 dane.Remove("TAB_FuseIn");
                 dane.Add("TAB_FuseIn", bezpiecznik.In);
                 dane.Remove("TAB_FuseIa");
-                dane.Add("TAB_FuseIa", bezpiecznik.Ia);
+                // "-" when the catalogue has no trip current for this time, so no current check
+                // runs on it.
+                dane.Add("TAB_FuseIa", bezpiecznik.IaString);
                 dane.Remove("TAB_FuseSetup");
                 dane.Add("TAB_FuseSetup", (long)bezpiecznik.Typ);
                 dane.Remove("TAB_TaChar");
@@ -669,7 +663,7 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
         }
         /// <summary>
         /// Builds a Fuse from the stored row; a newTa of decimal.MinValue means the stored TAB_Ta
-        /// is used, and when that cannot be parsed ta is set to decimal.MinValue as well.
+        /// is used, and when that cannot be parsed ta is left unset.
         /// </summary>
         internal override Fuse GetFuseFromGroup(string columnName, int rowIndex, decimal newTa)
         {
@@ -687,10 +681,6 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
                     {
                         bezpiecznik.ta = ta;
 
-                    }
-                    else
-                    {
-                        bezpiecznik.ta = decimal.MinValue;
                     }
                 }
                 else

@@ -73,9 +73,7 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
         protected override void SetGroupField()
         {
             base.SetGroupField();
-            // TAB_FuseIn is the last entry and has no trailing ';', so picking a fuse in that
-            // column matches nothing.
-            groupFuseField.Add("TAB_FuseName;TAB_FuseIn");
+            groupFuseField.Add("TAB_FuseName;TAB_FuseIn;");
         }
         #endregion Private
 
