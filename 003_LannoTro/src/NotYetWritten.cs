@@ -129,11 +129,6 @@ namespace Reader5.SendStructure
 
 namespace LannoTro
 {
-    class DataGridViewPE5 : KryptonDataGridView
-    {
-        internal bool endEditOnPressEnter;
-    }
-
     class tableNextTextDateControl : UserControl
     {
     }
@@ -506,26 +501,6 @@ namespace LannoTro.Wydruki
 
         internal ColorSchematClass(bool blackWhite, bool useUserPrintStyle) { throw new NotImplementedException(); }
         internal TableStylSetting getStylTabel(TableAndElements typ) { throw new NotImplementedException(); }
-    }
-
-    /// <summary>Fonts and colours of one printed table type.</summary>
-    class TableStylSetting
-    {
-        internal Font CzcionkaNaglowka;
-        internal Font CzcionkaPomiarow;
-        internal Font CzcionkaTytul;
-        internal Color KolorNaglowkaText;
-        internal Color KolorNagowkaTlo;
-        internal Color KolorPomiarowTextOK;
-        internal Color KolorPomiarowTloOK;
-        internal Color KolorPomiarowTextNOK;
-        internal Color KolorPomiarowTloNOK;
-        internal Color KolorPomiarowTextWorning;
-        internal Color KolorPomiarowTloWorning;
-        internal Color KolorTitleText;
-        internal Color KolorTitleTlo;
-
-        internal TableStylSetting(TableAndElements typ, bool blackWhite, bool useUserPrintStyle) { throw new NotImplementedException(); }
     }
 
     /// <summary>Print preview of the protocol; prints it from there.</summary>

@@ -1,0 +1,29 @@
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+
+namespace LannoTro
+{
+    /// <summary>
+    /// The grid of the protocol tables. Enter ends the editing of a cell without moving to the
+    /// next row, and is remembered in endEditOnPressEnter, so the table can choose the next cell
+    /// itself (auto finger).
+    /// </summary>
+    class DataGridViewPE5 : KryptonDataGridView
+    {
+        /// <summary>
+        /// Set when the last edit was ended with Enter; the table clears it after it moved on.
+        /// </summary>
+        internal bool endEditOnPressEnter;
+
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if ((keyData & Keys.KeyCode) == Keys.Enter && IsCurrentCellInEditMode)
+            {
+                endEditOnPressEnter = true;
+                EndEdit();
+                return true;
+            }
+            return base.ProcessDialogKey(keyData);
+        }
+    }
+}
