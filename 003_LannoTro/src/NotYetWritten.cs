@@ -323,50 +323,6 @@ namespace LannoTro.KontrolkiGlowne.importDanych
     }
 }
 
-namespace LannoTro.KontrolkiGlowne.zalaczniki
-{
-    class ControlZalacznik : childUserControl
-    {
-        protected bool designTime;
-        protected ZalcznikiType _TypZalacznika;
-        protected Dictionary<string, string> dane;
-        internal ZalcznikiType TypZalacznika { get { throw new NotImplementedException(); } }
-    }
-
-    partial class AdditionInspection
-    {
-        private void InitializeComponent() { throw new NotImplementedException(); }
-    }
-
-    class AdditionBasicData : ControlZalacznik
-    {
-        public AdditionBasicData(int TRE_ID) { throw new NotImplementedException(); }
-    }
-
-    class TableMierniki : childUserControl
-    {
-        public TableMierniki() { throw new NotImplementedException(); }
-        internal void SetSource(int TRE_ID) { throw new NotImplementedException(); }
-    }
-}
-
-namespace LannoTro.KontrolkiGlowne.definitinControl
-{
-    class frmControlSignatures : KryptonForm
-    {
-        internal static void ShowFormDialog(long TREk_1_ID, string source) { throw new NotImplementedException(); }
-    }
-}
-
-namespace AlvaDor.KontrolkiGlowne
-{
-    class frmSlownik : KryptonForm
-    {
-        internal enum dictionaryTyp { Zakonczenie }
-        internal static string GetFromDictionary(dictionaryTyp typ) { throw new NotImplementedException(); }
-    }
-}
-
 namespace LannoTro.Wydruk
 {
     /// <summary>The table of contents: the tree built by frmPrintOptions and printed last.</summary>

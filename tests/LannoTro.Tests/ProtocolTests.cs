@@ -24,6 +24,7 @@ namespace LannoTro.Tests
             Program.interfaceLang = new myLang3(langSource.PathToLangXML("English"));
             Program.bazaDanych.LoadDataNoLang();
             Program.mainForm = new MainFormClass();
+            Program.kryptonManager = Program.mainForm.kryptonManager;
             katalog = Path.Combine(Path.GetTempPath(), "LannoTroProt" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(katalog);
         }

@@ -326,10 +326,10 @@ namespace LannoTro
 
         /// <summary>
         /// Picks the editing panel for the selected tree node. A null node closes the panel. The
-        /// definition node is recognised by TREk_1_ID of -1 plus its name, and the other sections
-        /// by name only. Any other node is a tested object. The MPI530 group is shown only for
-        /// definitions, and only when compatibility is enabled in the settings and
-        /// Program.ShowMPI530 is set.
+        /// definition node is recognised by TREk_1_ID of -1 plus its name, and the attachment nodes
+        /// by TREk_1_ID of -1 plus a ZalcznikiType name. Any other node is a tested object. The
+        /// MPI530 group is shown only for definitions, and only when compatibility is enabled in
+        /// the settings and Program.ShowMPI530 is set.
         /// </summary>
         private void ObiectTree_ChangeCurrentTREk_1_ID(ProtocolClassTree.TreeObject currentObject)
         {
@@ -347,24 +347,10 @@ namespace LannoTro
             }
             else
             {
-                if (currentObject.name == ZalcznikiType.Inspection.ToString())
+                ZalcznikiType typ;
+                if ((currentObject.TREk_1_ID == -1) && Enum.TryParse(currentObject.name, out typ))
                 {
-                    this.OpenAdditionInspection(currentObject);
-                    this.groupMPI530.Visible = false;
-                }
-                else if (currentObject.name == ZalcznikiType.Mierniki.ToString())
-                {
-                    this.OpenMierniki(currentObject);
-                    this.groupMPI530.Visible = false;
-                }
-                else if (currentObject.name == ZalcznikiType.TablePlan.ToString())
-                {
-                    this.OpenTablePlan(currentObject);
-                    this.groupMPI530.Visible = false;
-                }
-                else if (currentObject.name == ZalcznikiType.BasicData.ToString())
-                {
-                    this.OpenBasicData(currentObject);
+                    this.OpenZalacznik(typ, currentObject);
                     this.groupMPI530.Visible = false;
                 }
                 else
@@ -401,6 +387,31 @@ namespace LannoTro
                 // Selecting the tree node this way can raise ChangeCurrentTREk_1_ID again; the
                 // type check above then stops a second panel from being created.
                 Program.protokol.ObiectTree.CurrentTREk_1_ID = TableAndElements.DEFINITION.ToString();
+            }
+            base.ResumeLayout();
+            this.ResumePaint();
+            base.Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// Shows the panel of an attachment node, made by ProtocolZalaczniki.UtworzKontrolkeZalacznika
+        /// for the node's id (-1, the protocol). The panel is replaced only when another panel or
+        /// another attachment is shown, so selecting the same node again keeps its unsaved state.
+        /// </summary>
+        internal void OpenZalacznik(ZalcznikiType typ, ProtocolClassTree.TreeObject currentObject)
+        {
+            base.Cursor = Cursors.WaitCursor;
+            this.SuspendPaint();
+            base.SuspendLayout();
+            ControlZalacznik otwarty = kontrolkaChild.oknoDziecka as ControlZalacznik;
+            if ((otwarty == null) || (otwarty.TypZalacznika != typ))
+            {
+                // The open panel is closed, and so saved, before the new one reads the protocol.
+                kontrolkaChild.ZamknijOknoDziecka();
+                kontrolkaChild.oknoDziecka = ProtocolZalaczniki.UtworzKontrolkeZalacznika(typ, currentObject.TREk_1_ID);
+                // Selecting the tree node this way can raise ChangeCurrentTREk_1_ID again; the
+                // check above then stops a second panel from being created.
+                Program.protokol.ObiectTree.CurrentTREk_1_ID = typ.ToString();
             }
             base.ResumeLayout();
             this.ResumePaint();
@@ -548,9 +559,9 @@ namespace LannoTro
         }
 
         /// <summary>
-        /// Pushes edits from the open panel into the protocol before save or print. Only the
-        /// definition, inspection and instrument panels are flushed, and any other panel type is
-        /// left as it is.
+        /// Pushes edits from the open panel into the protocol before save or print. The definition,
+        /// inspection and instrument panels are flushed always, the other attachment panels when
+        /// they were edited, and any other panel type is left as it is.
         /// </summary>
         internal void AcceptChangeInChildrenControl()
         {
@@ -565,6 +576,10 @@ namespace LannoTro
             else if (kontrolkaChild.GetTypOknoDziecka == typeof(TableMierniki))
             {
                 ((TableMierniki)kontrolkaChild.oknoDziecka).SaveData(true);
+            }
+            else if ((kontrolkaChild.oknoDziecka is ControlZalacznik) && kontrolkaChild.oknoDziecka.isModified)
+            {
+                kontrolkaChild.oknoDziecka.SaveData(true);
             }
         }
 

@@ -1,7 +1,6 @@
 using ComponentFactory.Krypton.Toolkit;
 using LannoTro.DastawcyDanych.Protocol;
 using LannoTro.KontrolkiGlowne;
-using LannoTro.KontrolkiGlowne.definitinControl;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -46,6 +46,7 @@ namespace LannoTro.DastawcyDanych.Protocol
             ZalcznikiType.BasicData,
             ZalcznikiType.TablePlan,
             ZalcznikiType.Mierniki,
+            ZalcznikiType.Zakonczenie,
         };
 
         internal ProtocolClassTree(classProtokol _owner, bool createDefaultTreeStructure)
@@ -63,18 +64,25 @@ namespace LannoTro.DastawcyDanych.Protocol
 
             if (createDefaultTreeStructure)
             {
-                DodajWezelProtokolu(-1, TableAndElements.DEFINITION.ToString(), 0);
+                if (!DodajWezelProtokolu(-1, TableAndElements.DEFINITION.ToString(), 0))
+                {
+                    throw new Exception("ProtocolClassTree: Error in create node " + TableAndElements.DEFINITION.ToString());
+                }
                 for (int i = 0; i < domyslneZalaczniki.Length; i++)
                 {
-                    DodajWezelProtokolu(-1 - (int)domyslneZalaczniki[i], domyslneZalaczniki[i].ToString(), i + 1);
+                    if (!DodajWezelZalacznika(domyslneZalaczniki[i]))
+                    {
+                        throw new Exception("ProtocolClassTree: Error in create node " + domyslneZalaczniki[i].ToString());
+                    }
                 }
             }
         }
 
         /// <summary>
-        /// Inserts a protocol-level node unless a node with this id is already there.
+        /// Inserts a protocol-level node unless a node with this id is already there. False when
+        /// the insert fails.
         /// </summary>
-        private void DodajWezelProtokolu(long id, string name, int order)
+        private bool DodajWezelProtokolu(long id, string name, int order)
         {
             SQLiteCommand cmd = new SQLiteCommand();
             cmd.CommandText = "INSERT OR IGNORE INTO `Tree` (`TREk_1_ID`,`TRE_ParentID`,`TRE_Name`,`TRE_Description`,`TRE_NextDataTest`,`TRE_Order`) VALUES (@TREk_1_ID,@TRE_ParentID,@TRE_Name,'','',@TRE_Order)";
@@ -82,11 +90,89 @@ namespace LannoTro.DastawcyDanych.Protocol
             cmd.Parameters.Add("@TRE_ParentID", DbType.Int64).Value = ParentWezlowProtokolu;
             cmd.Parameters.Add("@TRE_Name", DbType.String).Value = name;
             cmd.Parameters.Add("@TRE_Order", DbType.Int64).Value = order;
-            if (!owner.ExecuteNonQuery(cmd))
+            bool ret = owner.ExecuteNonQuery(cmd);
+            cmd.Dispose();
+            return ret;
+        }
+
+        /// <summary>
+        /// Id of the node of an attachment: -1 - its type, so each attachment has one node.
+        /// </summary>
+        private static long IdWezlaZalacznika(ZalcznikiType typ)
+        {
+            return -1 - (int)typ;
+        }
+
+        /// <summary>
+        /// Inserts the node of an attachment at its place in the default order.
+        /// </summary>
+        private bool DodajWezelZalacznika(ZalcznikiType typ)
+        {
+            return DodajWezelProtokolu(IdWezlaZalacznika(typ), typ.ToString(), Array.IndexOf(domyslneZalaczniki, typ) + 1);
+        }
+
+        /// <summary>
+        /// The attachments that have no node in the tree, in the default order: the ones that can
+        /// be added.
+        /// </summary>
+        internal List<ZalcznikiType> GetAttachmentsToAdd()
+        {
+            DataTable drzewo = WczytajDrzewo();
+            List<ZalcznikiType> ret = new List<ZalcznikiType>();
+            foreach (ZalcznikiType typ in domyslneZalaczniki)
             {
-                throw new Exception("ProtocolClassTree: Error in create node " + name);
+                if (drzewo.Select("TREk_1_ID = " + IdWezlaZalacznika(typ).ToString()).Length == 0)
+                {
+                    ret.Add(typ);
+                }
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// Adds the node of an attachment with one undo point; its panel starts empty.
+        /// </summary>
+        internal bool AddAttachment(ZalcznikiType typ)
+        {
+            owner.UNDOSetNewPoint(Program.interfaceLang.ReadString("Undo", "AddAttachment", "AddAttachment").Replace("%1%", Program.interfaceLang.ReadString("ProtocolClassTree", typ.ToString(), typ.ToString())));
+            if (!DodajWezelZalacznika(typ))
+            {
+                owner.UNDORollbackLast();
+                return false;
+            }
+            owner.isModified = true;
+            return true;
+        }
+
+        /// <summary>
+        /// Removes the node of an attachment together with its data (its fields, its table rows
+        /// and its own signatures), all stored under the protocol's id -1, as one undo point.
+        /// False when a delete fails (the undo point is then rolled back).
+        /// </summary>
+        internal bool RemoveAttachment(ZalcznikiType typ)
+        {
+            owner.UNDOSetNewPoint(Program.interfaceLang.ReadString("Undo", "RemoveAttachment", "RemoveAttachment").Replace("%1%", Program.interfaceLang.ReadString("ProtocolClassTree", typ.ToString(), typ.ToString())));
+            owner.isModified = true;
+            SQLiteCommand cmd = new SQLiteCommand();
+            cmd.CommandText = "DELETE FROM `Tree` WHERE `TREk_1_ID`=@TREk_1_ID";
+            cmd.Parameters.Add("@TREk_1_ID", DbType.Int64).Value = IdWezlaZalacznika(typ);
+            bool ok = owner.ExecuteNonQuery(cmd);
+            TableAndElements tabela = ProtocolZalaczniki.ConvertToTableAndObjecElements(typ);
+            if ((typ == ZalcznikiType.TablePlan || typ == ZalcznikiType.Mierniki) && owner.TableAndProtocolElements.TableExists(tabela))
+            {
+                cmd.CommandText = "DELETE FROM `" + tabela.ToString() + "` WHERE `TAB_TreID`=@TREk_1_ID";
+                cmd.Parameters["@TREk_1_ID"].Value = -1;
+                ok = ok && owner.ExecuteNonQuery(cmd);
             }
             cmd.Dispose();
+            ok = ok && owner.Zalaczniki.DeleteAttachment(typ, -1);
+            if (!ok)
+            {
+                owner.UNDORollbackLast();
+                return false;
+            }
+            owner.mainInformationData.SignatureDelete(-1, typ.ToString());
+            return true;
         }
 
         /// <summary>

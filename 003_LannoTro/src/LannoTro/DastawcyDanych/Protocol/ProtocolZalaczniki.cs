@@ -40,6 +40,8 @@ namespace LannoTro.DastawcyDanych.Protocol
 				case ZalcznikiType.Inspection: return TableAndElements.ZalacznikA;
 				case ZalcznikiType.BasicData: return TableAndElements.ZalacznikB;
 				case ZalcznikiType.Zakonczenie: return TableAndElements.ZalacznikC;
+				case ZalcznikiType.TablePlan: return TableAndElements.TablePlan;
+				case ZalcznikiType.Mierniki: return TableAndElements.TableMierniki;
 			}
 			// Types with no mapping give NoTableTyp instead of null.
 			return TableAndElements.NoTableTyp;
@@ -53,6 +55,10 @@ namespace LannoTro.DastawcyDanych.Protocol
 				case ZalcznikiType.BasicData: return new AdditionBasicData(TRE_ID);
 				case ZalcznikiType.Zakonczenie: return new ControlZakonczenie(TRE_ID);
 				case ZalcznikiType.TablePlan: return new TablePlan(TRE_ID);
+				case ZalcznikiType.Mierniki:
+					TableMierniki mierniki = new TableMierniki();
+					mierniki.SetSource(TRE_ID);
+					return mierniki;
 			}
 			// Types with no editing control return null, so callers must check for it.
 			return null;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using LannoTro.DastawcyDanych.Protocol;
@@ -9,7 +10,8 @@ namespace LannoTro.KontrolkiGlowne.navigationBar
     /// The bar beside the workspace that shows the tree of the open protocol. Selecting a node
     /// passes its key to the protocol's tree, which tells the main window which panel to show.
     /// Tested objects can be added (at the top or under the selected object), renamed in place
-    /// and removed.
+    /// and removed; attachments missing from the tree can be added, and the selected attachment
+    /// removed with its data.
     /// </summary>
     class navigationControlClass : UserControl
     {
@@ -19,6 +21,9 @@ namespace LannoTro.KontrolkiGlowne.navigationBar
         private KryptonButton buttonAddObject;
         private KryptonButton buttonRenameObject;
         private KryptonButton buttonRemoveObject;
+        private KryptonButton buttonAddAttachment;
+        private KryptonButton buttonRemoveAttachment;
+        private KryptonContextMenu contextMenuAddAttachment;
         private TreeView treeView;
 
         /// <summary>
@@ -103,7 +108,21 @@ namespace LannoTro.KontrolkiGlowne.navigationBar
         }
 
         /// <summary>
-        /// Adding under, renaming and removing need a selected tested object.
+        /// The attachment type of an attachment node, or Empty for any other node.
+        /// </summary>
+        private static ZalcznikiType TypZalacznika(TreeNode wezel)
+        {
+            ProtocolClassTree.TreeObject obiekt = (wezel == null) ? null : wezel.Tag as ProtocolClassTree.TreeObject;
+            if ((obiekt != null) && (obiekt.TREk_1_ID == -1) && Enum.IsDefined(typeof(ZalcznikiType), obiekt.name ?? ""))
+            {
+                return (ZalcznikiType)Enum.Parse(typeof(ZalcznikiType), obiekt.name);
+            }
+            return ZalcznikiType.Empty;
+        }
+
+        /// <summary>
+        /// Adding under, renaming and removing need a selected tested object; removing an
+        /// attachment needs a selected attachment.
         /// </summary>
         private void UstawPrzyciski()
         {
@@ -111,6 +130,7 @@ namespace LannoTro.KontrolkiGlowne.navigationBar
             this.buttonAddObject.Enabled = obiekt;
             this.buttonRenameObject.Enabled = obiekt;
             this.buttonRemoveObject.Enabled = obiekt;
+            this.buttonRemoveAttachment.Enabled = TypZalacznika(this.treeView.SelectedNode) != ZalcznikiType.Empty;
         }
 
         private void PokazBlad()
@@ -189,6 +209,74 @@ namespace LannoTro.KontrolkiGlowne.navigationBar
             }
         }
 
+        /// <summary>
+        /// Offers the attachments that are not in the tree; none offered means all are there.
+        /// </summary>
+        private void buttonAddAttachment_Click(object sender, EventArgs e)
+        {
+            this.contextMenuAddAttachment.Items.Clear();
+            List<ZalcznikiType> typy = Program.protokol.ObiectTree.GetAttachmentsToAdd();
+            foreach (ZalcznikiType typ in typy)
+            {
+                KryptonContextMenuItem item = new KryptonContextMenuItem();
+                item.Text = Program.interfaceLang.ReadString("ProtocolClassTree", typ.ToString(), typ.ToString());
+                item.Tag = typ;
+                item.Click += new EventHandler(this.itemAddAttachment_Click);
+                this.contextMenuAddAttachment.Items.Add(item);
+            }
+            if (typy.Count == 0)
+            {
+                KryptonContextMenuItem item = new KryptonContextMenuItem();
+                item.Text = Program.interfaceLang.ReadString(this.Name, "noAttachmentToAdd", "noAttachmentToAdd");
+                item.Enabled = false;
+                this.contextMenuAddAttachment.Items.Add(item);
+            }
+            this.contextMenuAddAttachment.Show(this.buttonAddAttachment);
+        }
+
+        /// <summary>
+        /// Adds the chosen attachment to the tree and opens it.
+        /// </summary>
+        private void itemAddAttachment_Click(object sender, EventArgs e)
+        {
+            ZalcznikiType typ = (ZalcznikiType)((KryptonContextMenuItem)sender).Tag;
+            if (!Program.protokol.ObiectTree.AddAttachment(typ))
+            {
+                this.PokazBlad();
+                return;
+            }
+            this.ZaladujDrzewo(typ.ToString(), true);
+        }
+
+        /// <summary>
+        /// Removes the selected attachment with its data after a confirmation; its panel is
+        /// closed without saving first.
+        /// </summary>
+        private void buttonRemoveAttachment_Click(object sender, EventArgs e)
+        {
+            TreeNode wezel = this.treeView.SelectedNode;
+            ZalcznikiType typ = TypZalacznika(wezel);
+            if (typ == ZalcznikiType.Empty)
+            {
+                return;
+            }
+            string pytanie = Program.interfaceLang.ReadString(this.Name, "confirmRemoveAttachment", "confirmRemoveAttachment").Replace("%1%", wezel.Text);
+            if (KryptonMessageBox.Show(Program.mainForm, pytanie, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+            {
+                return;
+            }
+            if (kontrolkaChild.oknoDziecka != null)
+            {
+                kontrolkaChild.oknoDziecka.isModified = false;
+            }
+            kontrolkaChild.ZamknijOknoDziecka();
+            if (!Program.protokol.ObiectTree.RemoveAttachment(typ))
+            {
+                this.PokazBlad();
+            }
+            this.ZaladujDrzewo(null, false);
+        }
+
         private void treeView_AfterSelect(object sender, TreeViewEventArgs e)
         {
             if (this.ladowanie)
@@ -241,6 +329,9 @@ namespace LannoTro.KontrolkiGlowne.navigationBar
             this.buttonAddObject = new KryptonButton();
             this.buttonRenameObject = new KryptonButton();
             this.buttonRemoveObject = new KryptonButton();
+            this.buttonAddAttachment = new KryptonButton();
+            this.buttonRemoveAttachment = new KryptonButton();
+            this.contextMenuAddAttachment = new KryptonContextMenu();
             this.treeView = new TreeView();
             this.headerGroup.Panel.SuspendLayout();
             this.headerGroup.SuspendLayout();
@@ -266,10 +357,13 @@ namespace LannoTro.KontrolkiGlowne.navigationBar
             this.panelPrzyciskow.Controls.Add(this.buttonAddObject, 1, 0);
             this.panelPrzyciskow.Controls.Add(this.buttonRenameObject, 0, 1);
             this.panelPrzyciskow.Controls.Add(this.buttonRemoveObject, 1, 1);
+            this.panelPrzyciskow.Controls.Add(this.buttonAddAttachment, 0, 2);
+            this.panelPrzyciskow.Controls.Add(this.buttonRemoveAttachment, 1, 2);
             this.panelPrzyciskow.Dock = DockStyle.Top;
             this.panelPrzyciskow.Name = "panelPrzyciskow";
             this.panelPrzyciskow.Padding = new Padding(2);
-            this.panelPrzyciskow.RowCount = 2;
+            this.panelPrzyciskow.RowCount = 3;
+            this.panelPrzyciskow.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             this.panelPrzyciskow.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             this.panelPrzyciskow.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             // 
@@ -311,6 +405,25 @@ namespace LannoTro.KontrolkiGlowne.navigationBar
             this.buttonRemoveObject.Text = "buttonRemoveObject";
             this.buttonRemoveObject.Values.Image = LannoTro.Properties.Resources.delete_16;
             this.buttonRemoveObject.Click += new EventHandler(this.buttonRemoveObject_Click);
+            // 
+            // buttonAddAttachment
+            // 
+            this.buttonAddAttachment.Dock = DockStyle.Fill;
+            this.buttonAddAttachment.Height = 26;
+            this.buttonAddAttachment.Name = "buttonAddAttachment";
+            this.buttonAddAttachment.Text = "buttonAddAttachment";
+            this.buttonAddAttachment.Values.Image = LannoTro.Properties.Resources.add_16;
+            this.buttonAddAttachment.Click += new EventHandler(this.buttonAddAttachment_Click);
+            // 
+            // buttonRemoveAttachment
+            // 
+            this.buttonRemoveAttachment.Dock = DockStyle.Fill;
+            this.buttonRemoveAttachment.Height = 26;
+            this.buttonRemoveAttachment.Enabled = false;
+            this.buttonRemoveAttachment.Name = "buttonRemoveAttachment";
+            this.buttonRemoveAttachment.Text = "buttonRemoveAttachment";
+            this.buttonRemoveAttachment.Values.Image = LannoTro.Properties.Resources.delete_16;
+            this.buttonRemoveAttachment.Click += new EventHandler(this.buttonRemoveAttachment_Click);
             // 
             // treeView
             // 

@@ -425,7 +425,7 @@ namespace LannoTro.KontrolkiGlowne.zalaczniki
             // fills in the defaults.
             List<Dictionary<string, object>> newData = protocol.GenerateDefaultDataToNewRowOnEnd(1, srcData);
 
-            string Undolabel = Program.Lang.ReadString("Undo", "SelectMeterToProtocol", "SelectMeterToProtocol");
+            string Undolabel = Program.Lang.ReadString("Undo", "AddPlanRow", "AddPlanRow");
 
             // The new row is recorded for undo under the label read just above.
             protocol.InsertDataRow((List<string>)null, newData, Undolabel);
@@ -455,17 +455,25 @@ namespace LannoTro.KontrolkiGlowne.zalaczniki
             Point lastPos = new Point( dataGridView.CurrentCell.ColumnIndex,dataGridView.CurrentCell.RowIndex);
             List<ProtocolClassTableAndElements.paraIdTypWiersza> selectRow = new List<ProtocolClassTableAndElements.paraIdTypWiersza>();
 
-                    for (int f = 0; f < dataGridView.SelectedRows.Count; f ++)
+            // The grid selects cells, not rows, so the rows are those of the selected cells, in
+            // grid order. The grid has no id columns; the ids come from the protocol.
+            List<int> wiersze = new List<int>();
+            foreach (DataGridViewCell cell in dataGridView.SelectedCells)
+            {
+                if (!wiersze.Contains(cell.RowIndex)) wiersze.Add(cell.RowIndex);
+            }
+            wiersze.Sort();
+                    for (int f = 0; f < wiersze.Count; f ++)
                     {
 
                         ProtocolClassTableAndElements.paraIdTypWiersza elem = new ProtocolClassTableAndElements.paraIdTypWiersza();
-                        elem.id = (long)dataGridView.SelectedRows[f].Cells[protocol.SpecyficzneKolumny.ColumnNameTABk_1_ID].Value;
-                        elem.index = (long)dataGridView.SelectedRows[f].Cells[protocol.SpecyficzneKolumny.ColumnNameTAB_Index].Value;
-                        elem.rowIndex = dataGridView.SelectedRows[f].Index;
-                        elem.typ = (ProtocolTableBase.rowType)dataGridView.SelectedRows[f].Cells[protocol.SpecyficzneKolumny.ColumnNameRowTyp].Value;
+                        elem.id = Convert.ToInt64(protocol.ValueNeed(wiersze[f], protocol.SpecyficzneKolumny.ColumnNameTABk_1_ID));
+                        elem.index = Convert.ToInt64(protocol.ValueNeed(wiersze[f], protocol.SpecyficzneKolumny.ColumnNameTAB_Index));
+                        elem.rowIndex = wiersze[f];
+                        elem.typ = protocol.GetRowType(wiersze[f]);
                         selectRow.Add(elem);
                     }
-            string label = Program.Lang.ReadString("Undo", "DeleteMeterToProtocol", "DeleteMeterToProtocol");
+            string label = Program.Lang.ReadString("Undo", "DeletePlanRow", "DeletePlanRow");
             // Rows are removed from the last collected entry back to the first, so removing one
             // row does not shift the grid index of an entry not yet removed.
             for (int r = (selectRow.Count - 1); r > -1; r--)
