@@ -377,7 +377,10 @@ namespace ComponentFactory.Krypton.Ribbon
     {
         public KryptonGallery()
         {
-            View = View.LargeIcon;
+            // Tiles put the text beside the image, so long item texts do not run into the next
+            // row of items.
+            View = View.Tile;
+            TileSize = new System.Drawing.Size(190, 36);
             MultiSelect = false;
         }
     }

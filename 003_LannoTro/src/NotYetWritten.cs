@@ -127,102 +127,8 @@ namespace Reader5.SendStructure
     }
 }
 
-namespace LannoTro
-{
-    class tableNextTextDateControl : UserControl
-    {
-    }
-}
-
 namespace LannoTro.KontrolkiGlowne.badania.tabele
 {
-    internal partial class parentTableForm
-    {
-        private System.ComponentModel.IContainer components;
-        protected KryptonHeaderGroup PanelGorny;
-        private ButtonSpecHeaderGroup buttonSpecHeaderGroup1;
-        private AlvaDor.KontrolkiGlowne.badania.tabele.controlTableInformation controlTableInformation1;
-        internal LannoTro.DataGridViewPE5 dataGridView;
-        private KryptonGroup MainGroup;
-        protected KryptonPanel panelStaticSetting;
-        private KryptonPanel kryptonPanel1;
-        private KryptonTrackBar trackBarZoom;
-        private KryptonLabel kryptonLabel1;
-        private KryptonButton buttonZoom1;
-        private KryptonButton buttonZoomMinus;
-        private KryptonButton buttonZoomPlus;
-        private System.Windows.Forms.Timer opuzniacz;
-        private KryptonContextMenu parentTableFormDataGridViewcontextMenu;
-        private KryptonContextMenuItems kryptonContextMenuItems5;
-        private KryptonContextMenuItem contextMenuRenumerateRow;
-        private KryptonContextMenuSeparator kryptonContextMenuSeparator3;
-        private KryptonContextMenuItems kryptonContextMenuItems1;
-        private KryptonContextMenuItem contexMenuCopy;
-        private KryptonContextMenuItem contextMenuCut;
-        private KryptonContextMenuItem contextMenuPast;
-        private KryptonContextMenuItem contextMenuDelete;
-        private KryptonContextMenuSeparator kryptonContextMenuSeparator1;
-        private KryptonContextMenuItems kryptonContextMenuItems2;
-        private KryptonContextMenuItem contextMenuDouble;
-        private KryptonContextMenuItems kryptonContextMenuItems3;
-        private KryptonContextMenuItem contextMenuDoubleMany;
-        private KryptonContextMenuItem contextMenuDoubleOnEnd;
-        private KryptonContextMenuItem contextMenuDoubleOnEndMany;
-        private KryptonContextMenuSeparator kryptonContextMenuSeparator2;
-        private KryptonContextMenuItems kryptonContextMenuItems4;
-        private KryptonContextMenuItem contextMenuUp;
-        private KryptonContextMenuItem contextMenuDown;
-
-        protected ProtocolTableBase protocolTable;
-        protected warunkiOgolne kontrolkaWarunkowOgolnych;
-        protected LannoTro.DastawcyDanych.BazaDanych.PunktyPomiarowe.classPunktyPomiarowe.enumFiltryPunktowPomirowych filtrPunktowPomiarowych;
-        private float zoom;
-
-        protected void initialiseControl() { throw new NotImplementedException(); }
-        internal void DeleteRows() { throw new NotImplementedException(); }
-        internal void AddNewDataRowInEndTable(int count) { throw new NotImplementedException(); }
-        internal void AddNewDataRowInEndTable(List<Dictionary<string, object>> rows) { throw new NotImplementedException(); }
-        internal void AddNewDataRowBeforeCurrentRow(int count) { throw new NotImplementedException(); }
-        internal void AddNewDataRowBeforeCurrentRow(int count, List<Dictionary<string, object>> rows, bool useGivenRows) { throw new NotImplementedException(); }
-        internal void AddNewDataRowBeforeCurrentRow(List<Dictionary<string, object>> rows) { throw new NotImplementedException(); }
-        private void RecalculateRowHeight(int firstRow, int count) { throw new NotImplementedException(); }
-        private int CalculateRowHeight(int rowIndex) { throw new NotImplementedException(); }
-        private void CalculateHeaderRowHeight() { throw new NotImplementedException(); }
-        private void SetStylDataGridView() { throw new NotImplementedException(); }
-        protected virtual Color GetCellColorBack(DataGridViewCellPaintingEventArgs e) { throw new NotImplementedException(); }
-
-        private void dataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e) { throw new NotImplementedException(); }
-        private void kryptonDataGridView1_CellPainting(object sender, DataGridViewCellPaintingEventArgs e) { throw new NotImplementedException(); }
-        private void kryptonDataGridView1_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e) { throw new NotImplementedException(); }
-        private void kryptonDataGridView1_CellValuePushed(object sender, DataGridViewCellValueEventArgs e) { throw new NotImplementedException(); }
-        private void dataGridView_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e) { throw new NotImplementedException(); }
-        private void kryptonDataGridView1_RowHeightInfoNeeded(object sender, DataGridViewRowHeightInfoNeededEventArgs e) { throw new NotImplementedException(); }
-        private void dataGridView_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e) { throw new NotImplementedException(); }
-    }
-
-    public class warunkiOgolne : UserControl
-    {
-        protected bool designTime;
-        protected KryptonButton acceptButton;
-        internal parentTableForm owner;
-
-        protected void UpdateValueInProtocol() { throw new NotImplementedException(); }
-        internal virtual void PrepareLabelParameter(Dictionary<string, ColumnSetup> kolekcjaKolumns) { throw new NotImplementedException(); }
-        internal virtual Dictionary<string, object> GetValue() { throw new NotImplementedException(); }
-        internal virtual string GetValueAsString() { throw new NotImplementedException(); }
-        internal virtual void SetValue(DataGridViewRow wiersz) { throw new NotImplementedException(); }
-        internal virtual Dictionary<string, object> ParseDefaultValueFromRow(DataGridViewRow wiersz) { throw new NotImplementedException(); }
-        protected virtual void SaveUserValue() { throw new NotImplementedException(); }
-    }
-
-    public class wierszWarunkowOgolnychClass
-    {
-        public bool print;
-        public float wymaganaWysokosc;
-        public Dictionary<string, string> currentWarunki;
-        public string tekst;
-    }
-
     class tableWirtual : parentTableForm
     {
     }
@@ -302,8 +208,6 @@ namespace LannoTro
     public partial class MainFormClass
     {
         private void LoadAndSetLangInterface() { throw new NotImplementedException(); }
-        internal void SetEnableState(string controlName, bool enable) { throw new NotImplementedException(); }
-        internal bool ClipboardContainsTableData() { throw new NotImplementedException(); }
         internal void doubleRow_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
         internal void doubleMany_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
         internal void doubleToEnd_Click(object sender, EventArgs e) { throw new NotImplementedException(); }

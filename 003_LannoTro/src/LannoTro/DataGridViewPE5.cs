@@ -23,7 +23,23 @@ namespace LannoTro
                 EndEdit();
                 return true;
             }
+            // Escape only cancels an edit; outside one it is used up here, so its character does
+            // not start an edit that writes it into the cell.
+            if ((keyData & Keys.KeyCode) == Keys.Escape && !IsCurrentCellInEditMode)
+            {
+                return true;
+            }
             return base.ProcessDialogKey(keyData);
+        }
+
+        /// <summary>
+        /// A key the table's KeyDown handler marked handled (Enter starts editing there) is not
+        /// processed again by the grid, which would move to the next row first.
+        /// </summary>
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            if (e.Handled) return true;
+            return base.ProcessDataGridViewKey(e);
         }
     }
 }

@@ -11,6 +11,7 @@ namespace LannoTro
     using LannoTro.Wydruk;
     using System;
     using System.IO;
+    using System.Reflection;
     using System.Timers;
     using System.Windows.Forms;
 
@@ -560,8 +561,9 @@ namespace LannoTro
 
         /// <summary>
         /// Pushes edits from the open panel into the protocol before save or print. The definition,
-        /// inspection and instrument panels are flushed always, the other attachment panels when
-        /// they were edited, and any other panel type is left as it is.
+        /// inspection and instrument panels and the tables of a tested object are flushed always,
+        /// the other attachment panels when they were edited, and any other panel type is left as
+        /// it is.
         /// </summary>
         internal void AcceptChangeInChildrenControl()
         {
@@ -581,6 +583,34 @@ namespace LannoTro
             {
                 kontrolkaChild.oknoDziecka.SaveData(true);
             }
+            else if (kontrolkaChild.GetTypOknoDziecka == typeof(mainObiectBadania))
+            {
+                ((mainObiectBadania)kontrolkaChild.oknoDziecka).SaveData(true);
+            }
+        }
+
+        /// <summary>
+        /// Enables or disables the ribbon button of the given field name, as the open table asks
+        /// (e.g. "buttonDelete"); a name the ribbon has no button for changes nothing.
+        /// </summary>
+        internal void SetEnableState(string controlName, bool enable)
+        {
+            FieldInfo pole = typeof(MainFormClass).GetField(controlName, BindingFlags.Instance | BindingFlags.NonPublic);
+            if ((pole != null) && (pole.GetValue(this) is KryptonRibbonGroupButton))
+            {
+                ((KryptonRibbonGroupButton)pole.GetValue(this)).Enabled = enable;
+            }
+        }
+
+        /// <summary>
+        /// True when the clipboard holds something the open table can paste: rows or cells of a
+        /// table of this program, or text. Asked by the table shown in the tested-object panel.
+        /// An empty clipboard gives no data object under Mono, so there is nothing to paste.
+        /// </summary>
+        internal bool ClipboardContainsTableData()
+        {
+            if (Clipboard.GetDataObject() == null) return false;
+            return ((mainObiectBadania)kontrolkaChild.oknoDziecka).AktywnaTabela.AnalizaSchowka() != "Unknown";
         }
 
         private void buttonNewFile_Click(object sender, EventArgs e)

@@ -83,7 +83,7 @@ namespace AlvaDor.DastawcyDanych.Protocol.Table {
 
         internal long AddMeterts(long TREk_1_ID, TableAndElements typTabeli,
             string name, string typ, string sn, string maxValue, string precision,
-            DateTime calibrationDater, DateTime nextCalibrationDater, string calibrationNumber, string calibrationLabolatory
+            DateTime? calibrationDater, DateTime? nextCalibrationDater, string calibrationNumber, string calibrationLabolatory
 
             ) {
             long MIEk_1_ID = -1;
@@ -108,9 +108,9 @@ namespace AlvaDor.DastawcyDanych.Protocol.Table {
                 commandInsert.Parameters.Add("@MIE_MaxValue", DbType.String).Value = maxValue;
                 commandInsert.Parameters.Add("@MIE_Precision", DbType.String).Value = precision;
                 // Only the date part is stored. For example, 14:30 on a given day is saved as
-                // midnight of that day.
-                commandInsert.Parameters.Add("@MIE_CalibrationDate", DbType.Date).Value = calibrationDater.Date;
-                commandInsert.Parameters.Add("@MIE_NextCalibrationDate", DbType.Date).Value = nextCalibrationDater.Date;
+                // midnight of that day. A missing date is stored as NULL.
+                commandInsert.Parameters.Add("@MIE_CalibrationDate", DbType.Date).Value = calibrationDater.HasValue ? (object)calibrationDater.Value.Date : DBNull.Value;
+                commandInsert.Parameters.Add("@MIE_NextCalibrationDate", DbType.Date).Value = nextCalibrationDater.HasValue ? (object)nextCalibrationDater.Value.Date : DBNull.Value;
                 commandInsert.Parameters.Add("@MIE_CalibrationNumber", DbType.String).Value = calibrationNumber;
                 commandInsert.Parameters.Add("@MIE_CalibrationLabolatory", DbType.String).Value = calibrationLabolatory;
 

@@ -47,8 +47,8 @@ namespace AlvaDor.KontrolkiGlowne.badania.tabele
             // Skipped at design time so the designer never calls into Program.
             if (!DesignMode)
             {
-                // Translation runs first, so the meter count below is appended to the translated
-                // button text.
+                // Translation runs first; LoadData then sets the meters button's text with the
+                // meter count.
                 Program.Lang.WczytajAutoDlaKontenera(this.Controls, false, "controlTableInformation"); 
                 LoadData();
             }
@@ -69,21 +69,37 @@ namespace AlvaDor.KontrolkiGlowne.badania.tabele
             textBoxAirPressure.Text = Program.protokol.TableAndProtocolElements.LoadData(_protocolTyp, _TREk_1_ID, textBoxAirPressure.Name);
             // Signatures are keyed by the table's ID and the text form of its type.
             controlSignaturesButtonEdit1.SetSignatures(_TREk_1_ID,_protocolTyp.ToString());
-            long iloscMetery = Program.protokol.metersOfProtocolTable.GetMetersCount(_TREk_1_ID, _protocolTyp);
-            // The count is shown only when meters exist, e.g. 3 meters gives "<button text> (3)".
-            if (iloscMetery > 0)
-            {
-                buttonMeters.Text += " (" + iloscMetery.ToString() + ")";
-            }
+            PokazIloscMiernikow();
             // Filling the boxes from storage counts as no change.
             isModified = false;
         }
 
         /// <summary>
-        /// Writes the three values under the same Name keys LoadData reads.
+        /// Shows the number of the table's meters after the translated button text; the count is
+        /// shown only when meters exist, e.g. 3 meters gives "<button text> (3)".
+        /// </summary>
+        private void PokazIloscMiernikow()
+        {
+            buttonMeters.Text = Program.interfaceLang.ReadString("controlTableInformation", buttonMeters.Name, buttonMeters.Name);
+            long iloscMetery = Program.protokol.metersOfProtocolTable.GetMetersCount(_TREk_1_ID, _protocolTyp);
+            if (iloscMetery > 0)
+            {
+                buttonMeters.Text += " (" + iloscMetery.ToString() + ")";
+            }
+        }
+
+        private void textBox_TextChanged(object sender, EventArgs e)
+        {
+            isModified = true;
+        }
+
+        /// <summary>
+        /// Writes the three values under the same Name keys LoadData reads, when one was changed.
+        /// A panel that was never shown has not read the stored values, so it writes nothing.
         /// </summary>
         internal void SaveData()
         {
+            if (!isModified) return;
             Program.protokol.TableAndProtocolElements.SaveData(_protocolTyp, _TREk_1_ID, textBoxTemperature.Name, textBoxTemperature.Text);
             Program.protokol.TableAndProtocolElements.SaveData(_protocolTyp, _TREk_1_ID, textBoxHumidity.Name, textBoxHumidity.Text);
             Program.protokol.TableAndProtocolElements.SaveData(_protocolTyp, _TREk_1_ID, textBoxAirPressure.Name, textBoxAirPressure.Text);
@@ -96,6 +112,7 @@ namespace AlvaDor.KontrolkiGlowne.badania.tabele
             form.ShowDialog(this.FindForm());
             // A form shown with ShowDialog is not disposed on close, so it is disposed here.
             form.Dispose();
+            PokazIloscMiernikow();
         }
 
         protected override void Dispose(bool disposing)
@@ -202,6 +219,7 @@ namespace AlvaDor.KontrolkiGlowne.badania.tabele
             textBoxTemperature.Name = "textBoxTemperature";
             textBoxTemperature.Size = new Size(67, 23);
             textBoxTemperature.TabIndex = 4;
+            textBoxTemperature.TextChanged += new EventHandler(textBox_TextChanged);
             // 
             // textBoxHumidity
             // 
@@ -209,6 +227,7 @@ namespace AlvaDor.KontrolkiGlowne.badania.tabele
             textBoxHumidity.Name = "textBoxHumidity";
             textBoxHumidity.Size = new Size(70, 23);
             textBoxHumidity.TabIndex = 5;
+            textBoxHumidity.TextChanged += new EventHandler(textBox_TextChanged);
             // 
             // textBoxAirPressure
             // 
@@ -216,6 +235,7 @@ namespace AlvaDor.KontrolkiGlowne.badania.tabele
             textBoxAirPressure.Name = "textBoxAirPressure";
             textBoxAirPressure.Size = new Size(62, 23);
             textBoxAirPressure.TabIndex = 6;
+            textBoxAirPressure.TextChanged += new EventHandler(textBox_TextChanged);
             // 
             // labelTempertureUnit
             // 
@@ -253,7 +273,6 @@ namespace AlvaDor.KontrolkiGlowne.badania.tabele
             buttonMeters.TabIndex = 10;
             buttonMeters.Values.Image = LannoTro.Properties.Resources.mierniki_32;
             buttonMeters.Values.Text = "buttonMeters";
-            buttonMeters.Visible = false;
             buttonMeters.Click += new EventHandler(buttonMeters_Click);
             // 
             // controlSignaturesButtonEdit1

@@ -37,6 +37,9 @@ namespace AlvaDor.KontrolkiGlowne.badania.tabele {
 
             Program.Lang.WczytajAutoDlaKontenera(this.Controls, true, "frmTableProtocolMeters");
             Program.bazaDanych.WczytajKolumny(ref this.kryptonDataGridView1, "MIERNIKI", "frmMierniki");
+            // Only the catalogue's columns are shown, not the table's own MIE_TreID,
+            // MIE_ProtocolTyp and MIE_Index.
+            this.kryptonDataGridView1.AutoGenerateColumns = false;
 
 
             this.kryptonDataGridView1.DataSource = Program.protokol.metersOfProtocolTable.GetMeters(this._TREk_1_ID, this._tableTyp);
@@ -58,8 +61,7 @@ namespace AlvaDor.KontrolkiGlowne.badania.tabele {
             if(frmMierniki.WybierzMiernik(out mierniki)) { //user wybrał miernik
                 long Minek_1_ID = -1;
 
-                // The two calibration dates are cast straight to DateTime, so a DBNull in either
-                // column throws here and stops the loop partway, leaving the earlier rows added.
+                // A catalogue meter may have no calibration dates; they stay empty in the copy.
                 for(int i = 0; i < mierniki.Count; i++) {
                     Minek_1_ID = Program.protokol.metersOfProtocolTable.AddMeterts(_TREk_1_ID, _tableTyp,
                         mierniki[i]["MIE_Name"].ToString(),
@@ -67,8 +69,8 @@ namespace AlvaDor.KontrolkiGlowne.badania.tabele {
                           mierniki[i]["MIE_SN"].ToString(),
                            mierniki[i]["MIE_MaxValue"].ToString(),
                             mierniki[i]["MIE_Precision"].ToString(),
-                             (DateTime)mierniki[i]["MIE_CalibrationDate"],
-                              (DateTime)mierniki[i]["MIE_NextCalibrationDate"],
+                             mierniki[i]["MIE_CalibrationDate"] as DateTime?,
+                              mierniki[i]["MIE_NextCalibrationDate"] as DateTime?,
                                mierniki[i]["MIE_CalibrationNumber"].ToString(),
                                 mierniki[i]["MIE_CalibrationLabolatory"].ToString()
                         );
@@ -88,10 +90,9 @@ namespace AlvaDor.KontrolkiGlowne.badania.tabele {
                     // added meter gets selected. If that insert failed it is -1 and no row
                     // matches.
                     if(this.kryptonDataGridView1.Rows[i].Cells["MIEk_1_ID"].Value.ToString() == Minek_1_ID.ToString()) {
-                        // Selects the cell in the first displayed column, since a cell selection
-                        // needs a visible column. FirstDisplayedCell is null on an empty grid, but
-                        // this line runs only after a matching row was found.
-                        this.kryptonDataGridView1.Rows[i].Cells[this.kryptonDataGridView1.FirstDisplayedCell.ColumnIndex].Selected = true;
+                        // The grid selects whole rows, so the row itself is selected.
+                        // FirstDisplayedCell is not used: under Mono it is always null.
+                        this.kryptonDataGridView1.Rows[i].Selected = true;
                         break;
                     }
                 }

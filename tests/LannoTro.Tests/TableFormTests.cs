@@ -1,0 +1,136 @@
+using System.Windows.Forms;
+using LannoTro.DastawcyDanych.Protocol;
+using LannoTro.DastawcyDanych.Protocol.Table;
+using LannoTro.KontrolkiGlowne.badania.tabele;
+using Xunit;
+
+namespace LannoTro.Tests
+{
+    /// <summary>
+    /// The table forms on a protocol made by classProtokol: a row added and typed into through the
+    /// grid lands in the table class.
+    /// </summary>
+    public partial class ProtocolTests
+    {
+        /// <summary>
+        /// The table form shown in a window, with one empty row appended as the down arrow on the
+        /// last row does.
+        /// </summary>
+        private static Form PokazZWierszem(parentTableForm tabela)
+        {
+            Form okno = new Form();
+            okno.Size = new System.Drawing.Size(1000, 700);
+            tabela.Dock = DockStyle.Fill;
+            okno.Controls.Add(tabela);
+            okno.Show();
+            tabela.AddNewDataRowInEndTable(1);
+            Assert.Equal(1, tabela.dataGridView.Rows.Count);
+            return okno;
+        }
+
+        /// <summary>
+        /// Types the text into the cell through the grid's editor and ends the edit.
+        /// </summary>
+        private static void Wpisz(parentTableForm tabela, int wiersz, string kolumna, string tekst)
+        {
+            DataGridView grid = tabela.dataGridView;
+            grid.CurrentCell = grid.Rows[wiersz].Cells[kolumna];
+            Assert.True(grid.BeginEdit(true));
+            grid.EditingControl.Text = tekst;
+            Assert.True(grid.EndEdit());
+        }
+
+        /// <summary>
+        /// A new protocol with one tested object, for a table form.
+        /// </summary>
+        private long ObiektDlaFormy(string plik)
+        {
+            return NowyProtokol(plik).ObiectTree.AddObject(0, "Switchboard A");
+        }
+
+        [Fact]
+        public void TableR03Form_TypedEarthResistance_IsStoredAndGraded()
+        {
+            long obiekt = ObiektDlaFormy("f03.sp2");
+            tableR03Form tabela = new tableR03Form(obiekt);
+            using (Form okno = PokazZWierszem(tabela))
+            {
+                Wpisz(tabela, 0, "TAB_Ra", "10");
+                Wpisz(tabela, 0, "TAB_Rs", "8");
+                ProtocolTableBase dane = Tabela(TableAndElements.TableR03, obiekt);
+                Assert.Equal("10", dane.ValueNeed(0, "TAB_Ra"));
+                Assert.Equal("8", dane.ValueNeed(0, "TAB_Rs"));
+                Assert.Equal("1", dane.ValueNeed(0, "TAB_Ocena"));
+                Assert.Equal("8.00", tabela.dataGridView.Rows[0].Cells["TAB_Rs"].FormattedValue);
+            }
+        }
+
+        [Fact]
+        public void TableR05Form_TypedTripTimeInMilliseconds_IsStoredInSeconds()
+        {
+            long obiekt = ObiektDlaFormy("f05.sp2");
+            tableR05Form tabela = new tableR05Form(obiekt);
+            using (Form okno = PokazZWierszem(tabela))
+            {
+                Wpisz(tabela, 0, "TAB_Ta", "25");
+                Wpisz(tabela, 0, "TAB_Name", "RCD 1");
+                ProtocolTableBase dane = Tabela(TableAndElements.TableR05, obiekt);
+                Assert.Equal(0.025m, decimal.Parse(dane.ValueNeed(0, "TAB_Ta").ToString()));
+                Assert.Equal("RCD 1", dane.ValueNeed(0, "TAB_Name"));
+            }
+        }
+
+        [Fact]
+        public void TableR07Form_NewRowTakesTheGeneralConditions_AndALetterIsKeptAsUngradedText()
+        {
+            long obiekt = ObiektDlaFormy("f07.sp2");
+            tableR07Form tabela = new tableR07Form(obiekt);
+            using (Form okno = PokazZWierszem(tabela))
+            {
+                ProtocolTableBase dane = Tabela(TableAndElements.TableR07, obiekt);
+                Assert.Equal(tabela.GetWarunkiOgolne()["TAB_Un"], decimal.Parse(dane.ValueNeed(0, "TAB_Un").ToString()));
+
+                Wpisz(tabela, 0, "TAB_RL1", "2");
+                Wpisz(tabela, 0, "TAB_RL2", "x");
+                dane.ReLoadRow();
+                Assert.Equal("2", dane.ValueNeed(0, "TAB_RL1"));
+                Assert.Equal("x", dane.ValueNeed(0, "TAB_RL2"));
+                Assert.Equal(2m, tabela.dataGridView.Rows[0].Cells["TAB_RL1"].Value);
+                Assert.Equal("x", tabela.dataGridView.Rows[0].Cells["TAB_RL2"].FormattedValue);
+            }
+        }
+
+        [Fact]
+        public void TableR08Form_TypedMegaohms_AreStoredInOhmsAndGraded()
+        {
+            long obiekt = ObiektDlaFormy("f08.sp2");
+            tableR08Form tabela = new tableR08Form(obiekt);
+            using (Form okno = PokazZWierszem(tabela))
+            {
+                Wpisz(tabela, 0, "TAB_Ra", "1");
+                Wpisz(tabela, 0, "TAB_RL1PE", "5");
+                ProtocolTableBase dane = Tabela(TableAndElements.TableR08, obiekt);
+                Assert.Equal(1000000m, decimal.Parse(dane.ValueNeed(0, "TAB_Ra").ToString()));
+                Assert.Equal(5000000m, decimal.Parse(dane.ValueNeed(0, "TAB_RL1PE").ToString()));
+                Assert.Equal("1", dane.ValueNeed(0, "TAB_Ocena"));
+
+                Wpisz(tabela, 0, "TAB_RL1PE", "0.5");
+                dane.ReLoadRow();
+                Assert.Equal("2", dane.ValueNeed(0, "TAB_Ocena"));
+            }
+        }
+
+        [Fact]
+        public void TableR12Form_TypedTripCurrent_IsStored()
+        {
+            long obiekt = ObiektDlaFormy("f12.sp2");
+            tableR12Form tabela = new tableR12Form(obiekt);
+            using (Form okno = PokazZWierszem(tabela))
+            {
+                Wpisz(tabela, 0, "TAB_Ia_P", "145");
+                ProtocolTableBase dane = Tabela(TableAndElements.TableR12, obiekt);
+                Assert.Equal("145", dane.ValueNeed(0, "TAB_Ia_P"));
+            }
+        }
+    }
+}
