@@ -174,8 +174,8 @@ namespace LannoTro.Tests
         {
             classProtokol protokol = NowyProtokol("z5.sp2");
             string numer = Guid.NewGuid().ToString("N").Substring(0, 8);
-            Assert.True(Program.bazaDanych.Zasoby.DodajMiernik("MIC-" + numer, "insulation", "A" + numer, "10 kV", "3%", new DateTime(2026, 3, 1), new DateTime(2027, 3, 1), "C/1", "Lab", null));
-            Assert.True(Program.bazaDanych.Zasoby.DodajMiernik("MPI-" + numer, "multifunction", "B" + numer, "1000 V", "1%", DateTime.MinValue, DateTime.MinValue, "", "", null));
+            Assert.True(Program.bazaDanych.Zasoby.DodajMiernik("Insulation tester " + numer, "insulation", "A" + numer, "10 kV", "3%", new DateTime(2026, 3, 1), new DateTime(2027, 3, 1), "C/1", "Lab", null));
+            Assert.True(Program.bazaDanych.Zasoby.DodajMiernik("Installation tester " + numer, "multifunction", "B" + numer, "1000 V", "1%", DateTime.MinValue, DateTime.MinValue, "", "", null));
             ControlZalacznik panel = ProtocolZalaczniki.UtworzKontrolkeZalacznika(ZalcznikiType.Mierniki, -1);
             NaOknie<frmMierniki>(okno =>
             {

@@ -34,8 +34,8 @@ namespace LannoTro.Tests
             classUniwersalDataBase baza = new classUniwersalDataBase(NowyKatalog());
             try
             {
-                Assert.True(baza.DodajMiernik("MRU-200", "earth meter", "SN-1", "2000 Ω", "2 %", new DateTime(2026, 1, 5), DateTime.MinValue, "C-17", "Lab A", null));
-                Assert.True(baza.DodajMiernik("MPI-530", "multimeter", "SN-2", "1000 V", "1 %", DateTime.MinValue, DateTime.MinValue, "", "", null));
+                Assert.True(baza.DodajMiernik("Earth tester", "earth meter", "SN-1", "2000 Ω", "2 %", new DateTime(2026, 1, 5), DateTime.MinValue, "C-17", "Lab A", null));
+                Assert.True(baza.DodajMiernik("Installation tester", "multimeter", "SN-2", "1000 V", "1 %", DateTime.MinValue, DateTime.MinValue, "", "", null));
 
                 DataTable znalezione = baza.DajMierniki("SN-1");
                 Assert.Single(znalezione.Rows);
@@ -46,7 +46,7 @@ namespace LannoTro.Tests
                 Assert.Equal(DBNull.Value, miernik["MIE_NextCalibrationDate"]);
 
                 string id = miernik["MIEk_1_ID"].ToString();
-                Assert.True(baza.UpdateMiernik(id, "MRU-200", "earth meter", "SN-1", "20 kΩ", "3 %", new DateTime(2026, 1, 5), new DateTime(2027, 1, 5), "C-18", "Lab B", null));
+                Assert.True(baza.UpdateMiernik(id, "Earth tester", "earth meter", "SN-1", "20 kΩ", "3 %", new DateTime(2026, 1, 5), new DateTime(2027, 1, 5), "C-18", "Lab B", null));
                 miernik = baza.DajMierniki("SN-1").Rows[0];
                 Assert.Equal("20 kΩ", miernik["MIE_MaxValue"]);
                 Assert.Equal("3 %", miernik["MIE_Precision"]);
@@ -133,7 +133,7 @@ namespace LannoTro.Tests
             Program.interfaceLang = new myLang3(langSource.PathToLangXML("English"));
             Program.bazaDanych.LoadDataNoLang();
             string sn = "SN-" + Guid.NewGuid().ToString("N");
-            Program.bazaDanych.Zasoby.DodajMiernik("MRU-200", "earth meter", sn, "2000 Ω", "2 %", DateTime.MinValue, DateTime.MinValue, "", "", null);
+            Program.bazaDanych.Zasoby.DodajMiernik("Earth tester", "earth meter", sn, "2000 Ω", "2 %", DateTime.MinValue, DateTime.MinValue, "", "", null);
             frmMierniki okno = new frmMierniki();
             okno.Width = 1000;
             okno.Height = 700;

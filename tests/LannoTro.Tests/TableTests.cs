@@ -252,8 +252,8 @@ namespace LannoTro.Tests
         {
             classProtokol protokol = NowyProtokol("m.sp2");
             protocolTableMeters mierniki = protokol.metersOfProtocolTable;
-            long id = mierniki.AddMeterts(3, TableAndElements.TableR07, "MPI", "530", "SN1", "1000 V", "1%", new DateTime(2026, 1, 5, 13, 0, 0), new DateTime(2027, 1, 5), "C-1", "Lab");
-            mierniki.AddMeterts(3, TableAndElements.TableR07, "MRU", "200", "SN2", "2000 Ω", "2%", DateTime.Now, DateTime.Now, "C-2", "Lab");
+            long id = mierniki.AddMeterts(3, TableAndElements.TableR07, "Installation tester", "multifunction", "SN1", "1000 V", "1%", new DateTime(2026, 1, 5, 13, 0, 0), new DateTime(2027, 1, 5), "C-1", "Lab");
+            mierniki.AddMeterts(3, TableAndElements.TableR07, "Earth tester", "earth", "SN2", "2000 Ω", "2%", DateTime.Now, DateTime.Now, "C-2", "Lab");
             mierniki.AddMeterts(3, TableAndElements.TableR08, "Other", "", "SN3", "", "", DateTime.Now, DateTime.Now, "", "");
             Assert.Equal(2, mierniki.GetMetersCount(3, TableAndElements.TableR07));
             DataTable lista = mierniki.GetMeters(3, TableAndElements.TableR07);
