@@ -377,10 +377,7 @@ namespace ComponentFactory.Krypton.Ribbon
     {
         public KryptonGallery()
         {
-            // Tiles put the text beside the image, so long item texts do not run into the next
-            // row of items.
-            View = View.Tile;
-            TileSize = new System.Drawing.Size(190, 36);
+            View = View.LargeIcon;
             MultiSelect = false;
         }
     }
