@@ -44,7 +44,17 @@ static class KrookooUnit
     /// </summary>
     internal static bool ParseToDefaultUnit(string text, out decimal value)
     {
+        string jednostka;
+        return Czytaj(text, out value, out jednostka);
+    }
+
+    /// <summary>
+    /// ParseToDefaultUnit, also giving the unit symbol the text ends with ("" for none).
+    /// </summary>
+    static bool Czytaj(string text, out decimal value, out string jednostkaTekstu)
+    {
         value = 0;
+        jednostkaTekstu = "";
         if (text == null) return false;
         text = text.Trim();
         foreach (string jednostka in Nazwy(typeof(EnumUnit)))
@@ -58,6 +68,7 @@ static class KrookooUnit
                 if (CzytajLiczbe(bezJednostki.Substring(0, bezJednostki.Length - przedrostek.Length), out liczba))
                 {
                     value = ConvertFromTo(liczba, przedrostek == "" ? EnumPrefix.NaN : (EnumPrefix)Enum.Parse(typeof(EnumPrefix), przedrostek), EnumPrefix.NaN);
+                    if (jednostka != EnumUnit.NaN.ToString()) jednostkaTekstu = jednostka;
                     return true;
                 }
             }
@@ -72,8 +83,8 @@ static class KrookooUnit
     internal static string ConvertString(string valueWithUnit, EnumPrefix prefix, string round, string text)
     {
         decimal wartosc;
-        if (!ParseToDefaultUnit(valueWithUnit, out wartosc)) return text;
-        string jednostka = OstatniaJednostka(valueWithUnit.Trim());
+        string jednostka;
+        if (!Czytaj(valueWithUnit, out wartosc, out jednostka)) return text;
         return ConvertFromTo(wartosc, EnumPrefix.NaN, prefix, round) + (prefix == EnumPrefix.NaN ? "" : prefix.ToString()) + jednostka;
     }
 
@@ -107,18 +118,6 @@ static class KrookooUnit
         Array.Resize(ref nazwy, nazwy.Length + 1);
         nazwy[nazwy.Length - 1] = "";
         return nazwy;
-    }
-
-    /// <summary>
-    /// The unit symbol the text ends with; "" when none.
-    /// </summary>
-    static string OstatniaJednostka(string text)
-    {
-        foreach (string jednostka in Nazwy(typeof(EnumUnit)))
-        {
-            if (jednostka != EnumUnit.NaN.ToString() && text.EndsWith(jednostka, StringComparison.Ordinal)) return jednostka;
-        }
-        return "";
     }
 
     /// <summary>

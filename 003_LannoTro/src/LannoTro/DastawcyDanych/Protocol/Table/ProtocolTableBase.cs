@@ -281,11 +281,21 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
         /// </summary>
         protected virtual string GetSybolForElement(int rowIndex)
         {
+            object symbol = WartoscPrzed(rowIndex, SpecyficzneKolumny.ColumnSymbol);
+            return symbol == null ? null : symbol.ToString();
+        }
+
+        /// <summary>
+        /// The column's value in the nearest data row above rowIndex that has one; null when
+        /// there is none.
+        /// </summary>
+        object WartoscPrzed(int rowIndex, string columnName)
+        {
             for (int i = Math.Min(rowIndex, wiersze.Rows.Count) - 1; i >= 0; i--)
             {
                 if (GetRowType(i) != rowType.DataRow) continue;
-                object o = ValueNeed(i, SpecyficzneKolumny.ColumnSymbol);
-                if (o != null && o.ToString() != "") return o.ToString();
+                object o = ValueNeed(i, columnName);
+                if (o != null && o.ToString() != "") return o;
             }
             return null;
         }
@@ -306,17 +316,12 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
         }
 
         /// <summary>
-        /// Number (ColumnNo) of the nearest data row above rowIndex; 0 when there is none.
+        /// Number (ColumnNo) of the nearest numbered data row above rowIndex; 0 when there is none.
         /// </summary>
         long NumerPrzed(int rowIndex)
         {
-            for (int i = Math.Min(rowIndex, wiersze.Rows.Count) - 1; i >= 0; i--)
-            {
-                if (GetRowType(i) != rowType.DataRow) continue;
-                object o = ValueNeed(i, SpecyficzneKolumny.ColumnNo);
-                if (o != null && !(o is DBNull)) return Convert.ToInt64(o);
-            }
-            return 0;
+            object numer = WartoscPrzed(rowIndex, SpecyficzneKolumny.ColumnNo);
+            return numer == null ? 0 : Convert.ToInt64(numer);
         }
 
         /// <summary>
@@ -486,6 +491,16 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
             cmd.Dispose();
         }
 
+        /// <summary>
+        /// Adds the row after the last one, whatever TAB_Index it carries.
+        /// </summary>
+        void DopiszNaKoncu(Dictionary<string, object> dane)
+        {
+            Dictionary<string, object> nowy = new Dictionary<string, object>(dane);
+            nowy[SpecyficzneKolumny.ColumnNameTAB_Index] = IndeksNaKoncu();
+            WstawWiersz(nowy);
+        }
+
         void Zakonczono()
         {
             Program.protokol.isModified = true;
@@ -526,12 +541,7 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
         internal void AddDataRowToEnd(List<Dictionary<string, object>> dane, string undoLabel)
         {
             PunktCofania(undoLabel);
-            foreach (Dictionary<string, object> wiersz in dane)
-            {
-                Dictionary<string, object> nowy = new Dictionary<string, object>(wiersz);
-                nowy[SpecyficzneKolumny.ColumnNameTAB_Index] = IndeksNaKoncu();
-                WstawWiersz(nowy);
-            }
+            foreach (Dictionary<string, object> wiersz in dane) DopiszNaKoncu(wiersz);
             Zakonczono();
         }
 
@@ -573,9 +583,7 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
                 }
                 else
                 {
-                    Dictionary<string, object> nowy = new Dictionary<string, object>(wiersz);
-                    nowy[SpecyficzneKolumny.ColumnNameTAB_Index] = IndeksNaKoncu();
-                    WstawWiersz(nowy);
+                    DopiszNaKoncu(wiersz);
                     dodane++;
                 }
             }
