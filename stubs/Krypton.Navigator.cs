@@ -97,6 +97,15 @@ namespace ComponentFactory.Krypton.Navigator
             set { SelectedTab = value; }
         }
 
+        /// <summary>Raised whenever another page becomes the selected one.</summary>
+        public event EventHandler SelectedPageChanged;
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            SelectedPageChanged?.Invoke(this, e);
+        }
+
         private void SyncPages()
         {
             TabPage selected = SelectedTab;

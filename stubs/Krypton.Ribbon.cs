@@ -251,6 +251,8 @@ namespace ComponentFactory.Krypton.Ribbon
         public KryptonRibbonGroupLines() : base(FlowDirection.TopDown) { }
     }
 
+    public enum GroupButtonType { Push, Check, DropDown, Split }
+
     /// <summary>A ribbon button: a real Button whose Click is raised with the ribbon item as sender.</summary>
     public class KryptonRibbonGroupButton : KryptonRibbonGroupItem
     {
@@ -264,8 +266,21 @@ namespace ComponentFactory.Krypton.Ribbon
         public KryptonRibbonGroupButton()
         {
             button.FlatAppearance.BorderSize = 0;
-            button.Click += (s, e) => Click?.Invoke(this, e);
+            button.MouseUp += (s, e) =>
+            {
+                // A drop-down button only opens its menu; a split button opens it from the arrow
+                // strip along its bottom edge and clicks anywhere else.
+                if (e.Button != MouseButtons.Left || !button.ClientRectangle.Contains(e.Location)) return;
+                if (ButtonType == GroupButtonType.DropDown || (ButtonType == GroupButtonType.Split && e.Y >= button.Height - 12))
+                    KryptonContextMenu?.Show(this);
+                else
+                    Click?.Invoke(this, e);
+            };
         }
+
+        /// <summary>Push clicks; DropDown and Split open KryptonContextMenu (see the constructor).</summary>
+        public GroupButtonType ButtonType { get; set; }
+        public KryptonContextMenu KryptonContextMenu { get; set; }
 
         internal override Control View => button;
 

@@ -964,6 +964,19 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public object Tag { get; set; }
 
+        public bool Checked
+        {
+            get { return menuItem.Checked; }
+            set { menuItem.Checked = value; }
+        }
+
+        /// <summary>A click toggles Checked before Click is raised.</summary>
+        public bool CheckOnClick
+        {
+            get { return menuItem.CheckOnClick; }
+            set { menuItem.CheckOnClick = value; }
+        }
+
         /// <summary>Whether the item is clickable as well as opening its submenu (a menu item always is).</summary>
         public bool SplitSubMenu { get; set; }
 

@@ -12,100 +12,11 @@ using ComponentFactory.Krypton.Toolkit;
 using LannoTro.DastawcyDanych.Protocol;
 using LannoTro.DastawcyDanych.Protocol.Table;
 
-namespace LannoTro.DastawcyDanych
-{
-    class classPowiazania
-    {
-        internal Dictionary<string, string> ReadSubSectionNameAndValue(string section, string subSection, string key) { throw new NotImplementedException(); }
-    }
-
-    partial class bazaDanychClass
-    {
-        internal classPowiazania powiazania;
-        internal BazaDanych.PunktyPomiarowe.classPunktyPomiarowe PunktyPomiarowe;
-        internal Reader5.ReaderForm oknoDanych;
-        internal ClassDaneZTelbetorSchematic.frmDaneZTelbetorSchematic oknoDanychSS;
-    }
-}
-
 namespace LannoTro.DastawcyDanych.BazaDanych
 {
     partial class bazaFuses
     {
         internal Fuse Fuse_SelectFuse(Fuse current, object owner, Rectangle screenRectangle, bool rcd, bool overcurrent) { throw new NotImplementedException(); }
-    }
-}
-
-namespace LannoTro.DastawcyDanych.BazaDanych.PunktyPomiarowe
-{
-    class classPunktyPomiarowe
-    {
-        internal enum enumFiltryPunktowPomirowych { All, Obwody, PunktyOdbiorcze }
-
-        internal class CallbackPunktyPomiarowe
-        {
-            internal int metodSelect;
-            internal string punktName;
-            internal int numericStart;
-            internal string groupName;
-            internal List<string> groupElements;
-            internal int count;
-            internal bool addAsNewRow;
-            internal bool fillOnlyEmpty;
-            internal bool createStandardRow;
-        }
-
-        internal CallbackPunktyPomiarowe PunktyPomiarowe_ShowSelectPunkty(enumFiltryPunktowPomirowych filter, string currentText, Action<int, bool> animation, Rectangle screenRectangle, bool showStandardRows) { throw new NotImplementedException(); }
-    }
-}
-
-namespace LannoTro.DastawcyDanych.ClassDaneZTelbetorSchematic
-{
-    class EventArgDaneZSS
-    {
-        internal enum EnumValueType { Symbol, Punkt, Value }
-
-        internal List<Dictionary<EnumValueType, string>> dane;
-        internal string valueToColumn;
-    }
-
-    class frmDaneZTelbetorSchematic
-    {
-        internal Func<bool> funckcja_CzyMoznaWyslacDane;
-        internal Action<EventArgDaneZSS> funckja_DodajPomiarClick;
-        internal Action<EventArgDaneZSS> funckja_WstawPomiarClick;
-        internal Action<EventArgDaneZSS> funckja_NadpiszPomiarClick;
-        internal Action<EventArgDaneZSS> funckja_KopiujKomorkeClick;
-        internal DataTable kolumnyDoceloweDlaValue;
-    }
-}
-
-namespace Reader5
-{
-    class EventArgDaneZmiernika
-    {
-        internal object miernik;
-        internal List<Dictionary<string, string>> dane;
-        internal object functionOnTest;
-
-        internal EventArgDaneZmiernika(object miernik, List<Dictionary<string, string>> dane, object functionOnTest) { throw new NotImplementedException(); }
-    }
-
-    class ReaderForm
-    {
-        internal delegate void OnDataFromMeterSendEventDelegate(EventArgDaneZmiernika dane);
-        internal delegate void CzyMoznaWyslacDaneFazoweDelegat(out int l1, out int l3, out bool autoISO);
-
-        internal Func<bool> funckcja_CzyMoznaWyslacDane;
-        internal OnDataFromMeterSendEventDelegate funckja_DodajPomiarClick;
-        internal OnDataFromMeterSendEventDelegate funckja_WstawPomiarClick;
-        internal OnDataFromMeterSendEventDelegate funckja_NadpiszPomiarClick;
-        internal OnDataFromMeterSendEventDelegate funckja_KopiujKomorkeClick;
-        internal CzyMoznaWyslacDaneFazoweDelegat funckja_CzyMoznaWyslacDaneFazowe;
-        internal OnDataFromMeterSendEventDelegate funckja_KopiujFaza1Click;
-        internal OnDataFromMeterSendEventDelegate funckja_KopiujFaza2Click;
-        internal OnDataFromMeterSendEventDelegate funckja_KopiujFaza3Click;
-        internal OnDataFromMeterSendEventDelegate funckja_Kopiuj3FazyClick;
     }
 }
 
@@ -129,10 +40,6 @@ namespace Reader5.SendStructure
 
 namespace LannoTro.KontrolkiGlowne.badania.tabele
 {
-    class tableWirtual : parentTableForm
-    {
-    }
-
     class frmEditTitleRow
     {
         internal static Dictionary<string, object> EditTitle(string title, string symbol, ProtocolTableBase protocolTable, warunkiOgolne warunki) { throw new NotImplementedException(); }
@@ -141,42 +48,6 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
     class comboBoxForm
     {
         internal static string ShowComboBoxForm(IWin32Window owner, Rectangle screenRectangle, DataTable items, string currentValue) { throw new NotImplementedException(); }
-    }
-
-    class frmWirtualTable : Form
-    {
-        internal frmWirtualTable(DataGridView grid, int count, Dictionary<string, object> defaultValues, ProtocolTableBase protocolTable) { throw new NotImplementedException(); }
-        internal Dictionary<string, object> Wynik { get { throw new NotImplementedException(); } }
-    }
-
-    class frmAutoWypelnienie
-    {
-        internal static AutoGenerateData GetAutoWypelnienie(parentTableForm table) { throw new NotImplementedException(); }
-
-        internal class AutoGenerateData
-        {
-            internal Dictionary<int, List<int>> listaNavigacji;
-            internal int OptionsColumnFill;
-            internal int OptionsCellFill;
-            internal int OptionsNumericMetod;
-            internal bool useFillText;
-            internal bool FillText_UseNumering;
-            internal string FillText_Tekst;
-            internal decimal FillText_StartNumber;
-            internal bool useFillValue;
-            internal bool Fillvalue_UseDelta;
-            internal decimal FillValue_Value;
-            internal decimal FillValue_Delta;
-            internal string FillValue_Unit;
-            internal bool useFillPunktyPomiarowe;
-            internal bool FillPunktyPomiarowe_Numering;
-            internal string FillPunktyPomiarowe_Text;
-            internal decimal FillPunktyPomiarowe_StartNumber;
-            internal bool useFillFromList;
-            internal Dictionary<string, object> FillFromList_ItemsValue;
-            internal bool useFillFuse;
-            internal LannoTro.DastawcyDanych.BazaDanych.Fuse selectFuse;
-        }
     }
 
     class frmWorning
@@ -208,10 +79,6 @@ namespace LannoTro
     public partial class MainFormClass
     {
         private void LoadAndSetLangInterface() { throw new NotImplementedException(); }
-        internal void doubleRow_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-        internal void doubleMany_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-        internal void doubleToEnd_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-        internal void doubleManyOnEnd_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
     }
 }
 

@@ -42,6 +42,8 @@ namespace LannoTro
         /// </summary>
         private void MainFormClass_Load(object sender, EventArgs e)
         {
+            this.LoadSpecificText();
+            this.LoadTableToolsState();
             this.ShowStartControlChild();
         }
 

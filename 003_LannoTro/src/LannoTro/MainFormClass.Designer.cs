@@ -49,6 +49,25 @@ namespace LannoTro
             this.tripleTables = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple();
             this.customGallery = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupCustomControl();
             this.galleryTableInProtocol = new ComponentFactory.Krypton.Ribbon.KryptonGallery();
+            this.groupTableTools = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup();
+            this.linesTable1 = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupLines();
+            this.linesTable2 = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupLines();
+            this.linesTable3 = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupLines();
+            this.linesTable4 = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupLines();
+            this.linesTable5 = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupLines();
+            this.linesTable6 = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupLines();
+            this.buttonCopy = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.buttonCut = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.buttonPaste = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.buttonDelete = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.buttonDouble = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.buttonAutoFill = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.buttonAutoSymbol = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.buttonUwagi = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.buttonAutoFinger = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.buttonExportExcel = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.buttonOknoDanych = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.buttonOknoDanychSS = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
             this.groupMPI530 = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup();
             this.obszarRoboczy = new ComponentFactory.Krypton.Toolkit.KryptonPanel();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
@@ -232,6 +251,7 @@ namespace LannoTro
             // 
             this.tabProtocolElements.Groups.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup[] {
             this.groupTables,
+            this.groupTableTools,
             this.groupMPI530});
             this.tabProtocolElements.Tag = "tabProtocolElements";
             this.tabProtocolElements.Text = "Protocol elements";
@@ -256,6 +276,130 @@ namespace LannoTro
             // 
             this.galleryTableInProtocol.Name = "galleryTableInProtocol";
             this.galleryTableInProtocol.Size = new System.Drawing.Size(400, 70);
+            // 
+            // groupTableTools
+            // 
+            this.groupTableTools.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupContainer[] {
+            this.linesTable1,
+            this.linesTable2,
+            this.linesTable3,
+            this.linesTable4,
+            this.linesTable5,
+            this.linesTable6});
+            this.groupTableTools.Tag = "groupTableTools";
+            this.groupTableTools.TextLine1 = "Table";
+            // 
+            // linesTable1
+            // 
+            this.linesTable1.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem[] {
+            this.buttonCopy,
+            this.buttonCut});
+            // 
+            // linesTable2
+            // 
+            this.linesTable2.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem[] {
+            this.buttonPaste,
+            this.buttonDelete});
+            // 
+            // linesTable3
+            // 
+            this.linesTable3.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem[] {
+            this.buttonDouble,
+            this.buttonAutoFill});
+            // 
+            // linesTable4
+            // 
+            this.linesTable4.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem[] {
+            this.buttonAutoSymbol,
+            this.buttonUwagi});
+            // 
+            // linesTable5
+            // 
+            this.linesTable5.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem[] {
+            this.buttonAutoFinger,
+            this.buttonExportExcel});
+            // 
+            // linesTable6
+            // 
+            this.linesTable6.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem[] {
+            this.buttonOknoDanych,
+            this.buttonOknoDanychSS});
+            // 
+            // buttonCopy
+            // 
+            this.buttonCopy.Tag = "buttonCopy";
+            this.buttonCopy.TextLine1 = "Copy";
+            this.buttonCopy.Click += new System.EventHandler(this.buttonCopy_Click);
+            // 
+            // buttonCut
+            // 
+            this.buttonCut.Tag = "buttonCut";
+            this.buttonCut.TextLine1 = "Cut";
+            this.buttonCut.Click += new System.EventHandler(this.buttonCut_Click);
+            // 
+            // buttonPaste
+            // 
+            this.buttonPaste.Tag = "buttonPaste";
+            this.buttonPaste.TextLine1 = "Paste";
+            this.buttonPaste.Click += new System.EventHandler(this.buttonPaste_Click);
+            // 
+            // buttonDelete
+            // 
+            this.buttonDelete.Tag = "buttonDelete";
+            this.buttonDelete.TextLine1 = "Delete";
+            this.buttonDelete.Click += new System.EventHandler(this.buttonDelete_Click);
+            // 
+            // buttonDouble
+            // 
+            this.buttonDouble.ButtonType = ComponentFactory.Krypton.Ribbon.GroupButtonType.DropDown;
+            this.buttonDouble.KryptonContextMenu = this.contextMenuDouble;
+            this.buttonDouble.Tag = "buttonDouble";
+            this.buttonDouble.TextLine1 = "Double";
+            // 
+            // buttonAutoFill
+            // 
+            this.buttonAutoFill.Tag = "buttonAutoFill";
+            this.buttonAutoFill.TextLine1 = "Auto fill";
+            this.buttonAutoFill.Click += new System.EventHandler(this.buttonAutoFill_Click);
+            // 
+            // buttonAutoSymbol
+            // 
+            this.buttonAutoSymbol.ButtonType = ComponentFactory.Krypton.Ribbon.GroupButtonType.Split;
+            this.buttonAutoSymbol.KryptonContextMenu = this.contextMenuAutoSymbol;
+            this.buttonAutoSymbol.Tag = "buttonAutoSymbol";
+            this.buttonAutoSymbol.TextLine1 = "Auto symbol";
+            this.buttonAutoSymbol.Click += new System.EventHandler(this.buttonAutoSymbol_Click);
+            // 
+            // buttonUwagi
+            // 
+            this.buttonUwagi.Tag = "buttonUwagi";
+            this.buttonUwagi.TextLine1 = "Remark";
+            this.buttonUwagi.Click += new System.EventHandler(this.buttonUwagi_Click);
+            // 
+            // buttonAutoFinger
+            // 
+            this.buttonAutoFinger.ButtonType = ComponentFactory.Krypton.Ribbon.GroupButtonType.DropDown;
+            this.buttonAutoFinger.KryptonContextMenu = this.contextMenuAutoFinger;
+            this.buttonAutoFinger.Tag = "buttonAutoFinger";
+            this.buttonAutoFinger.TextLine1 = "Auto finger";
+            // 
+            // buttonExportExcel
+            // 
+            this.buttonExportExcel.Tag = "buttonExportExcel";
+            this.buttonExportExcel.TextLine1 = "Export";
+            this.buttonExportExcel.Click += new System.EventHandler(this.buttonExportExcel_Click);
+            // 
+            // buttonOknoDanych
+            // 
+            this.buttonOknoDanych.Tag = "buttonOknoDanych";
+            this.buttonOknoDanych.TextLine1 = "Meter readings";
+            this.buttonOknoDanych.Click += new System.EventHandler(this.buttonOknoDanych_Click);
+            // 
+            // buttonOknoDanychSS
+            // 
+            this.buttonOknoDanychSS.Tag = "buttonOknoDanychSS";
+            this.buttonOknoDanychSS.TextLine1 = "Schematic data";
+            this.buttonOknoDanychSS.Click += new System.EventHandler(this.buttonOknoDanychSS_Click);
             // 
             // groupMPI530
             // 
@@ -300,16 +444,22 @@ namespace LannoTro
             this.contextDoubleRowOnlyEmptyCell});
             this.doubleRow.Tag = "doubleRow";
             this.doubleRow.Text = "doubleRow";
+            this.doubleRow.Click += new System.EventHandler(this.doubleRow_Click);
             this.doubleMany.Tag = "doubleMany";
             this.doubleMany.Text = "doubleMany";
+            this.doubleMany.Click += new System.EventHandler(this.doubleMany_Click);
             this.doubleToEnd.Tag = "doubleToEnd";
             this.doubleToEnd.Text = "doubleToEnd";
+            this.doubleToEnd.Click += new System.EventHandler(this.doubleToEnd_Click);
             this.doubleManyOnEnd.Tag = "doubleManyOnEnd";
             this.doubleManyOnEnd.Text = "doubleManyOnEnd";
+            this.doubleManyOnEnd.Click += new System.EventHandler(this.doubleManyOnEnd_Click);
             this.contexDoubleRowAsNewRow.Tag = "contexDoubleRowAsNewRow";
             this.contexDoubleRowAsNewRow.Text = "contexDoubleRowAsNewRow";
+            this.contexDoubleRowAsNewRow.CheckOnClick = true;
             this.contextDoubleRowOnlyEmptyCell.Tag = "contextDoubleRowOnlyEmptyCell";
             this.contextDoubleRowOnlyEmptyCell.Text = "contextDoubleRowOnlyEmptyCell";
+            this.contextDoubleRowOnlyEmptyCell.CheckOnClick = true;
             // 
             // contextMenuAutoFinger
             // 
@@ -322,16 +472,26 @@ namespace LannoTro
             this.autoSymbolCheckBox});
             this.autoFingerHeading.Text = "autoFingerHeading";
             this.contextMenuCheckButtonAutoFinger.Text = "contextMenuCheckButtonAutoFinger";
+            this.contextMenuCheckButtonAutoFinger.CheckOnClick = true;
+            this.contextMenuCheckButtonAutoFinger.Click += new System.EventHandler(this.autoFinger_Click);
             this.contextMenuAutofingerOnlyEmpty.Text = "contextMenuAutofingerOnlyEmpty";
+            this.contextMenuAutofingerOnlyEmpty.CheckOnClick = true;
+            this.contextMenuAutofingerOnlyEmpty.Click += new System.EventHandler(this.autoFinger_Click);
             this.contextMenuAutoFingerAutoEdit.Text = "contextMenuAutoFingerAutoEdit";
+            this.contextMenuAutoFingerAutoEdit.CheckOnClick = true;
+            this.contextMenuAutoFingerAutoEdit.Click += new System.EventHandler(this.autoFinger_Click);
             this.autoSymbolHeading.Text = "autoSymbolHeading";
             this.autoSymbolCheckBox.Text = "itemCheckButtonAutoSymbolEnable";
+            this.autoSymbolCheckBox.CheckOnClick = true;
+            this.autoSymbolCheckBox.Click += new System.EventHandler(this.autoSymbolEnable_Click);
             // 
             // contextMenuAutoSymbol
             // 
             this.contextMenuAutoSymbol.Items.AddRange(new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItemBase[] {
             this.itemCheckButtonAutoSymbolEnable});
             this.itemCheckButtonAutoSymbolEnable.Text = "itemCheckButtonAutoSymbolEnable";
+            this.itemCheckButtonAutoSymbolEnable.CheckOnClick = true;
+            this.itemCheckButtonAutoSymbolEnable.Click += new System.EventHandler(this.autoSymbolEnable_Click);
             // 
             // contextMenuStatystyki
             // 
@@ -414,6 +574,25 @@ namespace LannoTro
         private KryptonRibbonGroupTriple tripleTables;
         private KryptonRibbonGroupCustomControl customGallery;
         private KryptonGallery galleryTableInProtocol;
+        private KryptonRibbonGroup groupTableTools;
+        private KryptonRibbonGroupLines linesTable1;
+        private KryptonRibbonGroupLines linesTable2;
+        private KryptonRibbonGroupLines linesTable3;
+        private KryptonRibbonGroupLines linesTable4;
+        private KryptonRibbonGroupLines linesTable5;
+        private KryptonRibbonGroupLines linesTable6;
+        private KryptonRibbonGroupButton buttonCopy;
+        private KryptonRibbonGroupButton buttonCut;
+        private KryptonRibbonGroupButton buttonPaste;
+        private KryptonRibbonGroupButton buttonDelete;
+        private KryptonRibbonGroupButton buttonDouble;
+        private KryptonRibbonGroupButton buttonAutoFill;
+        private KryptonRibbonGroupButton buttonAutoSymbol;
+        private KryptonRibbonGroupButton buttonUwagi;
+        private KryptonRibbonGroupButton buttonAutoFinger;
+        private KryptonRibbonGroupButton buttonExportExcel;
+        private KryptonRibbonGroupButton buttonOknoDanych;
+        private KryptonRibbonGroupButton buttonOknoDanychSS;
         private KryptonRibbonGroup groupMPI530;
         private KryptonPanel obszarRoboczy;
         private StatusStrip statusStrip;

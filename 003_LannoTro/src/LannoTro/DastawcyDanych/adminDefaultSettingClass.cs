@@ -9,7 +9,8 @@ namespace LannoTro.DastawcyDanych
     /// Program-wide default settings kept in an XML file, laid out as
     /// &lt;Settings&gt;&lt;Section name="..."&gt;&lt;Item name="..." key="value"/&gt;&lt;/Section&gt;&lt;/Settings&gt;,
     /// with one more level, &lt;SubSection name="..."&gt;, between Section and Item for the
-    /// sub-section reads.
+    /// sub-section reads. The meter → table column bindings (Data\powiazania.xml) use the same
+    /// layout.
     /// </summary>
     class adminDefaultSettingClass
     {
@@ -39,6 +40,24 @@ namespace LannoTro.DastawcyDanych
             else if (File.Exists(plikWzorcowy))
             {
                 _dokument.Load(plikWzorcowy);
+            }
+            else
+            {
+                _dokument.AppendChild(_dokument.CreateElement(rootName));
+            }
+        }
+
+        /// <summary>
+        /// Loads a settings file of the same layout shipped with the program, such as
+        /// Data\powiazania.xml; a missing file gives an empty document.
+        /// </summary>
+        public adminDefaultSettingClass(string plik)
+        {
+            _plikUstawien = plik;
+            _dokument = new XmlDocument();
+            if (File.Exists(_plikUstawien))
+            {
+                _dokument.Load(_plikUstawien);
             }
             else
             {
@@ -110,6 +129,26 @@ namespace LannoTro.DastawcyDanych
                 }
             }
             return nazwy;
+        }
+
+        /// <summary>
+        /// For each item of Section[section]/SubSection[subSection] that has the attribute key,
+        /// the item's name and that attribute's value. Empty when the sub-section is missing.
+        /// </summary>
+        internal Dictionary<string, string> ReadSubSectionNameAndValue(string section, string subSection, string key)
+        {
+            Dictionary<string, string> wynik = new Dictionary<string, string>();
+            XmlElement subSectionElement = DajElement(DajElement(_dokument.DocumentElement, sectionName, section), subSectionName, subSection);
+            if (subSectionElement == null) return wynik;
+            foreach (XmlNode node in subSectionElement.ChildNodes)
+            {
+                XmlElement element = node as XmlElement;
+                if (element != null && element.Name == itemName && element.HasAttribute(key))
+                {
+                    wynik[element.GetAttribute(nameAttribute)] = element.GetAttribute(key);
+                }
+            }
+            return wynik;
         }
 
         /// <summary>

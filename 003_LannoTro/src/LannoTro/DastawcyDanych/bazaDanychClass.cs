@@ -23,6 +23,10 @@ namespace LannoTro.DastawcyDanych
         internal userProgramSettingClass userProgramSetting;
         internal classUniwersalDataBase Zasoby;
         internal BazaDanych.bazaFuses Bezpieczniki;
+        /// <summary>
+        /// The dictionary of measuring points, kept in Zasoby.
+        /// </summary>
+        internal BazaDanych.PunktyPomiarowe.classPunktyPomiarowe PunktyPomiarowe;
 
         /// <summary>
         /// The program-wide default settings (the all-users settings file).
@@ -35,14 +39,32 @@ namespace LannoTro.DastawcyDanych
         internal BazaDanych.defaultSettingSQLite defaultProtocolSetting;
 
         /// <summary>
+        /// Bindings of meter readings to table columns (Data\powiazania.xml): Section = table type,
+        /// SubSection = meter, Item = column with the attribute "importFrom" listing the reading
+        /// keys, separated by ';'.
+        /// </summary>
+        internal adminDefaultSettingClass powiazania;
+
+        /// <summary>
+        /// The meter readings window; the active table registers itself as the receiver.
+        /// </summary>
+        internal Reader5.ReaderForm oknoDanych;
+
+        /// <summary>
+        /// The schematic data window; the active table registers itself as the receiver.
+        /// </summary>
+        internal ClassDaneZTelbetorSchematic.frmDaneZTelbetorSchematic oknoDanychSS;
+
+        /// <summary>
         /// Language passed to the last LoadDataForLang call.
         /// </summary>
         private string jezyk;
 
         /// <summary>
-        /// Opens the user's settings, the universal database and the fuse catalogue in the user's
-        /// data folder, creating the folder and the files on the first start. Errors are logged
-        /// and set errorCode instead of being thrown.
+        /// Opens the user's settings, the universal database (with the measuring points
+        /// dictionary) and the fuse catalogue in the user's data folder, creating the folder and
+        /// the files on the first start. Errors are logged and set errorCode instead of being
+        /// thrown.
         /// </summary>
         public bazaDanychClass()
         {
@@ -57,6 +79,7 @@ namespace LannoTro.DastawcyDanych
                 userProgramSetting = new userProgramSettingClass(katalogDanych);
                 Zasoby = new classUniwersalDataBase(katalogDanych);
                 Bezpieczniki = new BazaDanych.bazaFuses(katalogDanych);
+                PunktyPomiarowe = new BazaDanych.PunktyPomiarowe.classPunktyPomiarowe(Zasoby);
             }
             catch (Exception ex)
             {
@@ -67,12 +90,16 @@ namespace LannoTro.DastawcyDanych
 
         /// <summary>
         /// Loads the data that does not depend on the interface language: the program-wide
-        /// default settings, which Program has already opened, and the default protocol settings.
+        /// default settings, which Program has already opened, the default protocol settings and
+        /// the meter bindings, and creates the (hidden) meter and schematic data windows.
         /// </summary>
         internal void LoadDataNoLang()
         {
             defaultSetting = Program.adminProgramSetting;
             defaultProtocolSetting = new BazaDanych.defaultSettingSQLite();
+            powiazania = new adminDefaultSettingClass(Program.katalogEXE + @"Data\powiazania.xml");
+            oknoDanych = new Reader5.ReaderForm();
+            oknoDanychSS = new ClassDaneZTelbetorSchematic.frmDaneZTelbetorSchematic();
         }
 
         /// <summary>
@@ -165,8 +192,9 @@ namespace LannoTro.DastawcyDanych
         }
 
         /// <summary>
-        /// Closes the user's settings, the universal database, the fuse catalogue and the default
-        /// protocol settings. The program-wide defaults are disposed by Program.
+        /// Closes the user's settings, the universal database, the fuse catalogue, the default
+        /// protocol settings and the data windows. The program-wide defaults are disposed by
+        /// Program.
         /// </summary>
         public void Dispose()
         {
@@ -186,6 +214,14 @@ namespace LannoTro.DastawcyDanych
             if (defaultProtocolSetting != null)
             {
                 defaultProtocolSetting.Dispose();
+            }
+            if (oknoDanych != null)
+            {
+                oknoDanych.Dispose();
+            }
+            if (oknoDanychSS != null)
+            {
+                oknoDanychSS.Dispose();
             }
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Navigator;
@@ -45,6 +46,11 @@ namespace LannoTro.KontrolkiGlowne.badania
         /// The form of each table of the object shown, by table kind.
         /// </summary>
         private Dictionary<TableAndElements, parentTableForm> otwarteTabele = new Dictionary<TableAndElements, parentTableForm>();
+
+        /// <summary>
+        /// The table that receives the meter and schematic data: the one whose page is selected.
+        /// </summary>
+        private parentTableForm odbiorcaDanych;
 
         /// <summary>
         /// The table kinds added from the gallery to each tree element while this panel is open;
@@ -99,6 +105,7 @@ namespace LannoTro.KontrolkiGlowne.badania
                 navigatorTabele.SelectedPage = (KryptonPage)otwarteTabele[wybrana].Parent;
             }
             labelBrakTabel.Visible = otwarteTabele.Count == 0;
+            navigatorTabele_SelectedPageChanged(navigatorTabele, EventArgs.Empty);
         }
 
         /// <summary>
@@ -115,6 +122,7 @@ namespace LannoTro.KontrolkiGlowne.badania
                 labelBrakTabel.Visible = false;
             }
             navigatorTabele.SelectedPage = (KryptonPage)otwarteTabele[typ].Parent;
+            navigatorTabele_SelectedPageChanged(navigatorTabele, EventArgs.Empty);
         }
 
         /// <summary>
@@ -149,6 +157,8 @@ namespace LannoTro.KontrolkiGlowne.badania
         private void ZamknijTabele()
         {
             SaveData(true);
+            if (odbiorcaDanych != null) odbiorcaDanych.OdbiorcaDanych(false);
+            odbiorcaDanych = null;
             foreach (parentTableForm tabela in otwarteTabele.Values)
             {
                 tabela.Zamknij();
@@ -160,6 +170,18 @@ namespace LannoTro.KontrolkiGlowne.badania
                 strona.Dispose();
             }
             otwarteTabele.Clear();
+        }
+
+        /// <summary>
+        /// Hands the meter and schematic data on to the table whose page is now selected.
+        /// </summary>
+        private void navigatorTabele_SelectedPageChanged(object sender, EventArgs e)
+        {
+            parentTableForm aktywna = AktywnaTabela;
+            if (aktywna == odbiorcaDanych) return;
+            if (odbiorcaDanych != null) odbiorcaDanych.OdbiorcaDanych(false);
+            odbiorcaDanych = aktywna;
+            if (aktywna != null) aktywna.OdbiorcaDanych(true);
         }
 
         /// <summary>
@@ -274,6 +296,7 @@ namespace LannoTro.KontrolkiGlowne.badania
             // 
             this.navigatorTabele.Dock = DockStyle.Fill;
             this.navigatorTabele.Name = "navigatorTabele";
+            this.navigatorTabele.SelectedPageChanged += new EventHandler(this.navigatorTabele_SelectedPageChanged);
             // 
             // mainObiectBadania
             // 

@@ -125,6 +125,7 @@ namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
             //if exist, check version, and update whence need.
             CheckVersion();
             UpateIfNeed();
+            UtworzTabelePunktowPomiarowych();
         }
 
 
@@ -1543,6 +1544,108 @@ namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
             catch (Exception ex)
             {
                 Logger.WriteError("Problem z usunięciem wszystkich mierników z bazy:\nMESSAGE:" + ex.Message + "\nSOURCE:" + ex.Source, true);
+                return false;
+            }
+        }
+
+        /*
+         * PUNKTY POMIAROWE - sekcja
+         * 
+         */
+
+        /// <summary>
+        /// Creates the table of the measuring points dictionary when the file has none yet. A row
+        /// is a single point or, when PUN_Elementy is not NULL, a group whose points are the lines
+        /// of PUN_Elementy. PUN_Rodzaj is 1 for a circuit and 2 for a receiving point.
+        /// </summary>
+        private void UtworzTabelePunktowPomiarowych()
+        {
+            SQLiteCommand cmd = new SQLiteCommand("CREATE TABLE IF NOT EXISTS `PunktyPomiarowe` (PUNk_1_ID INTEGER PRIMARY KEY," +
+                                                                                             "PUN_Nazwa TEXT," +
+                                                                                             "PUN_Rodzaj INTEGER," +
+                                                                                             "PUN_Elementy TEXT);", this._connection);
+            cmd.ExecuteNonQuery();
+            cmd.Dispose();
+        }
+
+        /// <summary>
+        /// The single points (grupy false) or the groups (grupy true) of one kind, sorted by name;
+        /// rodzaj 0 gives both kinds. Null on error.
+        /// </summary>
+        public DataTable DajPunktyPomiarowe(bool grupy, long rodzaj)
+        {
+            if (_connection == null) return null;
+            try
+            {
+                DataTable dt = new DataTable();
+                SQLiteCommand cmd = new SQLiteCommand(this._connection);
+                cmd.CommandText = "SELECT * FROM `PunktyPomiarowe` WHERE (@PUN_Rodzaj=0 OR `PUN_Rodzaj`=@PUN_Rodzaj) AND `PUN_Elementy` IS " +
+                    (grupy ? "NOT NULL" : "NULL") + " ORDER BY `PUN_Nazwa`";
+                cmd.Parameters.Add("@PUN_Rodzaj", DbType.Int64);
+                cmd.Parameters["@PUN_Rodzaj"].Value = rodzaj;
+                SQLiteDataAdapter da = new SQLiteDataAdapter(cmd);
+                da.Fill(dt);
+                da.Dispose();
+                cmd.Dispose();
+                return dt;
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteError("Problem z odczytem punktów pomiarowych:\nMESSAGE:" + ex.Message + "\nSOURCE:" + ex.Source, true);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Adds a single point (elementy null) or a group and returns its new row id, or -1 on
+        /// failure.
+        /// </summary>
+        public Int64 DodajPunktPomiarowy(string nazwa, long rodzaj, string elementy)
+        {
+            try
+            {
+                SQLiteCommand cmd = new SQLiteCommand("INSERT INTO `PunktyPomiarowe` (`PUN_Nazwa`,`PUN_Rodzaj`,`PUN_Elementy`) VALUES (@PUN_Nazwa,@PUN_Rodzaj,@PUN_Elementy)", this._connection);
+                cmd.Parameters.Add("@PUN_Nazwa", DbType.String);
+                cmd.Parameters["@PUN_Nazwa"].Value = nazwa;
+                cmd.Parameters.Add("@PUN_Rodzaj", DbType.Int64);
+                cmd.Parameters["@PUN_Rodzaj"].Value = rodzaj;
+                cmd.Parameters.Add("@PUN_Elementy", DbType.String);
+                cmd.Parameters["@PUN_Elementy"].Value = elementy == null ? (object)DBNull.Value : elementy;
+                cmd.ExecuteNonQuery();
+                cmd.CommandText = "SELECT last_insert_rowid();";
+                cmd.Parameters.Clear();
+                object obj = cmd.ExecuteScalar();
+                cmd.Dispose();
+                if (obj is Int64)
+                {
+                    return ((Int64)obj);
+                }
+                return -1;
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteError("Problem z dodaniem punktu pomiarowego:\nMESSAGE:" + ex.Message + "\nSOURCE:" + ex.Source, true);
+                return -1;
+            }
+        }
+
+        /// <summary>
+        /// Removes a single point or a group. An id matching no row still returns true.
+        /// </summary>
+        public bool UsunPunktPomiarowy(Int64 id)
+        {
+            try
+            {
+                SQLiteCommand cmd = new SQLiteCommand("DELETE FROM `PunktyPomiarowe` WHERE `PUNk_1_ID`=@id", this._connection);
+                cmd.Parameters.Add("@id", DbType.Int64);
+                cmd.Parameters["@id"].Value = id;
+                cmd.ExecuteNonQuery();
+                cmd.Dispose();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteError("Problem z usunięciem punktu pomiarowego:\nMESSAGE:" + ex.Message + "\nSOURCE:" + ex.Source, true);
                 return false;
             }
         }

@@ -18,7 +18,8 @@ namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
             NumberProtocolMask, NumberPrzedrostekProtocol, NumberNextProtocol, compatibleWithMPI530, UseUserPrintStyle,
             mainForm_PastOnlyIfEmpty, lastPDFSaveDirectory, zakonczenie_default,
             FazaGeneratorValue, FazaGeneratorValueUnit, FazaGeneratorDelta, FazaGeneratorDeltaUnit,
-            FazaGeneratorFillName, FazaGeneratorAddAsNewRow, FazaGeneratorAddCount, FazaGeneratorAddOnEnd
+            FazaGeneratorFillName, FazaGeneratorAddAsNewRow, FazaGeneratorAddCount, FazaGeneratorAddOnEnd,
+            autoSymbolEnable
         }
 
         internal enum ConstansValue { Ra, Kp, ta, Un, Uiso }
@@ -36,9 +37,9 @@ namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
         private const string nazwaPliku = "userProgramSetting.db5";
         private const string keyInterfaceLang = "interfaceLang";
         private const string keyLastOpenDirectory = "lastOpenDirectory";
-        private const string keyAutoFingerEnable = "autoFinger_enable";
-        private const string keyAutoFingerGoToOnlyEmpty = "autoFinger_goToOnlyEmpty";
-        private const string keyAutoFingerAutoEdit = "autoFinger_autoEdit";
+        internal const string keyAutoFingerEnable = "autoFinger_enable";
+        internal const string keyAutoFingerGoToOnlyEmpty = "autoFinger_goToOnlyEmpty";
+        internal const string keyAutoFingerAutoEdit = "autoFinger_autoEdit";
         private const string keyStatystykiAuto = "StatystykiProtocolAutoObiectList";
         private const string keyStatystykiTree = "StatystykiProtocolTreeObiectList";
         private const string keyStatystykiTitleRow = "StatystykiProtocolTitleRowObiectList";
@@ -49,7 +50,7 @@ namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
 
         /// <summary>
         /// Loaded once by the constructor. Changes are stored only through explicit SetValue
-        /// calls on the autoFinger_* keys.
+        /// calls on the autoFinger_* keys (the main window's auto finger menu makes them).
         /// </summary>
         internal autoFingerSetting autoFinger;
 

@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SQLite;
 using System.Globalization;
 using LannoTro.DastawcyDanych.BazaDanych;
+using LannoTro.DastawcyDanych.BazaDanych.UniwersalData;
 
 namespace LannoTro.DastawcyDanych.Protocol.Table
 {
@@ -326,12 +327,14 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
 
         /// <summary>
         /// Values of count new data rows from TAB_Index pierwszyIndeks on: tree element, order,
-        /// row type, number, the next symbols after poprzedniSymbol, and the given defaults.
+        /// row type, number, the next symbols after poprzedniSymbol (while the user's auto symbol
+        /// switch is on), and the given defaults.
         /// </summary>
         List<Dictionary<string, object>> NoweWiersze(int count, long pierwszyIndeks, long poprzedniNumer, string poprzedniSymbol, Dictionary<string, object> defaultValues)
         {
             List<Dictionary<string, object>> ret = new List<Dictionary<string, object>>();
             string symbol = poprzedniSymbol;
+            bool autoSymbol = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.autoSymbolEnable, true);
             for (int i = 0; i < count; i++)
             {
                 Dictionary<string, object> dane = new Dictionary<string, object>();
@@ -339,7 +342,7 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
                 dane.Add(SpecyficzneKolumny.ColumnNameTAB_Index, pierwszyIndeks + i);
                 dane.Add(SpecyficzneKolumny.ColumnNameRowTyp, (long)rowType.DataRow);
                 dane.Add(SpecyficzneKolumny.ColumnNo, poprzedniNumer + 1 + i);
-                symbol = TryGenerateNextSymbol(symbol);
+                symbol = autoSymbol ? TryGenerateNextSymbol(symbol) : null;
                 if (!string.IsNullOrEmpty(symbol)) dane.Add(SpecyficzneKolumny.ColumnSymbol, symbol);
                 if (defaultValues != null)
                 {

@@ -652,5 +652,23 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
             e.Graphics.Clip = staryClip;
         }
         #endregion zdarzenia dataGridView
+
+        /// <summary>
+        /// Makes this table the receiver of the meter and schematic data windows, or stops it
+        /// being one; the host calls it when the table's page is selected or left.
+        /// </summary>
+        internal void OdbiorcaDanych(bool odbiera)
+        {
+            if (odbiera) ZalogujSieJakoOdbiorcaDanych();
+            else WylogujSieJakoOdbiorcaDanych();
+        }
+
+        /// <summary>
+        /// True when the row at rowIndex is a title row; for dialogs that see only the grid.
+        /// </summary>
+        internal bool IsTitleRow(int rowIndex)
+        {
+            return protocolTable.GetRowType(rowIndex) == ProtocolTableBase.rowType.TitleRow;
+        }
     }
 }

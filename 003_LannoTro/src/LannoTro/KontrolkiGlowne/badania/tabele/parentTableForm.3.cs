@@ -250,7 +250,9 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
 								rowDefaultToCreate = this.protocolTable.GenerateDefaultDataToNewRowOnEnd(needInsert, this.GetWarunkiOgolne());
 							}
 							
-							for (int ii =  dane.dane.Count-1; ii >-1; ii--) 
+							// Only the readings that overwrite rows are laid out here; the rest
+							// are appended below (recreate).
+							for (int ii =  possibleInsert-1; ii >-1; ii--) 
 							{
 								bool add = false;
 

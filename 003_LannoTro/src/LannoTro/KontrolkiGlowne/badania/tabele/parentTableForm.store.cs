@@ -235,7 +235,8 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
             if (clipboardData != null)
             {
                 Clipboard.Clear();
-                Clipboard.SetData("LannoTro.protocolData", clipboardData);
+                // Stored under the same format names as Copy, which Past and AnalizaSchowka read.
+                Clipboard.SetData("LannoTro.protocolData." + clipboardData.sposobZaznaczenia, clipboardData);
             }
             this.Cursor = Cursors.Default;
         }
@@ -928,9 +929,10 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
                         {
                             // A cell landing on a non-editable column is dropped, not shifted, and
                             // the next cell goes to the next editable column.
+                            // The text replaces the defaults of a row appended past the end.
                             if (((ColumnSetup)dataGridView.Columns[cI].Tag).canEdit)
                             {
-                                data.Add(dataGridView.Columns[cI].DataPropertyName, dane[r][r2]);
+                                data[dataGridView.Columns[cI].DataPropertyName] = dane[r][r2];
                             }
                             do
                             {

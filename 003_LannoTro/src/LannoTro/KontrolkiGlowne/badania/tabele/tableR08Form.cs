@@ -155,7 +155,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
                 a.Add("MIE_RISO_RPEN", dane.dane[i + 2]["MIE_RISO_R1"]);
 
                 a.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
-                if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i].ContainsKey("MIE_Bank"))
+                if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i + 2].ContainsKey("MIE_Bank"))
                 {
                     if (dane.dane[i]["MIE_Bank"] != dane.dane[i + 2]["MIE_Bank"])
                     {
@@ -166,7 +166,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
                         a.Add("MIE_Bank", dane.dane[i]["MIE_Bank"]);
                     }
                 }
-                if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i].ContainsKey("MIE_Cell"))
+                if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i + 2].ContainsKey("MIE_Cell"))
                 {
                     a.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 2]["MIE_Cell"]);
                 }
@@ -191,7 +191,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
                 a.Add("MIE_RISO_RPEN", dane.dane[i + 2]["MIE_RISO_R1"]);
 
                 a.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
-                if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i].ContainsKey("MIE_Bank"))
+                if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i + 2].ContainsKey("MIE_Bank"))
                 {
                     if (dane.dane[i]["MIE_Bank"] != dane.dane[i + 2]["MIE_Bank"])
                     {
@@ -202,7 +202,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
                         a.Add("MIE_Bank", dane.dane[i]["MIE_Bank"]);
                     }
                 }
-                if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i].ContainsKey("MIE_Cell"))
+                if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i + 2].ContainsKey("MIE_Cell"))
                 {
                     a.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 2]["MIE_Cell"]);
                 }
@@ -227,7 +227,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
                 a.Add("MIE_RISO_RPEN", dane.dane[i + 2]["MIE_RISO_R1"]);
 
                 a.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
-                if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i].ContainsKey("MIE_Bank"))
+                if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i + 2].ContainsKey("MIE_Bank"))
                 {
                     if (dane.dane[i]["MIE_Bank"] != dane.dane[i + 2]["MIE_Bank"])
                     {
@@ -238,7 +238,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
                         a.Add("MIE_Bank", dane.dane[i]["MIE_Bank"]);
                     }
                 }
-                if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i].ContainsKey("MIE_Cell"))
+                if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i + 2].ContainsKey("MIE_Cell"))
                 {
                     a.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 2]["MIE_Cell"]);
                 }
@@ -275,7 +275,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
 
                 // The test voltage is taken from the first reading of the group only.
                 a.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
-                if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i].ContainsKey("MIE_Bank"))
+                if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i + 9].ContainsKey("MIE_Bank"))
                 {
                     // Bank and cell are written as a range from the first to the last reading of
                     // the group, for example "2-3"; the bank collapses to a single value when both
@@ -289,7 +289,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
                         a.Add("MIE_Bank", dane.dane[i]["MIE_Bank"]);
                     }
                 }
-                if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i].ContainsKey("MIE_Cell"))
+                if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i + 9].ContainsKey("MIE_Cell"))
                 {
                     a.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 9]["MIE_Cell"]);
                 }

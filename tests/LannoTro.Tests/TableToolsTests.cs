@@ -1,0 +1,180 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using LannoTro.DastawcyDanych.Protocol;
+using LannoTro.DastawcyDanych.Protocol.Table;
+using ComponentFactory.Krypton.Ribbon;
+using LannoTro.KontrolkiGlowne.badania;
+using LannoTro.KontrolkiGlowne.badania.tabele;
+using Xunit;
+
+namespace LannoTro.Tests
+{
+    /// <summary>
+    /// The table editing tools of parentTableForm on a protocol file: clipboard, double rows,
+    /// moving and renumbering rows.
+    /// </summary>
+    public partial class ProtocolTests
+    {
+        /// <summary>
+        /// An R08 form of a new protocol, shown, with rows whose symbols are the given texts.
+        /// </summary>
+        private Form R08ZWierszami(string plik, out tableR08Form tabela, params string[] symbole)
+        {
+            tabela = new tableR08Form(ObiektDlaFormy(plik));
+            Form okno = PokazZWierszem(tabela);
+            tabela.AddNewDataRowInEndTable(symbole.Length - 1);
+            for (int i = 0; i < symbole.Length; i++) Wpisz(tabela, i, "TAB_Symbol", symbole[i]);
+            return okno;
+        }
+
+        private static string[] Symbole(parentTableForm tabela)
+        {
+            DataGridView grid = tabela.dataGridView;
+            string[] wynik = new string[grid.Rows.Count];
+            for (int i = 0; i < wynik.Length; i++) wynik[i] = (grid.Rows[i].Cells["TAB_Symbol"].Value ?? "").ToString();
+            return wynik;
+        }
+
+        /// <summary>
+        /// Selects whole rows, as a click on the row headers does.
+        /// </summary>
+        private static void ZaznaczWiersze(parentTableForm tabela, params int[] wiersze)
+        {
+            DataGridView grid = tabela.dataGridView;
+            grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            grid.CurrentCell = grid.Rows[wiersze[0]].Cells["TAB_Symbol"];
+            grid.ClearSelection();
+            foreach (int w in wiersze) grid.Rows[w].Selected = true;
+        }
+
+        [Fact]
+        public void CopiedRows_ArePastedBeforeTheCurrentRow_AndCutRowsPasteBack()
+        {
+            tableR08Form tabela;
+            using (R08ZWierszami("clip.sp2", out tabela, "A1", "B1", "C1"))
+            {
+                ZaznaczWiersze(tabela, 0, 1);
+                tabela.Copy();
+                Assert.Equal("LannoTro.protocolData.FullRowSelect", tabela.AnalizaSchowka());
+                ZaznaczWiersze(tabela, 2);
+                tabela.Past(1);
+                Assert.Equal(new[] { "A1", "B1", "A1", "B1", "C1" }, Symbole(tabela));
+
+                ZaznaczWiersze(tabela, 1);
+                tabela.Cut();
+                Assert.Equal(new[] { "A1", "A1", "B1", "C1" }, Symbole(tabela));
+                Assert.Equal("LannoTro.protocolData.FullRowSelect", tabela.AnalizaSchowka());
+                ZaznaczWiersze(tabela, 3);
+                tabela.Past(1);
+                Assert.Equal(new[] { "A1", "A1", "B1", "B1", "C1" }, Symbole(tabela));
+            }
+        }
+
+        [Fact]
+        public void TextFromASpreadsheet_IsLaidOverTheVisibleColumnsFromTheCurrentCell()
+        {
+            tableR08Form tabela;
+            using (R08ZWierszami("text.sp2", out tabela, "A1"))
+            {
+                Clipboard.SetText("S1\tSocket\r\nS2\tLight");
+                Assert.Equal("UnicodeText", tabela.AnalizaSchowka());
+                tabela.dataGridView.SelectionMode = DataGridViewSelectionMode.CellSelect;
+                tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Symbol"];
+                tabela.Past(1);
+                Assert.Equal(new[] { "S1", "S2" }, Symbole(tabela));
+                Assert.Equal("Light", tabela.dataGridView.Rows[1].Cells["TAB_Name"].Value);
+            }
+        }
+
+        [Fact]
+        public void DoubleRow_OnceSeveralTimesAndAtTheEnd_CopiesTheSelectedRows()
+        {
+            tableR08Form tabela;
+            using (R08ZWierszami("double.sp2", out tabela, "A1", "B1"))
+            {
+                Wpisz(tabela, 0, "TAB_Name", "Socket");
+                ZaznaczWiersze(tabela, 0);
+                tabela.DoubleRow(1, false, true, false);
+                Assert.Equal(new[] { "A1", "A2", "B1" }, Symbole(tabela));
+                Assert.Equal("Socket", tabela.dataGridView.Rows[1].Cells["TAB_Name"].Value);
+
+                ZaznaczWiersze(tabela, 0);
+                tabela.DoubleRow(2, true, false, false);
+                Assert.Equal(5, tabela.dataGridView.Rows.Count);
+                Assert.Equal("Socket", tabela.dataGridView.Rows[4].Cells["TAB_Name"].Value);
+
+                // Over the rows below, only into empty cells: B1's symbol stays.
+                ZaznaczWiersze(tabela, 1);
+                tabela.DoubleRow(1, false, false, true);
+                Assert.Equal("B1", Symbole(tabela)[2]);
+                Assert.Equal("Socket", tabela.dataGridView.Rows[2].Cells["TAB_Name"].Value);
+                Assert.Equal(5, tabela.dataGridView.Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void MoveRow_SwapsTheSelectedBlock_AndRenumberingSkipsTitleRows()
+        {
+            tableR08Form tabela;
+            using (R08ZWierszami("move.sp2", out tabela, "A1", "B1", "C1"))
+            {
+                ZaznaczWiersze(tabela, 1, 2);
+                tabela.MoveRow(true);
+                Assert.Equal(new[] { "B1", "C1", "A1" }, Symbole(tabela));
+                tabela.MoveRow(true);
+                Assert.Equal(new[] { "B1", "C1", "A1" }, Symbole(tabela));
+
+                ProtocolTableBase dane = Tabela(TableAndElements.TableR08, tabela.GetTreeID);
+                Dictionary<string, object> tytul = dane.DictionaryForTitleRowOnBefore(1, null);
+                tytul.Add(dane.SpecyficzneKolumny.ColumnTitleText, "Room 1");
+                dane.InsertDataRow(null, tytul, "title");
+                tabela.LoadData();
+                tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_No"];
+                typeof(parentTableForm).GetMethod("contextMenuRenumerateRow_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tabela, new object[] { null, System.EventArgs.Empty });
+                dane.ReLoadRow();
+                Assert.Equal(new[] { "1", "", "2", "3" }, new[] { 0, 1, 2, 3 }.Select(i => (dane.ValueNeed(i, "TAB_No") ?? "").ToString()));
+            }
+        }
+
+        [Fact]
+        public void MeterReadings_ReachTheR08TableWhosePageIsSelected_AndPhaseOneMakesOneRow()
+        {
+            long obiekt = ObiektDlaFormy("meter.sp2");
+            ProtocolClassTree.TreeObject wezel = new ProtocolClassTree.TreeObject { TREk_1_ID = (int)obiekt, name = "Switchboard A" };
+            using (Form okno = new Form())
+            using (mainObiectBadania panel = new mainObiectBadania(wezel, new KryptonGallery()))
+            {
+                panel.Dock = DockStyle.Fill;
+                okno.Controls.Add(panel);
+                okno.Show();
+                panel.DodajTabele(TableAndElements.TableR08);
+                Reader5.ReaderForm miernik = Program.bazaDanych.oknoDanych;
+                List<Dictionary<string, string>> odczyty = new List<Dictionary<string, string>>
+                {
+                    new Dictionary<string, string> { { "MIE_RISO_R1", "550M" }, { "MIE_RISO_UISO", "500" }, { "MIE_Bank", "1" }, { "MIE_Cell", "1" } },
+                    new Dictionary<string, string> { { "MIE_RISO_R1", ">999M" }, { "MIE_RISO_UISO", "500" }, { "MIE_Bank", "1" }, { "MIE_Cell", "2" } },
+                    new Dictionary<string, string> { { "MIE_RISO_R1", "700M" }, { "MIE_RISO_UISO", "500" } },
+                };
+                miernik.funckja_DodajPomiarClick(new Reader5.EventArgDaneZmiernika("Meter", odczyty, null));
+                ProtocolTableBase dane = Tabela(TableAndElements.TableR08, obiekt);
+                Assert.Equal(3, dane.RowCount);
+                Assert.Equal(550000000m, decimal.Parse(dane.ValueNeed(0, "TAB_RL1PE").ToString()));
+                Assert.Equal(">999.00", dane.ValueNeed(1, "TAB_RL1PE"));
+                Assert.Equal("Meter:1/2", dane.ValueNeed(1, "TAB_RowInfo"));
+
+                // Phase 1: three readings are L1-PE, L1-N and N-PE of one row; the last one
+                // carries no bank, so no bank range is written.
+                miernik.funckja_KopiujFaza1Click(new Reader5.EventArgDaneZmiernika("Meter", odczyty, null));
+                dane.ReLoadRow();
+                Assert.Equal(4, dane.RowCount);
+                Assert.Equal(700000000m, decimal.Parse(dane.ValueNeed(3, "TAB_RNPE").ToString()));
+                Assert.Equal("Meter:—/—", dane.ValueNeed(3, "TAB_RowInfo"));
+
+                panel.Zamknij();
+                Assert.Null(miernik.funckja_DodajPomiarClick);
+            }
+        }
+    }
+}
