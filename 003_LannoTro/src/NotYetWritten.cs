@@ -12,14 +12,6 @@ using ComponentFactory.Krypton.Toolkit;
 using LannoTro.DastawcyDanych.Protocol;
 using LannoTro.DastawcyDanych.Protocol.Table;
 
-namespace LannoTro.DastawcyDanych.BazaDanych
-{
-    partial class bazaFuses
-    {
-        internal Fuse Fuse_SelectFuse(Fuse current, object owner, Rectangle screenRectangle, bool rcd, bool overcurrent) { throw new NotImplementedException(); }
-    }
-}
-
 namespace Reader5.SendStructure
 {
     class Klient
@@ -35,42 +27,6 @@ namespace Reader5.SendStructure
         internal int Level { get { throw new NotImplementedException(); } }
         internal string Path { get { throw new NotImplementedException(); } }
         internal string Key { get { throw new NotImplementedException(); } }
-    }
-}
-
-namespace LannoTro.KontrolkiGlowne.badania.tabele
-{
-    class frmEditTitleRow
-    {
-        internal static Dictionary<string, object> EditTitle(string title, string symbol, ProtocolTableBase protocolTable, warunkiOgolne warunki) { throw new NotImplementedException(); }
-    }
-
-    class comboBoxForm
-    {
-        internal static string ShowComboBoxForm(IWin32Window owner, Rectangle screenRectangle, DataTable items, string currentValue) { throw new NotImplementedException(); }
-    }
-
-    class frmWorning
-    {
-        internal static bool EditWorning(IWin32Window owner, ref long ticks, ref string remark, bool edit) { throw new NotImplementedException(); }
-    }
-
-    class frmOpisObwodow : Form
-    {
-        internal frmOpisObwodow(ProtocolTableBase protocolTable) { throw new NotImplementedException(); }
-    }
-
-    class FrmChangeRound : Form
-    {
-        internal string Round { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-    }
-}
-
-namespace KRookoo.Controls.MessageBoxEx
-{
-    static class MessageBoxEx
-    {
-        internal static void ShowMessage(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { throw new NotImplementedException(); }
     }
 }
 

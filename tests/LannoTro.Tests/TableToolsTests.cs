@@ -2,6 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using LannoTro.DastawcyDanych.BazaDanych;
+using LannoTro.DastawcyDanych.BazaDanych.PunktyPomiarowe;
 using LannoTro.DastawcyDanych.Protocol;
 using LannoTro.DastawcyDanych.Protocol.Table;
 using ComponentFactory.Krypton.Ribbon;
@@ -174,6 +177,203 @@ namespace LannoTro.Tests
 
                 panel.Zamknij();
                 Assert.Null(miernik.funckja_DodajPomiarClick);
+            }
+        }
+
+        /// <summary>
+        /// Answers the next message box with odpowiedz, from a timer of its message loop.
+        /// </summary>
+        private static void NaKomunikacie(DialogResult odpowiedz)
+        {
+            Timer zegar = new Timer() { Interval = 100 };
+            zegar.Tick += (s, e) =>
+            {
+                foreach (Form okno in Application.OpenForms)
+                {
+                    if (okno.GetType().Name == "MessageBoxForm" && okno.Visible)
+                    {
+                        zegar.Stop();
+                        zegar.Dispose();
+                        okno.DialogResult = odpowiedz;
+                        return;
+                    }
+                }
+            };
+            zegar.Start();
+        }
+
+        private static void NacisnijKlawisz(parentTableForm tabela, char klawisz)
+        {
+            typeof(parentTableForm).GetMethod("dataGridView1_KeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tabela, new object[] { tabela.dataGridView, new KeyPressEventArgs(klawisz) });
+        }
+
+        [Fact]
+        public void TitleRowEdit_RenamesTheGroup_AndYesGivesItsRowsTheNewConditions()
+        {
+            long obiekt = ObiektDlaFormy("title.sp2");
+            tableR07Form tabela = new tableR07Form(obiekt);
+            using (Form okno = PokazZWierszem(tabela))
+            {
+                tabela.AddNewDataRowInEndTable(1);
+                ProtocolTableBase dane = Tabela(TableAndElements.TableR07, obiekt);
+                Dictionary<string, object> tytul = dane.DictionaryForTitleRowOnBefore(0, null);
+                tytul.Add(dane.SpecyficzneKolumny.ColumnTitleText, "Room 1");
+                tytul.Add(dane.SpecyficzneKolumny.ColumnSymbol, "R1");
+                dane.InsertDataRow(null, tytul, "title");
+                tabela.LoadData();
+                tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Symbol"];
+
+                NaOknie<frmEditTitleRow>(f =>
+                {
+                    Pole<KryptonTextBox>(f, "textBoxTitle").Text = "Room 2";
+                    List<KryptonTextBox> warunki = Pole<List<KryptonTextBox>>(f, "polaWarunkow");
+                    List<ColumnSetup> kolumny = Pole<List<ColumnSetup>>(f, "kolumnyWarunkow");
+                    warunki[kolumny.FindIndex(k => k.columnName == "TAB_Ta")].Text = "0.4";
+                    NaKomunikacie(DialogResult.Yes);
+                    Kliknij(f, "buttonOk_Click");
+                });
+                NacisnijKlawisz(tabela, (char)13);
+
+                dane.ReLoadRow();
+                Assert.Equal("Room 2", dane.ValueNeed(0, dane.SpecyficzneKolumny.ColumnTitleText));
+                Assert.Equal(0.4m, decimal.Parse(dane.ValueNeed(1, "TAB_Ta").ToString()));
+                Assert.Equal(0.4m, decimal.Parse(dane.ValueNeed(2, "TAB_Ta").ToString()));
+            }
+        }
+
+        [Fact]
+        public void AutoFill_AValueForAllDataRows_IsStoredInTheBaseUnit()
+        {
+            tableR08Form tabela;
+            using (R08ZWierszami("autofill.sp2", out tabela, "A1", "A2", "A3"))
+            {
+                tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[1].Cells["TAB_RL1PE"];
+                NaOknie<frmAutoWypelnienie>(f =>
+                {
+                    Pole<KryptonRadioButton>(f, "radioWszystkieWiersze").Checked = true;
+                    Pole<KryptonNumericUpDown>(f, "numericWartosc").Value = 500;
+                    Pole<KryptonCheckBox>(f, "checkBoxDelta").Checked = false;
+                    Kliknij(f, "ribbonButtonOK_Click");
+                });
+                tabela.AutoFill();
+                ProtocolTableBase dane = Tabela(TableAndElements.TableR08, tabela.GetTreeID);
+                for (int i = 0; i < 3; i++) Assert.Equal(500000000m, decimal.Parse(dane.ValueNeed(i, "TAB_RL1PE").ToString()));
+            }
+        }
+
+        [Fact]
+        public void RemarkAndContinuedSymbols_GoToEverySelectedRow()
+        {
+            tableR08Form tabela;
+            using (R08ZWierszami("remark.sp2", out tabela, "A1", "X", "Y"))
+            {
+                ZaznaczWiersze(tabela, 0, 1, 2);
+                tabela.AutoSymbolRename();
+                Assert.Equal(new[] { "A1", "A2", "A3" }, Symbole(tabela));
+
+                ZaznaczWiersze(tabela, 1, 2);
+                NaOknie<frmWorning>(f =>
+                {
+                    Pole<KryptonTextBox>(f, "textBoxRemark").Text = "Cable damaged";
+                    Kliknij(f, "buttonOk_Click");
+                });
+                tabela.Uwagi();
+                ProtocolTableBase dane = Tabela(TableAndElements.TableR08, tabela.GetTreeID);
+                Assert.Equal(new[] { "", "Cable damaged", "Cable damaged" }, new[] { 0, 1, 2 }.Select(i => (dane.ValueNeed(i, "TAB_Uwagi") ?? "").ToString()));
+            }
+        }
+
+        [Fact]
+        public void PickedFuse_FillsTheFuseGroupOfTheRow()
+        {
+            long obiekt = ObiektDlaFormy("fuse.sp2");
+            tableR07Form tabela = new tableR07Form(obiekt);
+            using (Form okno = PokazZWierszem(tabela))
+            {
+                tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_FuseName"];
+                NaOknie<frmFuses>(f =>
+                {
+                    Pole<KryptonComboBox>(f, "comboBoxName").Text = "MCB";
+                    Pole<KryptonComboBox>(f, "comboBoxCharacteristic").Text = "B";
+                    Pole<KryptonComboBox>(f, "comboBoxIn").Text = "16";
+                    Kliknij(f, "buttonOK_Click");
+                });
+                NacisnijKlawisz(tabela, ' ');
+                ProtocolTableBase dane = Tabela(TableAndElements.TableR07, obiekt);
+                Assert.Equal("MCB", dane.ValueNeed(0, "TAB_FuseName"));
+                Assert.Equal("B", dane.ValueNeed(0, "TAB_FuseType"));
+                Assert.Equal(16m, decimal.Parse(dane.ValueNeed(0, "TAB_FuseIn").ToString()));
+            }
+        }
+
+        [Fact]
+        public void PastingWhenTheClipboardHoldsNoTableData_ChangesNothing()
+        {
+            tableR08Form tabela;
+            using (R08ZWierszami("nodata.sp2", out tabela, "A1"))
+            {
+                Clipboard.SetImage(new System.Drawing.Bitmap(4, 4));
+                Assert.Equal("Unknown", tabela.AnalizaSchowka());
+                NaKomunikacie(DialogResult.OK);
+                tabela.Past(1);
+                Assert.Equal(new[] { "A1" }, Symbole(tabela));
+                Assert.Equal(System.Windows.Forms.Cursors.Default, tabela.Cursor);
+            }
+        }
+
+        [Fact]
+        public void MeasuringPointsFromThePicker_FillTheCurrentRowAndNumberedNewRows()
+        {
+            long obiekt = ObiektDlaFormy("points.sp2");
+            tableR07Form tabela = new tableR07Form(obiekt);
+            using (Form okno = PokazZWierszem(tabela))
+            {
+                tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Name"];
+                NaOknie<frmPunktyPomiarowe>(f =>
+                {
+                    Pole<KryptonTextBox>(f, "textBoxNazwaPunktu").Text = "Socket";
+                    Pole<KryptonNumericUpDown>(f, "numericIlosc").Value = 3;
+                    Pole<KryptonCheckBox>(f, "checkBoxNumeruj").Checked = true;
+                    Pole<KryptonNumericUpDown>(f, "numericStart").Value = 1;
+                    Pole<KryptonCheckBox>(f, "checkBoxAddAsNewRow").Checked = true;
+                    Kliknij(f, "buttonOK_Click");
+                });
+                NacisnijKlawisz(tabela, (char)13);
+                ProtocolTableBase dane = Tabela(TableAndElements.TableR07, obiekt);
+                // The first point goes into the current row, the others into new rows after it.
+                Assert.Equal(3, dane.RowCount);
+                Assert.Equal(new[] { "Socket 1", "Socket 2", "Socket 3" }, new[] { 0, 1, 2 }.Select(i => (dane.ValueNeed(i, "TAB_Name") ?? "").ToString()));
+            }
+        }
+
+        [Fact]
+        public void GradePickedFromTheList_IsStored_AndTheAutomaticCursorMovesOnToTheNextEditableCell()
+        {
+            tableR08Form tabela;
+            using (R08ZWierszami("grade.sp2", out tabela, "A1"))
+            {
+                Program.bazaDanych.userProgramSetting.autoFinger.enable = true;
+                try
+                {
+                    DataGridView grid = tabela.dataGridView;
+                    grid.CurrentCell = grid.Rows[0].Cells["TAB_Ocena"];
+                    NaOknie<comboBoxForm>(f =>
+                    {
+                        ListBox lista = Pole<ListBox>(f, "listBoxItems");
+                        lista.SelectedIndex = lista.Items.Count - 1;
+                        f.DialogResult = DialogResult.OK;
+                    });
+                    NacisnijKlawisz(tabela, (char)13);
+                    ProtocolTableBase dane = Tabela(TableAndElements.TableR08, tabela.GetTreeID);
+                    Assert.Equal("2", dane.ValueNeed(0, "TAB_Ocena"));
+                    int nastepna = grid.Columns["TAB_Ocena"].Index + 1;
+                    while (!grid.Columns[nastepna].Visible || grid.Columns[nastepna].ReadOnly) nastepna++;
+                    Assert.Equal(nastepna, grid.CurrentCell.ColumnIndex);
+                }
+                finally
+                {
+                    Program.bazaDanych.userProgramSetting.autoFinger.enable = false;
+                }
             }
         }
     }

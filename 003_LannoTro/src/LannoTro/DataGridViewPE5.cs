@@ -15,6 +15,61 @@ namespace LannoTro
         /// </summary>
         internal bool endEditOnPressEnter;
 
+        /// <summary>
+        /// True while the grid sets the current cell, or handles a key before the table's
+        /// KeyPress handler has seen it.
+        /// </summary>
+        private bool edycjaSiatki;
+
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            bool poprzednio = edycjaSiatki;
+            edycjaSiatki = true;
+            try
+            {
+                return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+            }
+            finally
+            {
+                edycjaSiatki = poprzednio;
+            }
+        }
+
+        protected override bool ProcessKeyEventArgs(ref Message m)
+        {
+            edycjaSiatki = true;
+            try
+            {
+                return base.ProcessKeyEventArgs(ref m);
+            }
+            finally
+            {
+                edycjaSiatki = false;
+            }
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            edycjaSiatki = false;
+            base.OnKeyPress(e);
+        }
+
+        /// <summary>
+        /// With EditProgrammatically only the table starts an edit. Mono's grid also starts one
+        /// on a click into the current cell and on a key; that edit is refused, so a list cell
+        /// does not open the grid's own drop-down and the key that opens a picker does not wait
+        /// in a hidden editor to be written over the picked value.
+        /// </summary>
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            if (EditMode == DataGridViewEditMode.EditProgrammatically && edycjaSiatki)
+            {
+                e.Cancel = true;
+                return;
+            }
+            base.OnCellBeginEdit(e);
+        }
+
         protected override bool ProcessDialogKey(Keys keyData)
         {
             if ((keyData & Keys.KeyCode) == Keys.Enter && IsCurrentCellInEditMode)

@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Windows.Forms;
 
 namespace LannoTro.DastawcyDanych.BazaDanych
 {
@@ -190,6 +192,83 @@ namespace LannoTro.DastawcyDanych.BazaDanych
             {
                 Logger.WriteError("bazaFuses.AddFuse:" + ex.Message, true);
             }
+        }
+
+        /// <summary>
+        /// Names of the devices of type typ in the catalogue, in alphabetical order.
+        /// </summary>
+        internal List<string> GetFuseNames(FuseType typ)
+        {
+            SQLiteCommand cmd = new SQLiteCommand("SELECT DISTINCT `FUS_Name` FROM `Fuses` WHERE `FUS_Typ`=@typ ORDER BY `FUS_Name`", _connection);
+            cmd.Parameters.Add("@typ", DbType.Int64);
+            cmd.Parameters["@typ"].Value = (long)typ;
+            return ReadStrings(cmd);
+        }
+
+        /// <summary>
+        /// Characteristics the catalogue holds for the device name of type typ, in the order they
+        /// were added.
+        /// </summary>
+        internal List<string> GetCharacteristics(string name, FuseType typ)
+        {
+            SQLiteCommand cmd = new SQLiteCommand("SELECT `FUS_Characteristic` FROM `Fuses` WHERE `FUS_Name`=@name AND `FUS_Typ`=@typ ORDER BY `FUSk_1_ID`", _connection);
+            cmd.Parameters.Add("@name", DbType.String, 255);
+            cmd.Parameters["@name"].Value = name;
+            cmd.Parameters.Add("@typ", DbType.Int64);
+            cmd.Parameters["@typ"].Value = (long)typ;
+            return ReadStrings(cmd);
+        }
+
+        /// <summary>
+        /// Rated currents that have trip currents for the characteristic, smallest first; empty
+        /// for a characteristic without any (such as an RCD's).
+        /// </summary>
+        internal List<decimal> GetRatedCurrents(string characteristic)
+        {
+            List<decimal> wynik = new List<decimal>();
+            SQLiteCommand cmd = new SQLiteCommand("SELECT DISTINCT `FIA_In` FROM `FusesIa` WHERE `FIA_Characteristic`=@char ORDER BY `FIA_In`", _connection);
+            cmd.Parameters.Add("@char", DbType.String, 255);
+            cmd.Parameters["@char"].Value = characteristic;
+            foreach (string wartosc in ReadStrings(cmd))
+            {
+                wynik.Add(decimal.Parse(wartosc, CultureInfo.InvariantCulture));
+            }
+            return wynik;
+        }
+
+        /// <summary>
+        /// Runs the query and returns the first column of each row as invariant text; disposes
+        /// the command.
+        /// </summary>
+        private List<string> ReadStrings(SQLiteCommand cmd)
+        {
+            List<string> wynik = new List<string>();
+            using (SQLiteDataReader reader = cmd.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    wynik.Add(Convert.ToString(reader.GetValue(0), CultureInfo.InvariantCulture));
+                }
+            }
+            cmd.Dispose();
+            return wynik;
+        }
+
+        /// <summary>
+        /// Shows the device picker under screenRectangle (the edited cell), offering the device
+        /// types that rcd and overcurrent allow and starting from current. Returns the picked
+        /// device with current's disconnection time, or null when the user cancels.
+        /// </summary>
+        internal Fuse Fuse_SelectFuse(Fuse current, IWin32Window owner, Rectangle screenRectangle, bool rcd, bool overcurrent)
+        {
+            Fuse wynik = null;
+            frmFuses f = new frmFuses(this, current, screenRectangle, rcd, overcurrent);
+            if (f.ShowDialog(owner ?? Program.mainForm) == DialogResult.OK)
+            {
+                wynik = f.WybranyBezpiecznik;
+            }
+            f.Dispose();
+            return wynik;
         }
 
         /// <summary>

@@ -356,7 +356,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
             {
                 Font czcionkaTytulu = CzcionkaTytulu();
                 object tytul = protocolTable.ValueNeed(rowIndex, protocolTable.SpecyficzneKolumny.ColumnTitleText);
-                int szerokosc = Math.Max(10, dataGridView.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) - 4);
+                int szerokosc = Math.Max(10, SzerokoscWidocznychKolumn() - 4);
                 int wysokoscTytulu = TextRenderer.MeasureText(tytul == null ? "" : tytul.ToString(), czcionkaTytulu, new Size(szerokosc, int.MaxValue), flagi).Height;
                 return Math.Max(czcionkaTytulu.Height + 8, wysokoscTytulu + 6);
             }
@@ -389,6 +389,20 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
             }
             dataGridView.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.EnableResizing;
             dataGridView.ColumnHeadersHeight = wysokosc + 10;
+        }
+
+        /// <summary>
+        /// Width of the visible columns together; summed here because Mono's
+        /// GetColumnsWidth(Visible) gives 0.
+        /// </summary>
+        private int SzerokoscWidocznychKolumn()
+        {
+            int szerokosc = 0;
+            foreach (DataGridViewColumn kolumna in dataGridView.Columns)
+            {
+                if (kolumna.Visible) szerokosc += kolumna.Width;
+            }
+            return szerokosc;
         }
 
         private void kryptonDataGridView1_RowHeightInfoNeeded(object sender, DataGridViewRowHeightInfoNeededEventArgs e)
@@ -644,7 +658,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
             bool zaznaczony = ((e.State & DataGridViewElementStates.Selected) != 0) || dataGridView.Rows[e.RowIndex].Selected;
             Color kolorTekstu = zaznaczony ? ustawieniaStylu.KolorTitleTlo : ustawieniaStylu.KolorTitleText;
 
-            int szerokosc = dataGridView.Columns.GetColumnsWidth(DataGridViewElementStates.Visible);
+            int szerokosc = SzerokoscWidocznychKolumn();
             Rectangle obszar = new Rectangle(dataGridView.RowHeadersWidth - dataGridView.HorizontalScrollingOffset + 4, e.RowBounds.Top, szerokosc - 8, e.RowBounds.Height);
             Region staryClip = e.Graphics.Clip;
             e.Graphics.SetClip(new Rectangle(dataGridView.RowHeadersWidth, e.RowBounds.Top, Math.Max(0, e.RowBounds.Right - dataGridView.RowHeadersWidth), e.RowBounds.Height));
