@@ -70,6 +70,19 @@ namespace LannoTro
             base.OnCellBeginEdit(e);
         }
 
+        /// <summary>
+        /// A click on a row header selects whole rows, as the table's CellMouseDown handler sets
+        /// for a header; Mono raises no CellMouseDown for a row header, so the mode is set here.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (HitTest(e.X, e.Y).Type == DataGridViewHitTestType.RowHeader)
+            {
+                SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            }
+            base.OnMouseDown(e);
+        }
+
         protected override bool ProcessDialogKey(Keys keyData)
         {
             if ((keyData & Keys.KeyCode) == Keys.Enter && IsCurrentCellInEditMode)

@@ -668,6 +668,33 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
         #endregion zdarzenia dataGridView
 
         /// <summary>
+        /// Translates the controls, and the grid's context menu items by their Tag from the
+        /// section parentTableForm; a menu is no control, so the control pass does not reach it.
+        /// </summary>
+        internal override void ReloadLang()
+        {
+            base.ReloadLang();
+            TlumaczMenu(parentTableFormDataGridViewcontextMenu.Items);
+        }
+
+        private static void TlumaczMenu(IEnumerable<KryptonContextMenuItemBase> elementy)
+        {
+            foreach (KryptonContextMenuItemBase element in elementy)
+            {
+                KryptonContextMenuItem pozycja = element as KryptonContextMenuItem;
+                if (pozycja != null)
+                {
+                    pozycja.Text = Program.interfaceLang.ReadString("parentTableForm", (string)pozycja.Tag, pozycja.Text);
+                    TlumaczMenu(pozycja.Items);
+                }
+                else if (element is KryptonContextMenuItems)
+                {
+                    TlumaczMenu(((KryptonContextMenuItems)element).Items);
+                }
+            }
+        }
+
+        /// <summary>
         /// Makes this table the receiver of the meter and schematic data windows, or stops it
         /// being one; the host calls it when the table's page is selected or left.
         /// </summary>
