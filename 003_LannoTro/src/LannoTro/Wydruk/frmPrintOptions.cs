@@ -198,6 +198,10 @@ namespace LannoTro.Wydruk
             {
                 checkBoxStatistick.Checked = Program.bazaDanych.userProgramSetting.GetBoolValue(keySetting + opcjeDoZapisu.statisticPrint.ToString(), true);
             }
+            if (checkBoxPrintZalacznikiObiects.Enabled)
+            {
+                checkBoxPrintZalacznikiObiects.Checked = Program.bazaDanych.userProgramSetting.GetBoolValue(keySetting + opcjeDoZapisu.zalacznikiObiektPrint.ToString(), true);
+            }
             // Stored code for the original/copy mark: 1 means original, 2 means copy, and 0 means
             // no mark. Any other value is handled like 0: the mark is off and the original radio
             // button is preselected.
@@ -284,6 +288,10 @@ namespace LannoTro.Wydruk
             if (checkBoxStatistick.Enabled)
             {
                 Program.bazaDanych.userProgramSetting.SetValue(keySetting + opcjeDoZapisu.statisticPrint.ToString(), checkBoxStatistick.Checked.ToString());
+            }
+            if (checkBoxPrintZalacznikiObiects.Enabled)
+            {
+                Program.bazaDanych.userProgramSetting.SetValue(keySetting + opcjeDoZapisu.zalacznikiObiektPrint.ToString(), checkBoxPrintZalacznikiObiects.Checked.ToString());
             }
             // This mirrors the decoding in LoadSetting. If the mark is off, 0 is stored even when
             // a radio button is still checked.
@@ -395,6 +403,8 @@ namespace LannoTro.Wydruk
                 }
                 //jeeli s tabele (testy)
                 DodajTabelePomiarowe(parametryDruku);
+                DodajZalacznikiOgolne(parametryDruku);
+                DodajLegendeITeorie(parametryDruku);
                 // The certificates section is printed only together with the inspection section.
                 // Both the Checked and the Enabled state are tested, because a box can stay
                 // checked after it has been disabled.
@@ -527,6 +537,62 @@ namespace LannoTro.Wydruk
                     spis.level = 2;
                     PrintSpisTresci.DrzewoSpisuTresci.AddNode(spis);
                 }
+            }
+        }
+
+        /// <summary>
+        /// The general attachments are the protocol's own resources marked to be printed (tree
+        /// id -1); the box is enabled only when there is one.
+        /// </summary>
+        private void DodajZalacznikiOgolne(SP2ParametryDrukuClass parametry)
+        {
+            if (checkBoxPrintZalacznikiObiects.Checked && checkBoxPrintZalacznikiObiects.Enabled)
+            {
+                parametry.elementydoDruku.Add(SP2ParametryDrukuClass.staleElementy.zalacznikiOgolne.ToString());
+                PrintSpisTresci.classSpisTresciElement spis = new PrintSpisTresci.classSpisTresciElement();
+                spis.identifer = SP2ParametryDrukuClass.staleElementy.zalacznikiOgolne.ToString();
+                spis.text = KRookoo.Wydruki.PrintInstruction.printLang.ReadString("Print", "zalacznikiOgolne", "zalacznikiOgolne");
+                spis.level = 1;
+                PrintSpisTresci.DrzewoSpisuTresci.AddNode(spis);
+            }
+        }
+
+        /// <summary>
+        /// The legend box covers the legend and the measurement theory, which explain the
+        /// measurement tables. Both follow the tables, because PrintBadanie registers each table
+        /// as it prints it, and both need a printed table. The theory is added only when one
+        /// exists for a printed table; the tables are registered here once with the same mapping
+        /// the print uses (R03 shares R01's theory, R04A R07's), and OnBeginPrint clears them.
+        /// </summary>
+        private void DodajLegendeITeorie(SP2ParametryDrukuClass parametry)
+        {
+            if (!(checkBoxPrintLegend.Checked && checkBoxPrintLegend.Enabled))
+            {
+                return;
+            }
+            bool saTabele = false;
+            printTeoriaPomiarowa.PrepareTeoriaPomiarowa();
+            foreach (SP2ParametryDrukuClass.Pomieszczenie pomieszczenie in parametry.protokoly.listaPomieszczen)
+            {
+                foreach (TableAndElements tabela in pomieszczenie.badania)
+                {
+                    printTeoriaPomiarowa.AddTeorieDlaTabelu(tabela);
+                    saTabele = true;
+                }
+            }
+            if (!saTabele)
+            {
+                return;
+            }
+            DodajDorukuLegendePomiarowa(parametry);
+            if (printTeoriaPomiarowa.HasAnyTeoriaToPrint())
+            {
+                parametry.elementydoDruku.Add(SP2ParametryDrukuClass.staleElementy.teoriaPomiarowa.ToString());
+                PrintSpisTresci.classSpisTresciElement spis = new PrintSpisTresci.classSpisTresciElement();
+                spis.identifer = SP2ParametryDrukuClass.staleElementy.teoriaPomiarowa.ToString();
+                spis.text = KRookoo.Wydruki.PrintInstruction.printLang.ReadString("Print", "teoriaPomiarowa", "teoriaPomiarowa");
+                spis.level = 1;
+                PrintSpisTresci.DrzewoSpisuTresci.AddNode(spis);
             }
         }
 
@@ -688,6 +754,7 @@ namespace LannoTro.Wydruk
             checkBoxEnding.Enabled = Program.protokol.Zalaczniki.CzyDodanoZalacznik(ZalcznikiType.Zakonczenie, -1);
             checkBoxTablePlan.Enabled = Program.protokol.Zalaczniki.CzyDodanoZalacznik(ZalcznikiType.TablePlan, -1);
             checkBoxTableMierniki.Enabled = Program.protokol.Zalaczniki.CzyDodanoZalacznik(ZalcznikiType.Mierniki, -1);
+            checkBoxPrintZalacznikiObiects.Enabled = Program.protokol.Zasoby.ZalacznikiCount(-1) > 0;
         }
 
         /// <summary>
@@ -1352,7 +1419,6 @@ namespace LannoTro.Wydruk
             this.checkBoxPrintLegend.TabIndex = 9;
             this.checkBoxPrintLegend.Tag = "checkBoxPrintLegend";
             this.checkBoxPrintLegend.Values.Text = "checkBoxPrintLegend";
-            this.checkBoxPrintLegend.Visible = false;
             // 
             // checkedListBoxTestType
             // 

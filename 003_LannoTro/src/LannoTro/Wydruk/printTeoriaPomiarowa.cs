@@ -101,9 +101,9 @@ namespace LannoTro.Wydruk
             }
             if (rtf != null)
             {
-                // Shrinks the printable area by 10 on every side, so width and height each lose
-                // 20; for example a 700 by 1000 area becomes 680 by 980 starting at X+10, Y+10.
-                System.Drawing.Rectangle r = new Rectangle(Convert.ToInt32(PrintInstruction.obszarZadruku.X + 10.0f), Convert.ToInt32(PrintInstruction.obszarZadruku.Y + 10.0f), Convert.ToInt32(PrintInstruction.obszarZadruku.Width - 20.0f), Convert.ToInt32(PrintInstruction.obszarZadruku.Height - 20.0f));
+                // The text goes below the page header, 10 inside the rest of the printable area on
+                // every side.
+                System.Drawing.Rectangle r = new Rectangle(Convert.ToInt32(PrintInstruction.obszarZadruku.X + 10.0f), Convert.ToInt32(PrintInstruction.CursorY + 10.0f), Convert.ToInt32(PrintInstruction.obszarZadruku.Width - 20.0f), Convert.ToInt32(PrintInstruction.obszarZadruku.Bottom - PrintInstruction.CursorY - 20.0f));
 
                 // Print resumes at lastChar and returns the index of the first character that did
                 // not fit, so each call continues where the previous page stopped.

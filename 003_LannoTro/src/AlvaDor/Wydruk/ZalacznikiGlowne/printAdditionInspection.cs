@@ -663,8 +663,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
         /// </summary>
         private static bool Zakladka1()
         {
-            // Column-5 values here go through GetDane, so a missing key gives a blank. Sections 2
-            // to 10 use the indexer and require the column-5 key whenever the column-6 key exists.
+            // Column-5 values go through GetDane in every section, so a missing key gives a blank.
             if (dane.ContainsKey("textBox_1_C6_1"))
             {
                 if (!FillRow(
@@ -912,8 +911,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
         }
 
         /// <summary>
-        /// Section 2. The same pattern as section 1, but dane["textBox_2_C5_n"] throws
-        /// KeyNotFoundException if column 5 is missing while column 6 is present.
+        /// Section 2. The same pattern as section 1.
         /// </summary>
         private static bool Zakladka2()
         {
@@ -924,7 +922,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_2_C2_1", "label_2_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_2_C3_1", "label_2_C3_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_2_C4_1", "label_2_C4_1"),
-                    dane["textBox_2_C5_1"],
+                    GetDane("textBox_2_C5_1"),
                     dane["textBox_2_C6_1"], true))
                 {
                     return false;
@@ -939,7 +937,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_2_C2_1", "label_2_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_2_C3_2", "label_2_C3_2"),
                     Program.Lang.ReadString("AdditionInspection", "label_2_C4_2", "label_2_C4_2"),
-                    dane["textBox_2_C5_2"],
+                    GetDane("textBox_2_C5_2"),
                     dane["textBox_2_C6_2"]))
                 {
                     return false;
@@ -954,7 +952,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_2_C2_1", "label_2_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_2_C3_2", "label_2_C3_2"),
                     Program.Lang.ReadString("AdditionInspection", "label_2_C4_3", "label_2_C4_3"),
-                    dane["textBox_2_C5_3"],
+                    GetDane("textBox_2_C5_3"),
                     dane["textBox_2_C6_3"], true))
                 {
                     return false;
@@ -969,7 +967,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_2_C2_1", "label_2_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_2_C3_3", "label_2_C3_3"),
                     Program.Lang.ReadString("AdditionInspection", "label_2_C4_4", "label_2_C4_4"),
-                    dane["textBox_2_C5_4"],
+                    GetDane("textBox_2_C5_4"),
                     dane["textBox_2_C6_4"]))
                 {
                     return false;
@@ -984,7 +982,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_2_C2_1", "label_2_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_2_C3_3", "label_2_C3_3"),
                     Program.Lang.ReadString("AdditionInspection", "label_2_C4_5", "label_2_C4_5"),
-                    dane["textBox_2_C5_5"],
+                    GetDane("textBox_2_C5_5"),
                     dane["textBox_2_C6_5"], true))
                 {
                     return false;
@@ -1000,7 +998,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_2_C2_1", "label_2_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_2_C3_4", "label_2_C3_4"),
                     Program.Lang.ReadString("AdditionInspection", "label_2_C4_6", "label_2_C4_6"),
-                    dane["textBox_2_C5_6"],
+                    GetDane("textBox_2_C5_6"),
                     dane["textBox_2_C6_6"]))
                 {
                     return false;
@@ -1015,8 +1013,8 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_2_C2_1", "label_2_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_2_C3_4", "label_2_C3_4"),
                     Program.Lang.ReadString("AdditionInspection", "label_2_C4_7", "label_2_C4_7"),
-                    dane["textBox_2_C5_7"],
-                    dane["textBox_2_C6_7"], true))
+                    GetDane("textBox_2_C5_7"),
+                    dane["textBox_2_C6_7"]))
                 {
                     return false;
                 }
@@ -1030,8 +1028,8 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_2_C2_1", "label_2_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_2_C3_4", "label_2_C3_4"),
                     Program.Lang.ReadString("AdditionInspection", "label_2_C4_8", "label_2_C4_8"),
-                    dane["textBox_2_C5_8"],
-                    dane["textBox_2_C6_8"]))
+                    GetDane("textBox_2_C5_8"),
+                    dane["textBox_2_C6_8"], true))
                 {
                     return false;
                 }
@@ -1047,8 +1045,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
         }
 
         /// <summary>
-        /// Section 3. The column-5 keys are read with the indexer, so they must exist alongside the
-        /// matching column-6 keys.
+        /// Section 3. The same pattern as section 1.
         /// </summary>
         private static bool Zakladka3()
         {
@@ -1059,7 +1056,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_3_C2_1", "label_3_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_3_C3_1", "label_3_C3_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_3_C4_1", "label_3_C4_1"),
-                    dane["textBox_3_C5_1"],
+                    GetDane("textBox_3_C5_1"),
                     dane["textBox_3_C6_1"]))
                 {
                     return false;
@@ -1073,7 +1070,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_3_C2_1", "label_3_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_3_C3_1", "label_3_C3_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_3_C4_2", "label_3_C4_2"),
-                     dane["textBox_3_C5_2"],
+                     GetDane("textBox_3_C5_2"),
                     dane["textBox_3_C6_2"], true))
                 {
                     return false;
@@ -1088,7 +1085,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_3_C2_1", "label_3_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_3_C3_2", "label_3_C3_2"),
                     Program.Lang.ReadString("AdditionInspection", "label_3_C4_3", "label_3_C4_3"),
-                     dane["textBox_3_C5_3"],
+                     GetDane("textBox_3_C5_3"),
                     dane["textBox_3_C6_3"]))
                 {
                     return false;
@@ -1103,7 +1100,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_3_C2_1", "label_3_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_3_C3_2", "label_3_C3_2"),
                     Program.Lang.ReadString("AdditionInspection", "label_3_C4_4", "label_3_C4_4"),
-                     dane["textBox_3_C5_4"],
+                     GetDane("textBox_3_C5_4"),
                     dane["textBox_3_C6_4"], true))
                 {
                     return false;
@@ -1118,7 +1115,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_3_C2_1", "label_3_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_3_C3_3", "label_3_C3_3"),
                     Program.Lang.ReadString("AdditionInspection", "label_3_C4_5", "label_3_C4_5"),
-                     dane["textBox_3_C5_5"],
+                     GetDane("textBox_3_C5_5"),
                     dane["textBox_3_C6_5"]))
                 {
                     return false;
@@ -1133,7 +1130,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_3_C2_1", "label_3_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_3_C3_3", "label_3_C3_3"),
                     Program.Lang.ReadString("AdditionInspection", "label_3_C4_6", "label_3_C4_6"),
-                     dane["textBox_3_C5_6"],
+                     GetDane("textBox_3_C5_6"),
                     dane["textBox_3_C6_6"], true))
                 {
                     return false;
@@ -1148,7 +1145,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_3_C2_1", "label_3_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_3_C3_4", "label_3_C3_4"),
                     Program.Lang.ReadString("AdditionInspection", "label_3_C4_7", "label_3_C4_7"),
-                     dane["textBox_3_C5_7"],
+                     GetDane("textBox_3_C5_7"),
                     dane["textBox_3_C6_7"]))
                 {
                     return false;
@@ -1178,8 +1175,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
         }
 
         /// <summary>
-        /// Section 4. The column-5 keys are read with the indexer, so they must exist alongside the
-        /// matching column-6 keys.
+        /// Section 4. The same pattern as section 1.
         /// </summary>
         private static bool Zakladka4()
         {
@@ -1190,7 +1186,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_4_C2_1", "label_4_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_4_C3_1", "label_4_C3_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_4_C4_1", "label_4_C4_1"),
-                    dane["textBox_4_C5_1"],
+                    GetDane("textBox_4_C5_1"),
                     dane["textBox_4_C6_1"], true))
                 {
                     return false;
@@ -1205,7 +1201,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_4_C2_1", "label_4_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_4_C3_2", "label_4_C3_2"),
                     Program.Lang.ReadString("AdditionInspection", "label_4_C4_2", "label_4_C4_2"),
-                    dane["textBox_4_C5_2"],
+                    GetDane("textBox_4_C5_2"),
                     dane["textBox_4_C6_2"]))
                 {
                     return false;
@@ -1220,7 +1216,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_4_C2_1", "label_4_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_4_C3_2", "label_4_C3_2"),
                     Program.Lang.ReadString("AdditionInspection", "label_4_C4_3", "label_4_C4_3"),
-                    dane["textBox_4_C5_3"],
+                    GetDane("textBox_4_C5_3"),
                     dane["textBox_4_C6_3"], true))
                 {
                     return false;
@@ -1235,7 +1231,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_4_C2_1", "label_4_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_4_C3_3", "label_4_C3_3"),
                     Program.Lang.ReadString("AdditionInspection", "label_4_C4_4", "label_4_C4_4"),
-                   dane["textBox_4_C5_4"],
+                   GetDane("textBox_4_C5_4"),
                     dane["textBox_4_C6_4"], true))
                 {
                     return false;
@@ -1250,8 +1246,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
         }
 
         /// <summary>
-        /// Section 5. The column-5 keys are read with the indexer, so they must exist alongside the
-        /// matching column-6 keys.
+        /// Section 5. The same pattern as section 1.
         /// </summary>
         private static bool Zakladka5()
         {
@@ -1262,7 +1257,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_5_C2_1", "label_5_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_5_C3_1", "label_5_C3_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_5_C4_1", "label_5_C4_1"),
-                    dane["textBox_5_C5_1"],
+                    GetDane("textBox_5_C5_1"),
                     dane["textBox_5_C6_1"]))
                 {
                     return false;
@@ -1276,7 +1271,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_5_C2_1", "label_5_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_5_C3_1", "label_5_C3_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_5_C4_2", "label_5_C4_2"),
-                    dane["textBox_5_C5_2"],
+                    GetDane("textBox_5_C5_2"),
                     dane["textBox_5_C6_2"], true))
                 {
                     return false;
@@ -1291,7 +1286,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_5_C2_1", "label_5_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_5_C3_2", "label_5_C3_2"),
                     Program.Lang.ReadString("AdditionInspection", "label_5_C4_3", "label_5_C4_3"),
-                    dane["textBox_5_C5_3"],
+                    GetDane("textBox_5_C5_3"),
                     dane["textBox_5_C6_3"], true))
                 {
                     return false;
@@ -1305,7 +1300,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_5_C2_1", "label_5_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_5_C3_3", "label_5_C3_3"),
                     Program.Lang.ReadString("AdditionInspection", "label_5_C4_4", "label_5_C4_4"),
-                    dane["textBox_5_C5_4"],
+                    GetDane("textBox_5_C5_4"),
                     dane["textBox_5_C6_4"], true))
                 {
                     return false;
@@ -1320,8 +1315,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
         }
 
         /// <summary>
-        /// Section 6. The column-5 keys are read with the indexer, so they must exist alongside the
-        /// matching column-6 keys.
+        /// Section 6. The same pattern as section 1.
         /// </summary>
         private static bool Zakladka6()
         {
@@ -1332,7 +1326,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_6_C2_1", "label_6_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C3_1", "label_6_C3_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C4_1", "label_6_C4_1"),
-                    dane["textBox_6_C5_1"],
+                    GetDane("textBox_6_C5_1"),
                     dane["textBox_6_C6_1"]))
                 {
                     return false;
@@ -1346,7 +1340,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_6_C2_1", "label_6_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C3_1", "label_6_C3_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C4_2", "label_6_C4_2"),
-                    dane["textBox_6_C5_2"],
+                    GetDane("textBox_6_C5_2"),
                     dane["textBox_6_C6_2"], true))
                 {
                     return false;
@@ -1360,7 +1354,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_6_C2_1", "label_6_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C3_2", "label_6_C3_2"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C4_3", "label_6_C4_3"),
-                    dane["textBox_6_C5_3"],
+                    GetDane("textBox_6_C5_3"),
                     dane["textBox_6_C6_3"], true))
                 {
                     return false;
@@ -1375,7 +1369,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_6_C2_1", "label_6_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C3_3", "label_6_C3_3"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C4_4", "label_6_C4_4"),
-                    dane["textBox_6_C5_4"],
+                    GetDane("textBox_6_C5_4"),
                     dane["textBox_6_C6_4"], true))
                 {
                     return false;
@@ -1389,7 +1383,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_6_C2_1", "label_6_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C3_4", "label_6_C3_4"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C4_5", "label_6_C4_5"),
-                    dane["textBox_6_C5_5"],
+                    GetDane("textBox_6_C5_5"),
                     dane["textBox_6_C6_5"]))
                 {
                     return false;
@@ -1404,7 +1398,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_6_C2_1", "label_6_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C3_4", "label_6_C3_4"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C4_6", "label_6_C4_6"),
-                    dane["textBox_6_C5_6"],
+                    GetDane("textBox_6_C5_6"),
                     dane["textBox_6_C6_6"], true))
                 {
                     return false;
@@ -1419,7 +1413,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_6_C2_1", "label_6_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C3_5", "label_6_C3_5"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C4_7", "label_6_C4_7"),
-                    dane["textBox_6_C5_7"],
+                    GetDane("textBox_6_C5_7"),
                     dane["textBox_6_C6_7"]))
                 {
                     return false;
@@ -1434,7 +1428,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_6_C2_1", "label_6_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C3_5", "label_6_C3_5"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C4_8", "label_6_C4_8"),
-                    dane["textBox_6_C5_8"],
+                    GetDane("textBox_6_C5_8"),
                     dane["textBox_6_C6_8"]))
                 {
                     return false;
@@ -1449,7 +1443,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_6_C2_1", "label_6_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C3_5", "label_6_C3_5"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C4_9", "label_6_C4_9"),
-                    dane["textBox_6_C5_9"],
+                    GetDane("textBox_6_C5_9"),
                     dane["textBox_6_C6_9"], true))
                 {
                     return false;
@@ -1464,7 +1458,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_6_C2_1", "label_6_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C3_6", "label_6_C3_6"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C4_10", "label_6_C4_10"),
-                    dane["textBox_6_C5_10"],
+                    GetDane("textBox_6_C5_10"),
                     dane["textBox_6_C6_10"], true))
                 {
                     return false;
@@ -1479,7 +1473,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_6_C2_1", "label_6_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C3_7", "label_6_C3_7"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C4_11", "label_6_C4_11"),
-                    dane["textBox_6_C5_11"],
+                    GetDane("textBox_6_C5_11"),
                     dane["textBox_6_C6_11"]))
                 {
                     return false;
@@ -1494,7 +1488,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_6_C2_1", "label_6_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C3_7", "label_6_C3_7"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C4_12", "label_6_C4_12"),
-                    dane["textBox_6_C5_12"],
+                    GetDane("textBox_6_C5_12"),
                     dane["textBox_6_C6_12"]))
                 {
                     return false;
@@ -1508,7 +1502,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_6_C2_1", "label_6_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C3_7", "label_6_C3_7"),
                     Program.Lang.ReadString("AdditionInspection", "label_6_C4_13", "label_6_C4_13"),
-                    dane["textBox_6_C5_13"],
+                    GetDane("textBox_6_C5_13"),
                     dane["textBox_6_C6_13"], true))
                 {
                     return false;
@@ -1523,8 +1517,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
         }
 
         /// <summary>
-        /// Section 7. The column-5 keys are read with the indexer, so they must exist alongside the
-        /// matching column-6 keys.
+        /// Section 7. The same pattern as section 1.
         /// </summary>
         private static bool Zakladka7()
         {
@@ -1535,7 +1528,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_7_C2_1", "label_7_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_7_C3_1", "label_7_C3_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_7_C4_1", "label_7_C4_1"),
-                    dane["textBox_7_C5_1"],
+                    GetDane("textBox_7_C5_1"),
                     dane["textBox_7_C6_1"]))
                 {
                     return false;
@@ -1550,7 +1543,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_7_C2_1", "label_7_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_7_C3_1", "label_7_C3_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_7_C4_2", "label_7_C4_2"),
-                    dane["textBox_7_C5_2"],
+                    GetDane("textBox_7_C5_2"),
                     dane["textBox_7_C6_2"], true))
                 {
                     return false;
@@ -1565,7 +1558,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_7_C2_1", "label_7_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_7_C3_2", "label_7_C3_2"),
                     Program.Lang.ReadString("AdditionInspection", "label_7_C4_3", "label_7_C4_3"),
-                    dane["textBox_7_C5_3"],
+                    GetDane("textBox_7_C5_3"),
                     dane["textBox_7_C6_3"], true))
                 {
                     return false;
@@ -1579,7 +1572,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_7_C2_1", "label_7_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_7_C3_3", "label_7_C3_3"),
                     Program.Lang.ReadString("AdditionInspection", "label_7_C4_4", "label_7_C4_4"),
-                    dane["textBox_7_C5_4"],
+                    GetDane("textBox_7_C5_4"),
                     dane["textBox_7_C6_4"], true))
                 {
                     return false;
@@ -1594,7 +1587,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_7_C2_1", "label_7_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_7_C3_4", "label_7_C3_4"),
                     Program.Lang.ReadString("AdditionInspection", "label_7_C4_5", "label_7_C4_5"),
-                    dane["textBox_7_C5_5"],
+                    GetDane("textBox_7_C5_5"),
                     dane["textBox_7_C6_5"]))
                 {
                     return false;
@@ -1609,7 +1602,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_7_C2_1", "label_7_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_7_C3_4", "label_7_C3_4"),
                     Program.Lang.ReadString("AdditionInspection", "label_7_C4_6", "label_7_C4_6"),
-                    dane["textBox_7_C5_6"],
+                    GetDane("textBox_7_C5_6"),
                     dane["textBox_7_C6_6"], true))
                 {
                     return false;
@@ -1626,8 +1619,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
         }
 
         /// <summary>
-        /// Section 8. The column-5 keys are read with the indexer, so they must exist alongside the
-        /// matching column-6 keys.
+        /// Section 8. The same pattern as section 1.
         /// </summary>
         private static bool Zakladka8()
         {
@@ -1638,7 +1630,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_8_C2_1", "label_8_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_8_C3_1", "label_8_C3_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_8_C4_1", "label_8_C4_1"),
-                    dane["textBox_8_C5_1"],
+                    GetDane("textBox_8_C5_1"),
                     dane["textBox_8_C6_1"], true))
                 {
                     return false;
@@ -1652,7 +1644,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_8_C2_1", "label_8_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_8_C3_2", "label_8_C3_2"),
                     Program.Lang.ReadString("AdditionInspection", "label_8_C4_2", "label_8_C4_2"),
-                    dane["textBox_8_C5_2"],
+                    GetDane("textBox_8_C5_2"),
                     dane["textBox_8_C6_2"]))
                 {
                     return false;
@@ -1667,7 +1659,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_8_C2_1", "label_8_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_8_C3_2", "label_8_C3_2"),
                     Program.Lang.ReadString("AdditionInspection", "label_8_C4_3", "label_8_C4_3"),
-                    dane["textBox_8_C5_3"],
+                    GetDane("textBox_8_C5_3"),
                     dane["textBox_8_C6_3"], true))
                 {
                     return false;
@@ -1682,7 +1674,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_8_C2_1", "label_8_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_8_C3_3", "label_8_C3_3"),
                     Program.Lang.ReadString("AdditionInspection", "label_8_C4_4", "label_8_C4_4"),
-                    dane["textBox_8_C5_4"],
+                    GetDane("textBox_8_C5_4"),
                     dane["textBox_8_C6_4"], true))
                 {
                     return false;
@@ -1698,8 +1690,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
         }
 
         /// <summary>
-        /// Section 9. The column-5 keys are read with the indexer, so they must exist alongside the
-        /// matching column-6 keys.
+        /// Section 9. The same pattern as section 1.
         /// </summary>
         private static bool Zakladka9()
         {
@@ -1710,7 +1701,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_9_C2_1", "label_9_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C3_1", "label_9_C3_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C4_1", "label_9_C4_1"),
-                    dane["textBox_9_C5_1"],
+                    GetDane("textBox_9_C5_1"),
                     dane["textBox_9_C6_1"]))
                 {
                     return false;
@@ -1724,7 +1715,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_9_C2_1", "label_9_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C3_1", "label_9_C3_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C4_2", "label_9_C4_2"),
-                    dane["textBox_9_C5_2"],
+                    GetDane("textBox_9_C5_2"),
                     dane["textBox_9_C6_2"]))
                 {
                     return false;
@@ -1739,7 +1730,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_9_C2_1", "label_9_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C3_1", "label_9_C3_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C4_3", "label_9_C4_3"),
-                    dane["textBox_9_C5_3"],
+                    GetDane("textBox_9_C5_3"),
                     dane["textBox_9_C6_3"]))
                 {
                     return false;
@@ -1756,7 +1747,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_9_C2_1", "label_9_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C3_1", "label_9_C3_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C4_4", "label_9_C4_4"),
-                     dane["textBox_9_C5_4"],
+                     GetDane("textBox_9_C5_4"),
                     dane["textBox_9_C6_4"], true))
                 {
                     return false;
@@ -1771,7 +1762,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_9_C2_1", "label_9_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C3_2", "label_9_C3_2"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C4_5", "label_9_C4_5"),
-                     dane["textBox_9_C5_5"],
+                     GetDane("textBox_9_C5_5"),
                     dane["textBox_9_C6_5"]))
                 {
                     return false;
@@ -1786,7 +1777,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_9_C2_1", "label_9_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C3_2", "label_9_C3_2"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C4_6", "label_9_C4_6"),
-                     dane["textBox_9_C5_6"],
+                     GetDane("textBox_9_C5_6"),
                     dane["textBox_9_C6_6"], true))
                 {
                     return false;
@@ -1801,7 +1792,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_9_C2_1", "label_9_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C3_3", "label_9_C3_3"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C4_7", "label_9_C4_7"),
-                     dane["textBox_9_C5_7"],
+                     GetDane("textBox_9_C5_7"),
                     dane["textBox_9_C6_7"]))
                 {
                     return false;
@@ -1817,7 +1808,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_9_C2_1", "label_9_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C3_3", "label_9_C3_3"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C4_8", "label_9_C4_8"),
-                     dane["textBox_9_C5_8"],
+                     GetDane("textBox_9_C5_8"),
                     dane["textBox_9_C6_8"], true))
                 {
                     return false;
@@ -1833,7 +1824,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_9_C2_1", "label_9_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C3_4", "label_9_C3_4"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C4_9", "label_9_C4_9"),
-                     dane["textBox_9_C5_9"],
+                     GetDane("textBox_9_C5_9"),
                     dane["textBox_9_C6_9"]))
                 {
                     return false;
@@ -1849,7 +1840,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_9_C2_1", "label_9_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C3_4", "label_9_C3_4"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C4_10", "label_9_C4_10"),
-                     dane["textBox_9_C5_10"],
+                     GetDane("textBox_9_C5_10"),
                     dane["textBox_9_C6_10"]))
                 {
                     return false;
@@ -1865,7 +1856,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_9_C2_1", "label_9_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C3_4", "label_9_C3_4"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C4_11", "label_9_C4_11"),
-                     dane["textBox_9_C5_11"],
+                     GetDane("textBox_9_C5_11"),
                     dane["textBox_9_C6_11"]))
                 {
                     return false;
@@ -1880,7 +1871,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_9_C2_1", "label_9_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C3_4", "label_9_C3_4"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C4_12", "label_9_C4_12"),
-                     dane["textBox_9_C5_12"],
+                     GetDane("textBox_9_C5_12"),
                     dane["textBox_9_C6_12"]))
                 {
                     return false;
@@ -1895,7 +1886,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_9_C2_1", "label_9_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C3_4", "label_9_C3_4"),
                     Program.Lang.ReadString("AdditionInspection", "label_9_C4_13", "label_9_C4_13"),
-                     dane["textBox_9_C5_13"],
+                     GetDane("textBox_9_C5_13"),
                     dane["textBox_9_C6_13"], true))
                 {
                     return false;
@@ -1910,8 +1901,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
         }
 
         /// <summary>
-        /// The last section. The column-5 keys are read with the indexer, so they must exist
-        /// alongside the matching column-6 keys.
+        /// The last section. The same pattern as section 1.
         /// </summary>
         private static bool Zakladka10()
         {
@@ -1922,7 +1912,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_10_C2_1", "label_10_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_10_C3_1", "label_10_C3_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_10_C4_1", "label_10_C4_1"),
-                     dane["textBox_10_C5_1"],
+                     GetDane("textBox_10_C5_1"),
                     dane["textBox_10_C6_1"], true))
                 {
                     return false;
@@ -1937,7 +1927,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_10_C2_1", "label_10_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_10_C3_2", "label_10_C3_2"),
                     Program.Lang.ReadString("AdditionInspection", "label_10_C4_2", "label_10_C4_2"),
-                     dane["textBox_10_C5_2"],
+                     GetDane("textBox_10_C5_2"),
                     dane["textBox_10_C6_2"], true))
                 {
                     return false;
@@ -1951,7 +1941,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_10_C2_1", "label_10_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_10_C3_3", "label_10_C3_3"),
                     Program.Lang.ReadString("AdditionInspection", "label_10_C4_3", "label_10_C4_3"),
-                     dane["textBox_10_C5_3"],
+                     GetDane("textBox_10_C5_3"),
                     dane["textBox_10_C6_3"]))
                 {
                     return false;
@@ -1966,7 +1956,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_10_C2_1", "label_10_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_10_C3_3", "label_10_C3_3"),
                     Program.Lang.ReadString("AdditionInspection", "label_10_C4_4", "label_10_C4_4"),
-                     dane["textBox_10_C5_4"],
+                     GetDane("textBox_10_C5_4"),
                     dane["textBox_10_C6_4"]))
                 {
                     return false;
@@ -1981,7 +1971,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                     Program.Lang.ReadString("AdditionInspection", "label_10_C2_1", "label_10_C2_1"),
                     Program.Lang.ReadString("AdditionInspection", "label_10_C3_3", "label_10_C3_3"),
                     Program.Lang.ReadString("AdditionInspection", "label_10_C4_5", "label_10_C4_5"),
-                     dane["textBox_10_C5_5"],
+                     GetDane("textBox_10_C5_5"),
                     dane["textBox_10_C6_5"], true))
                 {
                     return false;

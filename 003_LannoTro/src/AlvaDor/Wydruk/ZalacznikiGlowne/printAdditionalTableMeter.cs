@@ -126,6 +126,10 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                 if (tableIsDone && !printCalibrationDocument)
                     ret = true;
 
+                // The rest of the table goes on the next page.
+                if (!tableIsDone)
+                    return false;
+
                 if (calibrationDocument == null || calibrationDocument.Count == 0)
                 {
                     calibrationDocument = null;
@@ -155,7 +159,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                 obsz.Y = PrintInstruction.CursorY;
                 obsz.X = PrintInstruction.obszarZadruku.X;
                 obsz.Width = PrintInstruction.obszarZadruku.Width;
-                obsz.Height = PrintInstruction.obszarZadruku.Height - PrintInstruction.CursorY;
+                obsz.Height = PrintInstruction.obszarZadruku.Bottom - PrintInstruction.CursorY;
 
                 PrintInstruction.PrintProporionalImage(PrintInstruction.kartka.Graphics, calibrationDocument[0].Value, obsz, true);
 

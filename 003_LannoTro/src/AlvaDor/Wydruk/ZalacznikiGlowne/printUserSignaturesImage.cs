@@ -65,7 +65,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
 				r.X = BraroRa.Wydruki.PrintInstruction.obszarZadruku.X;
 				r.Width = BraroRa.Wydruki.PrintInstruction.obszarZadruku.Width;
 				// The image height is what is left below the cursor.
-				r.Height = BraroRa.Wydruki.PrintInstruction.obszarZadruku.Height - BraroRa.Wydruki.PrintInstruction.CursorY;
+				r.Height = BraroRa.Wydruki.PrintInstruction.obszarZadruku.Bottom - BraroRa.Wydruki.PrintInstruction.CursorY;
 
 				BraroRa.Wydruki.PrintInstruction.PrintProporionalImage(BraroRa.Wydruki.PrintInstruction.kartka.Graphics, imageList[0].Value, r, true);
         imageList.RemoveAt(0);

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
+using System.Drawing;
 using System.IO;
 
 namespace LannoTro.DastawcyDanych.Protocol
@@ -168,6 +170,33 @@ namespace LannoTro.DastawcyDanych.Protocol
             Command.Dispose();
             if (ret is Int64) return (int)(Int64)ret;
             return 0;
+        }
+
+        /// <summary>
+        /// The resources of the tree node printed as attachments, as label and image, in the
+        /// order they were added; rows whose data is not an image are left out.
+        /// </summary>
+        internal List<KeyValuePair<string, Image>> ZalacznikiGet(long TREk_1_ID)
+        {
+            List<KeyValuePair<string, Image>> ret = new List<KeyValuePair<string, Image>>();
+            SQLiteCommand Command = new SQLiteCommand();
+            Command.CommandText = "SELECT `ZAS_Label`,`ZAS_Data` FROM `ZASOBY` WHERE `ZAS_TreID`=@ZAS_TreID AND `ZAS_Zalacznik`=1 ORDER BY `ZASk_1_ID`;";
+            Command.Parameters.Add("@ZAS_TreID", DbType.Int64).Value = TREk_1_ID;
+            DataTable wiersze = new DataTable();
+            owner.Execute(Command, wiersze);
+            Command.Dispose();
+            foreach (DataRow wiersz in wiersze.Rows)
+            {
+                if (!(wiersz["ZAS_Data"] is byte[])) continue;
+                try
+                {
+                    ret.Add(new KeyValuePair<string, Image>(wiersz["ZAS_Label"].ToString(), Image.FromStream(new MemoryStream((byte[])wiersz["ZAS_Data"]))));
+                }
+                catch (ArgumentException)
+                {
+                }
+            }
+            return ret;
         }
     }
 }
