@@ -48,14 +48,7 @@ namespace LannoTro.Wydruk
                 // The protocol's own resources are stored under tree id -1.
                 obrazy = Program.protokol.Zasoby.ZalacznikiGet(-1);
 
-                PrintInstruction.PrintTextParameter tytul = new PrintInstruction.PrintTextParameter();
-                tytul.text = PrintInstruction.printLang.ReadString("Print", "zalacznikiOgolne", "zalacznikiOgolne");
-                tytul.font = parametry.style.Header3.font;
-                tytul.color = parametry.style.Header3.fontColor;
-                tytul.format.Alignment = parametry.style.Header3.wyrownanie;
-                tytul.format.LineAlignment = StringAlignment.Center;
-                PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, tytul,
-                    PrintInstruction.BorderTyp.Normal, parametry.style.Header3.backgroundColor, 0, 0);
+                SP2ParametryDrukuClass.PrintTytul(PrintInstruction.printLang.ReadString("Print", "zalacznikiOgolne", "zalacznikiOgolne"), parametry.style.Header3);
                 PrintInstruction.CursorY += 10;
             }
 

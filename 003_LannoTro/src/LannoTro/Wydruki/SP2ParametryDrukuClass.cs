@@ -136,6 +136,22 @@ namespace LannoTro.Wydruki
         }
 
         /// <summary>
+        /// Prints a section title across the printable area in the style (font, colour, alignment,
+        /// framed on its background) and moves CursorY to its bottom edge.
+        /// </summary>
+        internal static void PrintTytul(string tekst, KRookoo.Wydruki.Styl styl)
+        {
+            PrintInstruction.PrintTextParameter tytul = new PrintInstruction.PrintTextParameter();
+            tytul.text = tekst;
+            tytul.font = styl.font;
+            tytul.color = styl.fontColor;
+            tytul.format.Alignment = styl.wyrownanie;
+            tytul.format.LineAlignment = StringAlignment.Center;
+            PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, tytul,
+                PrintInstruction.BorderTyp.Normal, styl.backgroundColor);
+        }
+
+        /// <summary>
         /// Forgets the header's texts, so a new pass reads them again.
         /// </summary>
         internal static void Reset()

@@ -46,15 +46,7 @@ namespace LannoTro.Wydruk.WzorceTabel
 
             if (!tytulWydrukowany)
             {
-                PrintInstruction.PrintTextParameter tytul = new PrintInstruction.PrintTextParameter();
-                tytul.text = PrintInstruction.printLang.ReadString("Print", "wszystkieUwagi", "wszystkieUwagi");
-                tytul.font = parametry.style.Header1.font;
-                tytul.color = parametry.style.Header1.fontColor;
-                tytul.format.Alignment = parametry.style.Header1.wyrownanie;
-                tytul.format.LineAlignment = StringAlignment.Center;
-                tytul.width_pix = PrintInstruction.obszarZadruku.Width;
-                PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, tytul,
-                    PrintInstruction.BorderTyp.Normal, parametry.style.Header1.backgroundColor);
+                SP2ParametryDrukuClass.PrintTytul(PrintInstruction.printLang.ReadString("Print", "wszystkieUwagi", "wszystkieUwagi"), parametry.style.Header1);
                 PrintInstruction.CursorY += 10;
                 tytulWydrukowany = true;
             }
