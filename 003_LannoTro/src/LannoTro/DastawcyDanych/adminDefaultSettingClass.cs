@@ -118,15 +118,9 @@ namespace LannoTro.DastawcyDanych
         internal List<string> ReadSubSectionItemNames(string section, string subSection)
         {
             List<string> nazwy = new List<string>();
-            XmlElement subSectionElement = DajElement(DajElement(_dokument.DocumentElement, sectionName, section), subSectionName, subSection);
-            if (subSectionElement == null) return nazwy;
-            foreach (XmlNode node in subSectionElement.ChildNodes)
+            foreach (XmlElement element in PozycjePodsekcji(section, subSection))
             {
-                XmlElement element = node as XmlElement;
-                if (element != null && element.Name == itemName)
-                {
-                    nazwy.Add(element.GetAttribute(nameAttribute));
-                }
+                nazwy.Add(element.GetAttribute(nameAttribute));
             }
             return nazwy;
         }
@@ -138,17 +132,32 @@ namespace LannoTro.DastawcyDanych
         internal Dictionary<string, string> ReadSubSectionNameAndValue(string section, string subSection, string key)
         {
             Dictionary<string, string> wynik = new Dictionary<string, string>();
-            XmlElement subSectionElement = DajElement(DajElement(_dokument.DocumentElement, sectionName, section), subSectionName, subSection);
-            if (subSectionElement == null) return wynik;
-            foreach (XmlNode node in subSectionElement.ChildNodes)
+            foreach (XmlElement element in PozycjePodsekcji(section, subSection))
             {
-                XmlElement element = node as XmlElement;
-                if (element != null && element.Name == itemName && element.HasAttribute(key))
+                if (element.HasAttribute(key))
                 {
                     wynik[element.GetAttribute(nameAttribute)] = element.GetAttribute(key);
                 }
             }
             return wynik;
+        }
+
+        /// <summary>
+        /// The Item elements of Section[section]/SubSection[subSection] in the file's order; none
+        /// when the sub-section is missing.
+        /// </summary>
+        private IEnumerable<XmlElement> PozycjePodsekcji(string section, string subSection)
+        {
+            XmlElement subSectionElement = DajElement(DajElement(_dokument.DocumentElement, sectionName, section), subSectionName, subSection);
+            if (subSectionElement == null) yield break;
+            foreach (XmlNode node in subSectionElement.ChildNodes)
+            {
+                XmlElement element = node as XmlElement;
+                if (element != null && element.Name == itemName)
+                {
+                    yield return element;
+                }
+            }
         }
 
         /// <summary>
