@@ -37,16 +37,25 @@ namespace LannoTro.Tests
         /// </summary>
         private static void NaOknie<T>(Action<T> akcja) where T : Form
         {
+            NaOknie(okno => okno is T, okno => akcja((T)okno));
+        }
+
+        /// <summary>
+        /// Runs akcja on the first open and visible window that jest picks, from a timer of the
+        /// message loop the window itself runs.
+        /// </summary>
+        private static void NaOknie(Func<Form, bool> jest, Action<Form> akcja)
+        {
             Timer zegar = new Timer() { Interval = 100 };
             zegar.Tick += (s, e) =>
             {
                 foreach (Form okno in Application.OpenForms)
                 {
-                    if (okno is T && okno.Visible)
+                    if (jest(okno) && okno.Visible)
                     {
                         zegar.Stop();
                         zegar.Dispose();
-                        akcja((T)okno);
+                        akcja(okno);
                         return;
                     }
                 }

@@ -185,21 +185,7 @@ namespace LannoTro.Tests
         /// </summary>
         private static void NaKomunikacie(DialogResult odpowiedz)
         {
-            Timer zegar = new Timer() { Interval = 100 };
-            zegar.Tick += (s, e) =>
-            {
-                foreach (Form okno in Application.OpenForms)
-                {
-                    if (okno.GetType().Name == "MessageBoxForm" && okno.Visible)
-                    {
-                        zegar.Stop();
-                        zegar.Dispose();
-                        okno.DialogResult = odpowiedz;
-                        return;
-                    }
-                }
-            };
-            zegar.Start();
+            NaOknie(okno => okno.GetType().Name == "MessageBoxForm", okno => okno.DialogResult = odpowiedz);
         }
 
         private static void NacisnijKlawisz(parentTableForm tabela, char klawisz)
