@@ -43,6 +43,56 @@ namespace LannoTro.Tests
         }
 
         /// <summary>
+        /// The rows of the statistics window that the main window's menu item (its handler named
+        /// obsluga) opens, each "text=count", a table's title without "=".
+        /// </summary>
+        private static string[] Statystyki(string obsluga)
+        {
+            List<string> wiersze = new List<string>();
+            NaOknie<LannoTro.KontrolkiGlowne.frmStatystyki>(okno =>
+            {
+                foreach (DataGridViewRow wiersz in Pole<KryptonDataGridView>(okno, "grid").Rows)
+                {
+                    wiersze.Add(wiersz.Cells[0].Value + (wiersz.Cells[1].Value.ToString().Length > 0 ? "=" + wiersz.Cells[1].Value : ""));
+                }
+                okno.Close();
+            });
+            Kliknij(Program.mainForm, obsluga);
+            return wiersze.ToArray();
+        }
+
+        /// <summary>
+        /// The Statistics menu of the Main tab: the protocol's counts of measurements and grades
+        /// per table, and the invoice's counts of measurements.
+        /// </summary>
+        [Fact]
+        public void Statistics_CountTheMeasurementsByPhasesAndGrades_AndForTheInvoiceByPhasesOnly()
+        {
+            long obiekt = NowyProtokol("stat.sp2").ObiectTree.AddObject(0, "Switchboard A");
+            Tabela(TableAndElements.TableR07, obiekt).AddDataRowToEnd(new List<Dictionary<string, object>>
+            {
+                Wiersz("TAB_Name", "Sockets", "TAB_RL1", "0.5", "TAB_RL2", "0.6", "TAB_RL3", "0.7", "TAB_Ocena", "1"),
+                Wiersz("TAB_Name", "Lighting", "TAB_RL1", "0.5", "TAB_Ocena", "2"),
+                Wiersz("TAB_Name", "Heater", "TAB_RL2", "0.5", "TAB_Ocena", "2"),
+                Wiersz("TAB_Name", "", "TAB_RL1", "0.5", "TAB_Ocena", "1"),
+            }, "r07");
+            Tabela(TableAndElements.TableR08, obiekt).AddDataRowToEnd(new List<Dictionary<string, object>>
+            {
+                Wiersz("TAB_Name", "Kitchen", "TAB_RL1PE", "550000000", "TAB_Ocena", "1"),
+                Wiersz("TAB_Name", "Motor", "TAB_RL1L2", "550000000", "TAB_Ocena", "1"),
+            }, "r08");
+
+            // Only named rows count: in R07 one row with all three phases, two with one phase; in R08
+            // one phase-to-PE row and one phase-to-phase row.
+            string r07 = Program.protokol.TableAndProtocolElements.TableAndObjectElements_Title(TableAndElements.TableR07);
+            string r08 = Program.protokol.TableAndProtocolElements.TableAndObjectElements_Title(TableAndElements.TableR08);
+            Assert.Equal(new[] { r07, "Single-phase measurements=2", "Three-phase measurements=1", "Positive results=1", "Negative results=2",
+                r08, "Single-phase measurements=1", "Three-phase measurements=1", "Positive results=2" }, Statystyki("statystykiProtocol_Click"));
+            Assert.Equal(new[] { r07, "Single-phase measurements=2", "Three-phase measurements=1",
+                r08, "Single-phase measurements=1", "Three-phase measurements=1" }, Statystyki("statystykiFaktura_Click"));
+        }
+
+        /// <summary>
         /// Opens the options, lets ustaw choose the sections, presses OK and hands the preview to
         /// wPodgladzie.
         /// </summary>

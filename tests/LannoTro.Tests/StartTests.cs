@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Reflection;
 using System.Windows.Forms;
@@ -14,10 +15,10 @@ namespace LannoTro.Tests
     {
         /// <summary>
         /// The steps of Program.Main up to the main window: settings, database, language,
-        /// registration, then the window, whose Load shows the start screen and sets the title.
+        /// registration, then the window, whose Load shows the start screen and sets the title;
+        /// then w runs on the shown window, which is closed afterwards.
         /// </summary>
-        [Fact]
-        public void StartChain_OpensTheStartScreenWithTheDemoHolderInTheTitle()
+        private static void NaOknieGlownym(Action w)
         {
             // With the trailing separator, as Program.Main gives it (the fuse catalogue reads Data\ beside it).
             Program.katalogEXE = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + "\\";
@@ -34,7 +35,21 @@ namespace LannoTro.Tests
             {
                 Program.mainForm.Show();
                 Application.DoEvents();
+                w();
+            }
+            finally
+            {
+                Program.mainForm.Close();
+                Program.mainForm.Dispose();
+                Program.bazaDanych.Dispose();
+            }
+        }
 
+        [Fact]
+        public void StartChain_OpensTheStartScreenWithTheDemoHolderInTheTitle()
+        {
+            NaOknieGlownym(() =>
+            {
                 Assert.True(Registration.IsDemo);
                 string template = Program.Lang.ReadString("MainFormClass", "RegisterFor", null);
                 Assert.Contains("%3%", template);
@@ -44,13 +59,53 @@ namespace LannoTro.Tests
                 string version = program.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion;
                 Assert.Equal(template.Replace("%1%", product).Replace("%2%", version).Replace("%3%", Registration.UserName), Program.mainForm.Text);
                 Assert.True(Program.mainForm.Controls.ContainsKey("startControlClass"));
-            }
-            finally
+            });
+        }
+
+        private static object Pole(object obiekt, string nazwa)
+        {
+            return obiekt.GetType().GetField(nazwa, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obiekt);
+        }
+
+        /// <summary>
+        /// The language menu lists the shipped languages; its Polish item puts the ribbon and the
+        /// start screen into Polish and stores the choice, its English item puts them back.
+        /// </summary>
+        [Fact]
+        public void LanguageMenu_SwitchesTheWindowToPolishAndBack()
+        {
+            NaOknieGlownym(() =>
             {
-                Program.mainForm.Close();
-                Program.mainForm.Dispose();
-                Program.bazaDanych.Dispose();
-            }
+                string zapisany = Program.bazaDanych.userProgramSetting.interfaceLang;
+                try
+                {
+                    Lang polski = new myLang3(langSource.PathToLangXML("Polish"));
+                    Lang angielski = new myLang3(langSource.PathToLangXML("English"));
+                    MethodInfo kliknij = typeof(MainFormClass).GetMethod("LangItem_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                    ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton mierniki = (ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton)Pole(Program.mainForm, "buttonMierniki");
+                    Control ekranStartowy = Program.mainForm.Controls["startControlClass"];
+                    Func<string, object> pozycja = jezyk =>
+                    {
+                        ComponentFactory.Krypton.Toolkit.KryptonContextMenu menu = (ComponentFactory.Krypton.Toolkit.KryptonContextMenu)Pole(Program.mainForm, "contextMenuJezyk");
+                        return menu.Items.Cast<ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem>().Single(p => p.Text == jezyk);
+                    };
+
+                    kliknij.Invoke(Program.mainForm, new[] { pozycja("Polish"), EventArgs.Empty });
+                    Assert.Equal("Polish", Program.bazaDanych.userProgramSetting.interfaceLang);
+                    Assert.Equal(polski.ReadString("MainFormClass", "buttonMierniki", null), mierniki.TextLine1);
+                    Assert.Equal(polski.ReadString("startControlClass", "buttonNew", null), ekranStartowy.Controls.Find("buttonNew", true)[0].Text);
+                    Assert.True(((ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem)pozycja("Polish")).Checked);
+
+                    kliknij.Invoke(Program.mainForm, new[] { pozycja("English"), EventArgs.Empty });
+                    Assert.Equal(angielski.ReadString("MainFormClass", "buttonMierniki", null), mierniki.TextLine1);
+                    Assert.Equal(angielski.ReadString("startControlClass", "buttonNew", null), ekranStartowy.Controls.Find("buttonNew", true)[0].Text);
+                    Assert.NotEqual(mierniki.TextLine1, polski.ReadString("MainFormClass", "buttonMierniki", null));
+                }
+                finally
+                {
+                    Program.bazaDanych.userProgramSetting.interfaceLang = zapisany;
+                }
+            });
         }
 
         [Fact]

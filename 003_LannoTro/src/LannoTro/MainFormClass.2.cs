@@ -38,11 +38,12 @@ namespace LannoTro
         }
 
         /// <summary>
-        /// The window opens on the start screen, which also puts the licence holder into the title.
+        /// The window opens in the interface language on the start screen, which also puts the
+        /// licence holder into the title.
         /// </summary>
         private void MainFormClass_Load(object sender, EventArgs e)
         {
-            this.LoadSpecificText();
+            this.LoadAndSetLangInterface();
             this.LoadTableToolsState();
             this.ShowStartControlChild();
         }

@@ -39,11 +39,17 @@ namespace LannoTro
             this.groupPrint = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup();
             this.triplePrint = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple();
             this.buttonPrint = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.buttonStatystyki = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
             this.tabDane = new ComponentFactory.Krypton.Ribbon.KryptonRibbonTab();
             this.groupBazaDanych = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup();
             this.tripleBazaDanych = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple();
             this.buttonMierniki = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
             this.buttonPomiarowcy = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.groupProgram = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup();
+            this.tripleProgram = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple();
+            this.buttonJezyk = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.buttonAktyPrawne = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
+            this.contextMenuJezyk = new ComponentFactory.Krypton.Toolkit.KryptonContextMenu();
             this.tabProtocolElements = new ComponentFactory.Krypton.Ribbon.KryptonRibbonTab();
             this.groupTables = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup();
             this.tripleTables = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple();
@@ -69,6 +75,8 @@ namespace LannoTro
             this.buttonOknoDanych = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
             this.buttonOknoDanychSS = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
             this.groupMPI530 = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup();
+            this.tripleMPI530 = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple();
+            this.buttonWyslijStrukture = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton();
             this.obszarRoboczy = new ComponentFactory.Krypton.Toolkit.KryptonPanel();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.statusLabel = new System.Windows.Forms.ToolStripStatusLabel();
@@ -205,7 +213,8 @@ namespace LannoTro
             // triplePrint
             // 
             this.triplePrint.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem[] {
-            this.buttonPrint});
+            this.buttonPrint,
+            this.buttonStatystyki});
             // 
             // buttonPrint
             // 
@@ -213,10 +222,18 @@ namespace LannoTro
             this.buttonPrint.TextLine1 = "Print";
             this.buttonPrint.Click += new System.EventHandler(this.buttonPrint_Click);
             // 
+            // buttonStatystyki
+            // 
+            this.buttonStatystyki.ButtonType = ComponentFactory.Krypton.Ribbon.GroupButtonType.DropDown;
+            this.buttonStatystyki.KryptonContextMenu = this.contextMenuStatystyki;
+            this.buttonStatystyki.Tag = "buttonStatystyki";
+            this.buttonStatystyki.TextLine1 = "Statistics";
+            // 
             // tabDane
             // 
             this.tabDane.Groups.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup[] {
-            this.groupBazaDanych});
+            this.groupBazaDanych,
+            this.groupProgram});
             this.tabDane.Tag = "tabDane";
             this.tabDane.Text = "Data";
             // 
@@ -246,6 +263,33 @@ namespace LannoTro
             this.buttonPomiarowcy.Tag = "buttonPomiarowcy";
             this.buttonPomiarowcy.TextLine1 = "Persons";
             this.buttonPomiarowcy.Click += new System.EventHandler(this.buttonPomiarowcy_Click);
+            // 
+            // groupProgram
+            // 
+            this.groupProgram.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupContainer[] {
+            this.tripleProgram});
+            this.groupProgram.Tag = "groupProgram";
+            this.groupProgram.TextLine1 = "Program";
+            // 
+            // tripleProgram
+            // 
+            this.tripleProgram.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem[] {
+            this.buttonJezyk,
+            this.buttonAktyPrawne});
+            // 
+            // buttonJezyk
+            // 
+            this.buttonJezyk.ButtonType = ComponentFactory.Krypton.Ribbon.GroupButtonType.DropDown;
+            this.buttonJezyk.KryptonContextMenu = this.contextMenuJezyk;
+            this.buttonJezyk.Tag = "buttonJezyk";
+            this.buttonJezyk.TextLine1 = "Language";
+            // 
+            // buttonAktyPrawne
+            // 
+            this.buttonAktyPrawne.ButtonType = ComponentFactory.Krypton.Ribbon.GroupButtonType.DropDown;
+            this.buttonAktyPrawne.KryptonContextMenu = this.contextMenuAktyPrawne;
+            this.buttonAktyPrawne.Tag = "buttonAktyPrawne";
+            this.buttonAktyPrawne.TextLine1 = "Legal acts";
             // 
             // tabProtocolElements
             // 
@@ -403,9 +447,22 @@ namespace LannoTro
             // 
             // groupMPI530
             // 
+            this.groupMPI530.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupContainer[] {
+            this.tripleMPI530});
             this.groupMPI530.Tag = "groupMPI530";
-            this.groupMPI530.TextLine1 = "MPI-530";
+            this.groupMPI530.TextLine1 = "Meter";
             this.groupMPI530.Visible = false;
+            // 
+            // tripleMPI530
+            // 
+            this.tripleMPI530.Items.AddRange(new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem[] {
+            this.buttonWyslijStrukture});
+            // 
+            // buttonWyslijStrukture
+            // 
+            this.buttonWyslijStrukture.Tag = "buttonWyslijStrukture";
+            this.buttonWyslijStrukture.TextLine1 = "Send structure";
+            this.buttonWyslijStrukture.Click += new System.EventHandler(this.buttonWyslijStrukture_Click);
             // 
             // obszarRoboczy
             // 
@@ -499,7 +556,9 @@ namespace LannoTro
             this.statystykiProtocol,
             this.statystykiFaktura});
             this.statystykiProtocol.Text = "statystykiProtocol";
+            this.statystykiProtocol.Click += new System.EventHandler(this.statystykiProtocol_Click);
             this.statystykiFaktura.Text = "statystykiFaktura";
+            this.statystykiFaktura.Click += new System.EventHandler(this.statystykiFaktura_Click);
             // 
             // contextMenuAktyPrawne
             // 
@@ -510,12 +569,16 @@ namespace LannoTro
             this.itemAktyPrawneShowFile});
             this.itemAktyPrawneDefault.Tag = "itemAktyPrawneDefault";
             this.itemAktyPrawneDefault.Text = "itemAktyPrawneDefault";
+            this.itemAktyPrawneDefault.Click += new System.EventHandler(this.itemAktyPrawneDefault_Click);
             this.itemAktyPrawneOpenInWord.Tag = "itemAktyPrawneOpenInWord";
             this.itemAktyPrawneOpenInWord.Text = "itemAktyPrawneOpenInWord";
+            this.itemAktyPrawneOpenInWord.Click += new System.EventHandler(this.itemAktyPrawneOpenInWord_Click);
             this.itemAktyPrawneSelectFile.Tag = "itemAktyPrawneSelectFile";
             this.itemAktyPrawneSelectFile.Text = "itemAktyPrawneSelectFile";
+            this.itemAktyPrawneSelectFile.Click += new System.EventHandler(this.itemAktyPrawneSelectFile_Click);
             this.itemAktyPrawneShowFile.Tag = "itemAktyPrawneShowFile";
             this.itemAktyPrawneShowFile.Text = "itemAktyPrawneShowFile";
+            this.itemAktyPrawneShowFile.Click += new System.EventHandler(this.itemAktyPrawneShowFile_Click);
             // 
             // contextMenuNewFile
             // 
@@ -564,11 +627,17 @@ namespace LannoTro
         private KryptonRibbonGroup groupPrint;
         private KryptonRibbonGroupTriple triplePrint;
         private KryptonRibbonGroupButton buttonPrint;
+        private KryptonRibbonGroupButton buttonStatystyki;
         private KryptonRibbonTab tabDane;
         private KryptonRibbonGroup groupBazaDanych;
         private KryptonRibbonGroupTriple tripleBazaDanych;
         private KryptonRibbonGroupButton buttonMierniki;
         private KryptonRibbonGroupButton buttonPomiarowcy;
+        private KryptonRibbonGroup groupProgram;
+        private KryptonRibbonGroupTriple tripleProgram;
+        private KryptonRibbonGroupButton buttonJezyk;
+        private KryptonRibbonGroupButton buttonAktyPrawne;
+        private KryptonContextMenu contextMenuJezyk;
         private KryptonRibbonTab tabProtocolElements;
         private KryptonRibbonGroup groupTables;
         private KryptonRibbonGroupTriple tripleTables;
@@ -594,6 +663,8 @@ namespace LannoTro
         private KryptonRibbonGroupButton buttonOknoDanych;
         private KryptonRibbonGroupButton buttonOknoDanychSS;
         private KryptonRibbonGroup groupMPI530;
+        private KryptonRibbonGroupTriple tripleMPI530;
+        private KryptonRibbonGroupButton buttonWyslijStrukture;
         private KryptonPanel obszarRoboczy;
         private StatusStrip statusStrip;
         private ToolStripStatusLabel statusLabel;

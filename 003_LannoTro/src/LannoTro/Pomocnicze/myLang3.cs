@@ -28,6 +28,9 @@ namespace LannoTro.Pomocnicze
                 case KontrolkiGlowne.navigationBar.navigationControlClass n:
                     n.RealodLang();
                     return true;
+                case startControlClass s:
+                    s.ReloadInterface();
+                    return true;
                 default:
                     return false;
             }

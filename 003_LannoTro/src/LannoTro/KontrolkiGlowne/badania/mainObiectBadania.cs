@@ -68,6 +68,19 @@ namespace LannoTro.KontrolkiGlowne.badania
         }
 
         /// <summary>
+        /// Loads the panel's texts. The tables shown are shown again, since their parts take
+        /// their texts when they are made.
+        /// </summary>
+        internal override void ReloadLang()
+        {
+            base.ReloadLang();
+            if (otwarteTabele.Count > 0)
+            {
+                ReloadMainObjectBadania(new ProtocolClassTree.TreeObject { TREk_1_ID = _treeID, name = _label });
+            }
+        }
+
+        /// <summary>
         /// The form of the table whose page is selected; null when the object has no table.
         /// </summary>
         internal parentTableForm AktywnaTabela

@@ -32,19 +32,7 @@ namespace LannoTro.Wydruk.WzorceTabel
         internal static bool PrepareData()
         {
             Clear();
-            dane = new DataTable();
-            foreach (TableAndElements tabela in Program.protokol.TableAndProtocolElements.TableList())
-            {
-                switch (tabela)
-                {
-                    case TableAndElements.TableR07:
-                        ProtocolTableR07.FillStatisticProtocol(tabela, dane);
-                        break;
-                    case TableAndElements.TableR08:
-                        ProtocolTableR08.FillStatisticProtocol(tabela, dane);
-                        break;
-                }
-            }
+            dane = LannoTro.KontrolkiGlowne.frmStatystyki.DajStatystyki(false);
             if (dane.Rows.Count == 0)
             {
                 Clear();
