@@ -5,6 +5,7 @@ namespace LannoTro
     using LannoTro.KontrolkiGlowne;
     using LannoTro.Pomocnicze;
     using System;
+    using System.Collections.Generic;
     using System.Diagnostics;
     using System.IO;
     using System.Linq;
@@ -20,9 +21,9 @@ namespace LannoTro
         /// <summary>
         /// Builds the language menu, one item per shipped language file with the interface
         /// language checked, and sets the texts of the window in the interface language: the
-        /// ribbon's tabs, groups and buttons by their Tag, the controls (the open panel, the
-        /// navigation bar and the start screen load their own texts) and the special menu items.
-        /// A text without a key in the language file stays as it is.
+        /// ribbon's tabs (hidden ones too), groups and buttons by their Tag, the other controls
+        /// (the open panel, the navigation bar and the start screen load their own texts) and the
+        /// special menu items. A text without a key in the language file stays as it is.
         /// </summary>
         private void LoadAndSetLangInterface()
         {
@@ -50,7 +51,7 @@ namespace LannoTro
                     }
                 }
             }
-            Program.interfaceLang.WczytajAutoDlaKontenera(base.Controls, false, base.Name);
+            Program.interfaceLang.WczytajAutoDlaKontenera(base.Controls, false, base.Name, new List<string> { this.kryptonRibbon.Name });
             this.LoadSpecificText();
         }
 
