@@ -95,16 +95,27 @@ namespace LannoTro.Tests
             classProtokol protokol = NowyProtokol("z2.sp2");
             AdditionBasicData panel = new AdditionBasicData(-1);
             Pole<List<KryptonTextBox>>(panel, "pola").Find(p => p.Name == "textBox1").Text = "Periodic inspection";
-            DataTable tabelaA = (DataTable)Pole<Dictionary<string, KryptonDataGridView>>(panel, "tabele")["Table_A"].DataSource;
-            tabelaA.Rows.Add(null, "Supply", "TN-C-S", "");
-            panel.Zamknij();
+            DataGridView tabelaA = Pole<Dictionary<string, KryptonDataGridView>>(panel, "tabele")["Table_A"];
+            using (Form okno = new Form())
+            {
+                okno.Controls.Add(panel);
+                okno.Show();
+                // Typed into the grid's new row, then a cell of that row clicked again.
+                Wpisz(tabelaA, tabelaA.NewRowIndex, "A_Name", "Supply");
+                Wpisz(tabelaA, 0, "A_Value", "TN-C-S");
+                tabelaA.CurrentCell = tabelaA.Rows[0].Cells["A_Name"];
+                panel.Zamknij();
+            }
             protokol = ZapiszIOtworz(protokol);
 
             panel = new AdditionBasicData(-1);
             Assert.Equal("Periodic inspection", Pole<List<KryptonTextBox>>(panel, "pola").Find(p => p.Name == "textBox1").Text);
-            tabelaA = (DataTable)Pole<Dictionary<string, KryptonDataGridView>>(panel, "tabele")["Table_A"].DataSource;
-            Assert.Single(tabelaA.Rows);
-            Assert.Equal("TN-C-S", tabelaA.Rows[0]["A_Value"]);
+            DataTable wiersze = Program.protokol.Zalaczniki.LoadAttachmentDataTable(ZalcznikiType.BasicData, -1, "Table_A");
+            Assert.Single(wiersze.Rows);
+            Assert.Equal("Supply", wiersze.Rows[0]["A_Name"]);
+            Assert.Equal("TN-C-S", wiersze.Rows[0]["A_Value"]);
+            tabelaA = Pole<Dictionary<string, KryptonDataGridView>>(panel, "tabele")["Table_A"];
+            Assert.Equal("TN-C-S", tabelaA.Rows[0].Cells["A_Value"].Value);
         }
 
         [Fact]

@@ -1,4 +1,6 @@
 using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using LannoTro.DastawcyDanych.BazaDanych;
 using LannoTro.DastawcyDanych.Protocol;
 using LannoTro.DastawcyDanych.Protocol.Table;
 using LannoTro.KontrolkiGlowne.badania.tabele;
@@ -33,7 +35,11 @@ namespace LannoTro.Tests
         /// </summary>
         private static void Wpisz(parentTableForm tabela, int wiersz, string kolumna, string tekst)
         {
-            DataGridView grid = tabela.dataGridView;
+            Wpisz(tabela.dataGridView, wiersz, kolumna, tekst);
+        }
+
+        private static void Wpisz(DataGridView grid, int wiersz, string kolumna, string tekst)
+        {
             grid.CurrentCell = grid.Rows[wiersz].Cells[kolumna];
             Assert.True(grid.BeginEdit(true));
             grid.EditingControl.Text = tekst;
@@ -130,6 +136,19 @@ namespace LannoTro.Tests
                 Wpisz(tabela, 0, "TAB_Ia_P", "145");
                 ProtocolTableBase dane = Tabela(TableAndElements.TableR12, obiekt);
                 Assert.Equal("145", dane.ValueNeed(0, "TAB_Ia_P"));
+
+                // The fuse picker on the device column fills the row's device.
+                tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_FuseName"];
+                NaOknie<frmFuses>(f =>
+                {
+                    Pole<KryptonComboBox>(f, "comboBoxName").Text = "MCB";
+                    Pole<KryptonComboBox>(f, "comboBoxIn").Text = "16";
+                    Kliknij(f, "buttonOK_Click");
+                });
+                NacisnijKlawisz(tabela, (char)13);
+                dane.ReLoadRow();
+                Assert.Equal("MCB", dane.ValueNeed(0, "TAB_FuseName"));
+                Assert.Equal(16m, decimal.Parse(dane.ValueNeed(0, "TAB_FuseIn").ToString()));
             }
         }
     }

@@ -52,6 +52,19 @@ namespace LannoTro.Tests
             foreach (int w in wiersze) grid.Rows[w].Selected = true;
         }
 
+        /// <summary>
+        /// A mouse click on the cell (column -1: the row header), through the grid's own handlers.
+        /// </summary>
+        private static void Kliknij(DataGridView grid, int kolumna, int wiersz)
+        {
+            System.Drawing.Rectangle komorka = grid.GetCellDisplayRectangle(kolumna, wiersz, false);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, komorka.X + komorka.Width / 2, komorka.Y + komorka.Height / 2, 0);
+            foreach (string zdarzenie in new[] { "OnMouseDown", "OnMouseUp" })
+            {
+                typeof(DataGridView).GetMethod(zdarzenie, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { e });
+            }
+        }
+
         [Fact]
         public void CopiedRows_ArePastedBeforeTheCurrentRow_AndCutRowsPasteBack()
         {
@@ -72,6 +85,12 @@ namespace LannoTro.Tests
                 ZaznaczWiersze(tabela, 3);
                 tabela.Past(1);
                 Assert.Equal(new[] { "A1", "A1", "B1", "B1", "C1" }, Symbole(tabela));
+
+                // Delete after a click into the last row and on its header.
+                Kliknij(tabela.dataGridView, tabela.dataGridView.Columns["TAB_Symbol"].Index, 4);
+                Kliknij(tabela.dataGridView, -1, 4);
+                tabela.DeleteRows();
+                Assert.Equal(new[] { "A1", "A1", "B1", "B1" }, Symbole(tabela));
             }
         }
 
@@ -289,6 +308,17 @@ namespace LannoTro.Tests
                 Assert.Equal("MCB", dane.ValueNeed(0, "TAB_FuseName"));
                 Assert.Equal("B", dane.ValueNeed(0, "TAB_FuseType"));
                 Assert.Equal(16m, decimal.Parse(dane.ValueNeed(0, "TAB_FuseIn").ToString()));
+
+                // A fuse cell copied carries its whole group to another row.
+                tabela.AddNewDataRowInEndTable(1);
+                tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_FuseIn"];
+                tabela.Copy();
+                tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[1].Cells["TAB_FuseName"];
+                tabela.Past(1);
+                dane.ReLoadRow();
+                Assert.Equal("MCB", dane.ValueNeed(1, "TAB_FuseName"));
+                Assert.Equal("B", dane.ValueNeed(1, "TAB_FuseType"));
+                Assert.Equal(16m, decimal.Parse(dane.ValueNeed(1, "TAB_FuseIn").ToString()));
             }
         }
 

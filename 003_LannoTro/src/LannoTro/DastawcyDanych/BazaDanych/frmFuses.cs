@@ -109,7 +109,8 @@ namespace LannoTro.DastawcyDanych.BazaDanych
                 {
                     comboBoxName.SelectedItem = aktualny.Name;
                 }
-                if (comboBoxCharacteristic.Items.Contains(aktualny.Characteristic))
+                // R12 keeps no characteristic: its device comes back with none.
+                if (aktualny.Characteristic != null && comboBoxCharacteristic.Items.Contains(aktualny.Characteristic))
                 {
                     comboBoxCharacteristic.SelectedItem = aktualny.Characteristic;
                 }

@@ -68,8 +68,8 @@ namespace LannoTro.KontrolkiGlowne.zalaczniki
         }
 
         /// <summary>
-        /// Fills the boxes and the check box from the attachment dictionary and binds each grid to
-        /// its table as stored.
+        /// Fills the boxes and the check box from the attachment dictionary and each grid with the
+        /// rows of its table as stored.
         /// </summary>
         public override void LoadData()
         {
@@ -82,7 +82,21 @@ namespace LannoTro.KontrolkiGlowne.zalaczniki
             label10.Checked = dane.ContainsKey(label10.Name) && dane[label10.Name] == bool.TrueString;
             foreach (KeyValuePair<string, KryptonDataGridView> tabelaZalacznika in tabele)
             {
-                tabelaZalacznika.Value.DataSource = Program.protokol.Zalaczniki.LoadAttachmentDataTable(_TypZalacznika, _treeID, tabelaZalacznika.Key);
+                // The grids are not bound: under Mono a grid bound to a DataTable doubles the row
+                // typed into its new row and then throws on entering a cell. Tag keeps the table's
+                // columns for SaveData.
+                KryptonDataGridView grid = tabelaZalacznika.Value;
+                DataTable wiersze = Program.protokol.Zalaczniki.LoadAttachmentDataTable(_TypZalacznika, _treeID, tabelaZalacznika.Key);
+                grid.Tag = wiersze;
+                grid.Rows.Clear();
+                foreach (DataRow wiersz in wiersze.Rows)
+                {
+                    DataGridViewRow wierszGrid = grid.Rows[grid.Rows.Add()];
+                    foreach (DataGridViewColumn kolumna in grid.Columns)
+                    {
+                        wierszGrid.Cells[kolumna.Index].Value = wiersz[kolumna.DataPropertyName];
+                    }
+                }
             }
             // Filling the controls raises their change events, so the flag is cleared afterwards.
             isModified = false;
@@ -118,19 +132,21 @@ namespace LannoTro.KontrolkiGlowne.zalaczniki
             foreach (KeyValuePair<string, KryptonDataGridView> tabelaZalacznika in tabele)
             {
                 KryptonDataGridView grid = tabelaZalacznika.Value;
-                // A cell or a new row still being edited is committed to the table first.
+                // A cell still being edited is committed first.
                 grid.EndEdit();
-                ((CurrencyManager)grid.BindingContext[grid.DataSource]).EndCurrentEdit();
-                DataTable wiersze = (DataTable)grid.DataSource;
-                // Rows deleted in the grid stay in the table as deleted until the changes are
-                // accepted, and a deleted row cannot be read.
-                wiersze.AcceptChanges();
-                // A row left without any text is not kept.
-                for (int i = wiersze.Rows.Count - 1; i >= 0; i--)
+                DataTable wiersze = ((DataTable)grid.Tag).Clone();
+                foreach (DataGridViewRow wierszGrid in grid.Rows)
                 {
-                    if (WierszPusty(wiersze.Rows[i], grid))
+                    if (wierszGrid.IsNewRow) continue;
+                    DataRow wiersz = wiersze.NewRow();
+                    foreach (DataGridViewColumn kolumna in grid.Columns)
                     {
-                        wiersze.Rows.RemoveAt(i);
+                        wiersz[kolumna.DataPropertyName] = wierszGrid.Cells[kolumna.Index].Value ?? DBNull.Value;
+                    }
+                    // A row left without any text is not kept.
+                    if (!WierszPusty(wiersz, grid))
+                    {
+                        wiersze.Rows.Add(wiersz);
                     }
                 }
                 Program.protokol.Zalaczniki.SaveAttachmentDataTable(_TypZalacznika, _treeID, tabelaZalacznika.Key, wiersze);

@@ -212,13 +212,14 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
             foreach (ProtocolClassTableAndElements.paraIdTypWiersza wiersz in zaznaczone) indeksy.Add(wiersz.rowIndex);
             indeksy.Sort();
 
-            protocolTable.DeleteRows(zaznaczone, null, Program.interfaceLang.ReadString("Undo", "DeleteRows", "DeleteRows").Replace("%1%", zaznaczone.Count.ToString()));
-            protocolTable.ReLoadRow();
-            // From the last row up, so the indexes still to remove do not move.
+            // From the last row up, so the indexes still to remove do not move. The grid rows go
+            // before the data: removing them raises SelectionChanged, which reads the rows' data.
             for (int i = indeksy.Count - 1; i > -1; i--)
             {
                 dataGridView.Rows.RemoveAt(indeksy[i]);
             }
+            protocolTable.DeleteRows(zaznaczone, null, Program.interfaceLang.ReadString("Undo", "DeleteRows", "DeleteRows").Replace("%1%", zaznaczone.Count.ToString()));
+            protocolTable.ReLoadRow();
             if (pozycja.Y > dataGridView.Rows.Count - 1) pozycja.Y = dataGridView.Rows.Count - 1;
             if (dataGridView.Rows.Count > 0)
             {

@@ -99,11 +99,11 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
 
                         // A fuse cell never travels alone: selecting any column of a fuse group
                         // adds every column listed in that group's semicolon-separated entry. For
-                        // example an entry "F1;F2;F3" with only F2 selected yields F1, F2 and F3.
+                        // example an entry "F1;F2;F3;" with only F2 selected yields F1, F2 and F3.
                         if (((ColumnSetup)dataGridView.Columns[dataGridView.SelectedCells[r2].ColumnIndex].Tag).typ == ColumnSetup.EnumTypKolumny.Fuses)
                         {
                             int fg = protocolTable.GetFuseGroupNumber(dataGridView.Columns[dataGridView.SelectedCells[r2].ColumnIndex].DataPropertyName);
-                            List<string> ls = new List<string>(protocolTable.grupyFuse[fg].Split(';'));
+                            List<string> ls = new List<string>(protocolTable.grupyFuse[fg].Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries));
                             for (int r3 = 0; r3 < ls.Count; r3++)
                             {
                                 int fi = dataGridView.Columns[ls[r3]].Index;
