@@ -181,6 +181,35 @@ namespace LannoTro.Tests
             Assert.Matches(@"Pages:\s+" + strony + @"\s", opis);
         }
 
+        /// <summary>
+        /// The title page alone, once with a long legal address beside an empty postal one and
+        /// once the other way round: what follows starts below the longer one both times.
+        /// </summary>
+        [Fact]
+        public void Print_TitlePage_ContinuesBelowTheLongerOfTheTwoAddresses()
+        {
+            NowyProtokol("title.sp2");
+            string dlugi = "Head office of the Northern Electrical Installation Company, building C, 14 Long Harbour Street, 00-950 Warsaw";
+            float[] koniec = new float[2];
+            for (int i = 0; i < 2; i++)
+            {
+                Program.protokol.mainInformationData.Set(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxLegalAdres, i == 0 ? dlugi : "");
+                Program.protokol.mainInformationData.Set(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxPostalAdress, i == 0 ? "" : dlugi);
+                Drukuj(opcje =>
+                {
+                    Zaznacz(opcje, false);
+                    Pole<KryptonCheckBox>(opcje, "checkBoxTitlePage").Checked = true;
+                }, podglad =>
+                {
+                    LiczbaStron(podglad);
+                    koniec[i] = KRookoo.Wydruki.PrintInstruction.CursorY;
+                    Kliknij(podglad, "buttonClose_Click");
+                });
+            }
+
+            Assert.Equal(koniec[1], koniec[0]);
+        }
+
         [Fact]
         public void Print_WithOnlyTheConclusionChosen_PrintsOnePage_AndCancelPrintsNothing()
         {

@@ -334,9 +334,8 @@ namespace LannoTro.Wydruk
             param.width_pix = width_pix;
 
             // CursorY is not advanced here, so the postal address starts on the same line at X
-            // plus half the width; the cursor then follows only the postal block, and a longer
-            // legal address could run below it.
-            PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, param, PrintInstruction.BorderTyp.Empty, -1, 0);
+            // plus half the width; the cursor then goes below the longer of the two blocks.
+            float dolAdresuPrawnego = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, param, PrintInstruction.BorderTyp.Empty, -1, 0);
 
 
             format.Alignment = StringAlignment.Near;
@@ -348,7 +347,7 @@ namespace LannoTro.Wydruk
             param.color = Color.Black;
             param.width_pix = width_pix;
 
-            PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X + width_pix, PrintInstruction.CursorY, param, PrintInstruction.BorderTyp.Empty, -1, 0);
+            PrintInstruction.CursorY = Math.Max(dolAdresuPrawnego, PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X + width_pix, PrintInstruction.CursorY, param, PrintInstruction.BorderTyp.Empty, -1, 0));
             PrintInstruction.CursorY += KRookooTools.ConvertToPixelX(5);
             format.Alignment = StringAlignment.Near;
 
