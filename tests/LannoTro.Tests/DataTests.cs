@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using LannoTro.DastawcyDanych;
 using LannoTro.DastawcyDanych.BazaDanych;
@@ -133,7 +135,8 @@ namespace LannoTro.Tests
             Program.interfaceLang = new myLang3(langSource.PathToLangXML("English"));
             Program.bazaDanych.LoadDataNoLang();
             string sn = "SN-" + Guid.NewGuid().ToString("N");
-            Program.bazaDanych.Zasoby.DodajMiernik("Earth tester", "earth meter", sn, "2000 Ω", "2 %", DateTime.MinValue, DateTime.MinValue, "", "", null);
+            // Calibrated a year ago, due for the next calibration yesterday.
+            Program.bazaDanych.Zasoby.DodajMiernik("Earth tester", "earth meter", sn, "2000 Ω", "2 %", DateTime.Today.AddYears(-1), DateTime.Today.AddDays(-1), "", "", null);
             frmMierniki okno = new frmMierniki();
             okno.Width = 1000;
             okno.Height = 700;
@@ -142,8 +145,24 @@ namespace LannoTro.Tests
                 // The window is modal, as the main window opens it; a timer reads the grid and closes it.
                 DataGridView siatka = (DataGridView)okno.Controls.Find("dataGridView1", true)[0];
                 int wiersze = -1;
+                string[] podpowiedzi = null;
+                // The hint a pointer over the meter's cell of a column gets (Mono's grid never asks).
+                Func<string, string> podpowiedz = kolumna =>
+                {
+                    int wiersz = siatka.Rows.Cast<DataGridViewRow>().First(w => sn.Equals(w.Cells["MIE_SN"].Value)).Index;
+                    DataGridViewCellToolTipTextNeededEventArgs zdarzenie = (DataGridViewCellToolTipTextNeededEventArgs)Activator.CreateInstance(typeof(DataGridViewCellToolTipTextNeededEventArgs),
+                        BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { "", wiersz, siatka.Columns[kolumna].Index }, null);
+                    typeof(frmMierniki).GetMethod("dataGridView1_CellToolTipTextNeeded", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(okno, new object[] { siatka, zdarzenie });
+                    return zdarzenie.ToolTipText;
+                };
                 Timer zegar = new Timer { Interval = 300 };
-                zegar.Tick += (s, e) => { zegar.Stop(); wiersze = siatka.Rows.Count; okno.Close(); };
+                zegar.Tick += (s, e) =>
+                {
+                    zegar.Stop();
+                    wiersze = siatka.Rows.Count;
+                    podpowiedzi = new[] { podpowiedz("MIE_CalibrationDate"), podpowiedz("MIE_NextCalibrationDate") };
+                    okno.Close();
+                };
                 zegar.Start();
                 okno.ShowDialog();
                 zegar.Dispose();
@@ -153,6 +172,8 @@ namespace LannoTro.Tests
                 Assert.True(siatka.Columns["MIE_SN"].Visible);
                 Assert.Equal("Serial number", siatka.Columns["MIE_SN"].HeaderText);
                 Assert.IsType<DataGridViewImageColumn>(siatka.Columns["MIE_CalibrationDocument"]);
+                // The overdue hint is on the next calibration date, where the icon is.
+                Assert.Equal(new[] { "", Program.interfaceLang.ReadString("frmMierniki", "DateCalibrationEnd", "DateCalibrationEnd") }, podpowiedzi);
             }
             finally
             {

@@ -385,10 +385,9 @@ namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
 		{
 			if (e.ColumnIndex < 0 || e.RowIndex < 0) return;
 
-			// The tooltip goes on the calibration date column, while the icon goes on the next
-			// calibration date column. Both compare only the date part with today, so a date equal
-			// to today is not overdue.
-			if (dataGridView1.Columns[e.ColumnIndex].Name == "MIE_CalibrationDate")
+			// The tooltip goes on the next calibration date column, as the icon does. Both compare
+			// only the date part with today, so a date equal to today is not overdue.
+			if (dataGridView1.Columns[e.ColumnIndex].Name == "MIE_NextCalibrationDate")
 			{
 				if (dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value is DateTime czas)
 				{
