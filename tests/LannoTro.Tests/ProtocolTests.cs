@@ -3,6 +3,7 @@ using System.Data.SQLite;
 using System.IO;
 using System.Windows.Forms;
 using LannoTro.DastawcyDanych;
+using LannoTro.DastawcyDanych.BazaDanych.UniwersalData;
 using LannoTro.DastawcyDanych.Protocol;
 using LannoTro.Pomocnicze;
 using Xunit;
@@ -50,6 +51,7 @@ namespace LannoTro.Tests
         [Fact]
         public void NewProtocol_SavedAndReopened_KeepsItsTreeAndDefinition()
         {
+            Program.bazaDanych.userProgramSetting.SetValue(userProgramSettingClass.settingElement.NumberNextProtocol, 1);
             classProtokol protokol = NowyProtokol("a.sp2");
             long obiekt = protokol.ObiectTree.AddObject(0, "Switchboard A");
             protokol.ObiectTree.AddObject(obiekt, "Circuit 1");
@@ -64,6 +66,9 @@ namespace LannoTro.Tests
             Assert.Equal("Switchboard A", obiekty[0].Text);
             Assert.Equal("Circuit 1", obiekty[0].Nodes[0].Text);
             Assert.Equal("ACME Plant", protokol.mainInformationData.Get(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxCustomer, ""));
+            // The stored next number 1 is this protocol's number; the next protocol gets 2.
+            Assert.Equal("RAP - 0001 - " + DateTime.Now.Year, protokol.mainInformationData.NumerProtokoluValue);
+            Assert.Equal(2, Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.NumberNextProtocol, 0));
             Assert.False(protokol.isModified);
         }
 

@@ -130,9 +130,9 @@ namespace LannoTro.DastawcyDanych.Protocol
 
 
         /// <summary>
-        /// %%%1%%% takes the prefix, %%%2%%% the number plus one padded to four digits, and %%%3%%%
-        /// the current year. For example, "41" becomes "0042". A number that does not parse is put
-        /// in unchanged and not incremented.
+        /// %%%1%%% takes the prefix, %%%2%%% the number padded to four digits, and %%%3%%% the
+        /// current year. For example, "41" becomes "0041". A number that does not parse is put in
+        /// unchanged.
         /// </summary>
         public static string GenerujNowyNumerProtokolu(string struktora, string przedrostek, string numer)
         {
@@ -142,7 +142,6 @@ namespace LannoTro.DastawcyDanych.Protocol
             int numerF;
             if (int.TryParse(numer, out numerF))
             {
-                numerF++;
                 after = numerF.ToString("D4");
             }
             else after = numer;
@@ -180,8 +179,8 @@ namespace LannoTro.DastawcyDanych.Protocol
             int numerDoWygenerowania = Program.bazaDanych.userProgramSetting.GetValue(BazaDanych.UniwersalData.userProgramSettingClass.settingElement.NumberNextProtocol, 1);
 
             string maska = GenerujMaskeNumerProtokolu(struktura, przedrostek, numerDoWygenerowania.ToString());
-            // GenerujNowyNumerProtokolu adds one to the stored number. A stored 1 therefore gives
-            // "0002", and the stored value then becomes 2.
+            // The stored number is the one this protocol gets: a stored 1 gives "0001", and the
+            // stored value then becomes 2.
             string numerProtokolu = GenerujNowyNumerProtokolu(struktura, przedrostek, numerDoWygenerowania.ToString());
 
             // The next number is saved in the user's program settings, not in this protocol, so it
