@@ -140,16 +140,18 @@ namespace HereMaps
                 string latitude = coordinateToParse.Substring(0, coordinateToParse.IndexOf(";"));
                 //put longtitude
                 string longitude = coordinateToParse.Substring(coordinateToParse.IndexOf(";") + 1);
-                // Character 0 is the compass letter. Degrees run up to "°" and minutes sit between
-                // "°" and "'". Seconds are ignored, so N33°12'51 gives 33 + 12/60 = 33.2.
+                // Character 0 is the compass letter. Degrees run up to "°", minutes sit between
+                // "°" and "'" and seconds between "'" and the closing quote, so N33°12'51" gives
+                // 33 + 12/60 + 51/3600 = 33.2141666666667.
                 double transport = double.Parse(latitude.Substring(1, latitude.IndexOf("°") - 1));
                 double transport222 = double.Parse(latitude.Substring(latitude.IndexOf("°") + 1, latitude.IndexOf("'") - 1 - latitude.IndexOf("°")));
+                double sekundy = double.Parse(latitude.Substring(latitude.IndexOf("'") + 1, latitude.IndexOf("\"") - 1 - latitude.IndexOf("'")));
                 double transport3;
                 // South latitudes become negative.
                 if(latitude[0]=='S')
-                    transport3 = (-1)*(transport222/60+transport);
+                    transport3 = (-1)*(sekundy/3600+transport222/60+transport);
                 else
-                    transport3 = transport222/60+transport;
+                    transport3 = sekundy/3600+transport222/60+transport;
                 if (maxLatitude < transport3)
                     maxLatitude = transport3;
                 if (minLatitude > transport3)
@@ -157,24 +159,25 @@ namespace HereMaps
                 coordinateAfterParse = transport3.ToString(CultureInfo.InvariantCulture);
                 transport = double.Parse(longitude.Substring(1, longitude.IndexOf("°") - 1));
                 transport222 = double.Parse(longitude.Substring(longitude.IndexOf("°") + 1, longitude.IndexOf("'") - 1 - longitude.IndexOf("°")));
+                sekundy = double.Parse(longitude.Substring(longitude.IndexOf("'") + 1, longitude.IndexOf("\"") - 1 - longitude.IndexOf("'")));
                 // West longitudes become negative.
                 if (longitude[0] == 'W')
-                    transport3 = (-1) * (transport222 / 60 + transport);
+                    transport3 = (-1) * (sekundy / 3600 + transport222 / 60 + transport);
                 else
-                    transport3 = transport222 / 60 + transport;
+                    transport3 = sekundy / 3600 + transport222 / 60 + transport;
                 if (maxLongitude < transport3)
                     maxLongitude = transport3;
                 if (minLongitude > transport3)
                     minLongitude = transport3;
                 coordinateAfterParse = coordinateAfterParse + "," + transport3.ToString(CultureInfo.InvariantCulture);
-                // The result looks like "1,33.2,45.8666…|". Here the label is the marker number
-                // and the values are decimal degrees in invariant culture.
+                // The result looks like "1,33.2141666666667,45.8786111111111|". Here the label is
+                // the marker number and the values are decimal degrees in invariant culture.
                 return (index+1) +","+ coordinateAfterParse + "|"; 
             }
             catch
             {
-                // Any malformed input, such as a missing ";", "°" or "'", ends up here and leaves
-                // the bounds as they were.
+                // Any malformed input, such as a missing ";", "°", "'" or closing quote, ends up
+                // here and leaves the bounds as they were.
                 return "";
             }
         }

@@ -18,7 +18,7 @@ namespace LannoTro.Tests
 
             string url = new Maps(points, 300, 400, MapsType.map, 5).MapsUrl;
 
-            Assert.EndsWith("&size=400,300&pois=1,33.2,45.8666666666667|2,-10.5,-20.25&bestfit=33.2,45.8666666666667,-10.5,-20.25&zoom=5&type=map", url);
+            Assert.EndsWith("&size=400,300&pois=1,33.2141666666667,45.8786111111111|2,-10.5,-20.25&bestfit=33.2141666666667,45.8786111111111,-10.5,-20.25&zoom=5&type=map", url);
         }
 
         [Fact]
