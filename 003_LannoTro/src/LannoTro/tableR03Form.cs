@@ -62,10 +62,11 @@ namespace LannoTro
             base.LoadPanelGorny();
             this.textBoxTheEnd.Text = Program.protokol.TableAndProtocolElements.LoadData(GetTableTyp, this.GetTreeID, textBoxTheEnd.Name);
             // If the report has no saved closing text, the localized default is used, and '\n' is
-            // split into separate lines.
+            // split into separate lines. The language files give none: the language pass would
+            // set a key named as the text box over the stored text when the table opens.
             if (string.IsNullOrEmpty(textBoxTheEnd.Text))
             {
-                this.textBoxTheEnd.TextBox.Lines = (Program.Lang.ReadString(this.Name, textBoxTheEnd.Name, textBoxTheEnd.Name)).Split('\n');
+                this.textBoxTheEnd.TextBox.Lines = (Program.Lang.ReadString(this.Name, textBoxTheEnd.Name, "")).Split('\n');
             }
         }
 
