@@ -782,6 +782,13 @@ namespace ComponentFactory.Krypton.Toolkit
         public HeaderValues ValuesPrimary { get; }
         public HeaderValues ValuesSecondary { get; }
 
+        /// <summary>The primary heading, as the language pass sets a control's Text.</summary>
+        public override string Text
+        {
+            get { return ValuesPrimary.Heading; }
+            set { ValuesPrimary.Heading = value; }
+        }
+
         /// <summary>Buttons of the heading (stored).</summary>
         public KryptonItemCollection<ButtonSpecHeaderGroup> ButtonSpecs { get; }
 
