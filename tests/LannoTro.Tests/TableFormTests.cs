@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
 using LannoTro.DastawcyDanych.Protocol;
 using LannoTro.DastawcyDanych.Protocol.Table;
 using LannoTro.KontrolkiGlowne.badania.tabele;
@@ -49,7 +50,7 @@ namespace LannoTro.Tests
         }
 
         [Fact]
-        public void TableR03Form_TypedEarthResistance_IsStoredAndGraded()
+        public void TableR03Form_TypedEarthResistance_IsStoredAndGraded_AndTheClosingTextIsKept()
         {
             long obiekt = ObiektDlaFormy("f03.sp2");
             tableR03Form tabela = new tableR03Form(obiekt);
@@ -62,6 +63,11 @@ namespace LannoTro.Tests
                 Assert.Equal("8", dane.ValueNeed(0, "TAB_Rs"));
                 Assert.Equal("1", dane.ValueNeed(0, "TAB_Ocena"));
                 Assert.Equal("8.00", tabela.dataGridView.Rows[0].Cells["TAB_Rs"].FormattedValue);
+
+                // The stored closing text comes back when the table is opened again.
+                Pole<KryptonTextBox>(tabela, "textBoxTheEnd").Text = "Earth fine.";
+                tabela.SaveData(false);
+                Assert.Equal("Earth fine.", Pole<KryptonTextBox>(new tableR03Form(obiekt), "textBoxTheEnd").Text);
             }
         }
 
@@ -107,6 +113,7 @@ namespace LannoTro.Tests
             tableR08Form tabela = new tableR08Form(obiekt);
             using (Form okno = PokazZWierszem(tabela))
             {
+                Assert.Equal("Generate readings", Pole<KryptonHeaderGroup>(tabela, "headerGroupAutoFill").ValuesPrimary.Heading);
                 Wpisz(tabela, 0, "TAB_Ra", "1");
                 Wpisz(tabela, 0, "TAB_RL1PE", "5");
                 ProtocolTableBase dane = Tabela(TableAndElements.TableR08, obiekt);
