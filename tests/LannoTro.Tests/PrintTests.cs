@@ -179,6 +179,21 @@ namespace LannoTro.Tests
             string opis = info.StandardOutput.ReadToEnd();
             info.WaitForExit();
             Assert.Matches(@"Pages:\s+" + strony + @"\s", opis);
+
+            // The meters' and the plan's column headers are printed from the language file; the
+            // legend prints "header : explanation" for the flagged columns of every table.
+            foreach (TableAndElements tabela in new[] { TableAndElements.TableMierniki, TableAndElements.TablePlan })
+            {
+                Assert.DoesNotContain(Program.protokol.TableAndProtocolElements.LoadColumnsOptions(tabela), k => k.print && k.headerText.StartsWith("TAB_"));
+            }
+            foreach (TableAndElements tabela in new[] { TableAndElements.TableR01, TableAndElements.TableR03, TableAndElements.TableR05, TableAndElements.TableR07, TableAndElements.TableR08, TableAndElements.TableR12 })
+            {
+                List<string> legenda = Program.protokol.TableAndProtocolElements.LoadColumnsOptions(tabela)
+                    .Where(k => k.print && k.printLegend).Select(k => k.headerText + " : " + k.hint).ToList();
+                Assert.NotEmpty(legenda);
+                Assert.DoesNotContain(legenda, linia => linia.Contains(": TAB_"));
+                if (tabela == TableAndElements.TableR07) Assert.Contains("Zs L1 [Ω] : fault loop impedance measured between L1 and PE", legenda);
+            }
         }
 
         [Fact]
