@@ -10,6 +10,7 @@ using ComponentFactory.Krypton.Toolkit;
 using LannoTro.DastawcyDanych.BazaDanych.UniwersalData;
 using LannoTro.DastawcyDanych.Protocol;
 using LannoTro.DastawcyDanych.Protocol.Table;
+using LannoTro.KontrolkiGlowne;
 using LannoTro.KontrolkiGlowne.zalaczniki;
 using Xunit;
 
@@ -108,9 +109,16 @@ namespace LannoTro.Tests
         }
 
         [Fact]
-        public void Conclusion_WithAPhraseFromTheDictionaryAndOwnSignature_SurvivesSaveAndReopen()
+        public void Conclusion_WithAPhraseFromTheDictionaryAndOwnSignatureStartedFromTheGlobalOnes_SurvivesSaveAndReopen()
         {
             classProtokol protokol = NowyProtokol("z3.sp2");
+            // The persons of the protocol definition are the global signatures.
+            controlDefinicje definicja = new controlDefinicje();
+            controlSignatures globalne = Pole<controlSignatures>(definicja, "podpisy");
+            Kliknij(globalne, "controlSignatures_Load");
+            Pole<KryptonComboBox>(globalne, "comboBoxFunctionData3").Text = "Head of laboratory";
+            Pole<KryptonTextBox>(globalne, "textBoxName3").Text = "Ewa Lis";
+            definicja.Zamknij();
             string fraza = "Fit for use " + Guid.NewGuid().ToString("N");
             ControlZakonczenie panel = (ControlZakonczenie)ProtocolZalaczniki.UtworzKontrolkeZalacznika(ZalcznikiType.Zakonczenie, -1);
             NaOknie<frmSlownik>(okno =>
@@ -133,8 +141,10 @@ namespace LannoTro.Tests
                 podpis = strumien.ToArray();
             }
             Assert.True(Program.bazaDanych.Zasoby.DodajOsobe(nazwisko, "Jan", "", "E/1/2026", "inspector", podpis, DateTime.MinValue, null));
+            string poczatkowa = null;
             NaOknie<frmControlSignatures>(okno =>
             {
+                poczatkowa = Pole<KryptonTextBox>(Pole<controlSignatures>(okno, "controlSignatures1"), "textBoxName3").Text;
                 NaOknie<frmPomiarowcy>(lista =>
                 {
                     DataGridView osoby = Pole<DataGridView>(lista, "dataGridView1");
@@ -155,6 +165,11 @@ namespace LannoTro.Tests
             Assert.Equal("Jan " + nazwisko, podpisy[0].name);
             Assert.Equal("E/1/2026", podpisy[0].poweNumber);
             Assert.NotNull(podpisy[0].powerCertyficat);
+            Assert.Equal("Ewa Lis", poczatkowa);
+            Assert.Equal("Ewa Lis", podpisy[2].name);
+            globalne = Pole<controlSignatures>(new controlDefinicje(), "podpisy");
+            Assert.Equal("Head of laboratory", Pole<KryptonComboBox>(globalne, "comboBoxFunctionData3").Text);
+            Assert.Equal("Head of laboratory", protokol.mainInformationData.SignaturesGet_Full(-1, "Global")[2].function);
         }
 
         [Fact]

@@ -1,15 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using AlvaDor.KontrolkiGlowne.definitinControl;
 using ComponentFactory.Krypton.Toolkit;
 using LannoTro.DastawcyDanych.Protocol;
 
 namespace LannoTro.KontrolkiGlowne
 {
     /// <summary>
-    /// The definition of the protocol: its number and the fields of the title page and of the
-    /// protocol data. The edits stay in the boxes until ZapiszDane writes them back, which also
-    /// happens when the panel is closed.
+    /// The definition of the protocol: its number, the fields of the title page and of the
+    /// protocol data, and its persons, which are the protocol's global signatures. The edits stay
+    /// in the boxes until ZapiszDane writes them back, which also happens when the panel is closed.
     /// </summary>
     class controlDefinicje : childUserControl
     {
@@ -21,8 +22,12 @@ namespace LannoTro.KontrolkiGlowne
         private KryptonCheckBox checkBoxManualNumber;
         private KryptonLabel labelTitlePage;
         private KryptonLabel labelGlobalData;
-        private KryptonLabel labelFunction;
-        private KryptonLabel labelName;
+
+        /// <summary>
+        /// The persons: the global signatures (-1, "Global") that the printed tables and the
+        /// attachments without signatures of their own use.
+        /// </summary>
+        private controlSignatures podpisy;
 
         /// <summary>
         /// The box of each title-page and protocol-data field.
@@ -65,7 +70,17 @@ namespace LannoTro.KontrolkiGlowne
             {
                 pole.Value.Text = dane.Get(pole.Key, "");
             }
+            podpisy.Fill(-1, "Global");
             ladowanie = false;
+        }
+
+        /// <summary>
+        /// The persons panel reads its own texts.
+        /// </summary>
+        internal override void ReloadLang()
+        {
+            Program.interfaceLang.WczytajAutoDlaKontenera(Controls, false, Name, new List<string> { podpisy.Name });
+            Program.interfaceLang.WczytajAutoDlaKontenera(podpisy.Controls, false, "controlSignatures");
         }
 
         internal override void RefreshAfterUndo()
@@ -98,6 +113,13 @@ namespace LannoTro.KontrolkiGlowne
                     NowyPunktCofania(ref zmiana);
                     dane.Set(pole.Key, pole.Value.Text);
                 }
+            }
+            if (podpisy.isModified)
+            {
+                NowyPunktCofania(ref zmiana);
+                podpisy.Save(-1, "Global");
+                podpisy.isModified = false;
+                Program.protokol.isModified = true;
             }
         }
 
@@ -195,26 +217,12 @@ namespace LannoTro.KontrolkiGlowne
         }
 
         /// <summary>
-        /// One person of the protocol data: the function and the name side by side.
+        /// The persons panel is wider than the table's columns, so it stands below the table
+        /// instead of in it.
         /// </summary>
-        private void DodajOsobe(int numer, ProtocolClassMainSettings.KeyEnum funkcja, ProtocolClassMainSettings.KeyEnum nazwisko)
+        private void tabela_SizeChanged(object sender, EventArgs e)
         {
-            KryptonLabel label = new KryptonLabel();
-            label.Anchor = AnchorStyles.Left;
-            label.Name = "labelPerson" + numer.ToString();
-            label.Text = label.Name;
-            KryptonTextBox poleFunkcji = new KryptonTextBox();
-            poleFunkcji.Dock = DockStyle.Fill;
-            poleFunkcji.Name = "textBoxFunctionData" + numer.ToString();
-            KryptonTextBox poleNazwiska = new KryptonTextBox();
-            poleNazwiska.Dock = DockStyle.Fill;
-            poleNazwiska.Name = "textBoxName" + numer.ToString();
-            int wiersz = NowyWiersz();
-            tabela.Controls.Add(label, 0, wiersz);
-            tabela.Controls.Add(poleFunkcji, 1, wiersz);
-            tabela.Controls.Add(poleNazwiska, 2, wiersz);
-            pola.Add(funkcja, poleFunkcji);
-            pola.Add(nazwisko, poleNazwiska);
+            podpisy.Top = tabela.Bottom;
         }
 
         private void InitializeComponent()
@@ -227,8 +235,7 @@ namespace LannoTro.KontrolkiGlowne
             this.checkBoxManualNumber = new KryptonCheckBox();
             this.labelTitlePage = new KryptonLabel();
             this.labelGlobalData = new KryptonLabel();
-            this.labelFunction = new KryptonLabel();
-            this.labelName = new KryptonLabel();
+            this.podpisy = new controlSignatures();
             this.panel.SuspendLayout();
             this.tabela.SuspendLayout();
             this.SuspendLayout();
@@ -237,6 +244,7 @@ namespace LannoTro.KontrolkiGlowne
             // 
             this.panel.AutoScroll = true;
             this.panel.Controls.Add(this.tabela);
+            this.panel.Controls.Add(this.podpisy);
             this.panel.Dock = DockStyle.Fill;
             this.panel.Name = "panel";
             // 
@@ -251,6 +259,7 @@ namespace LannoTro.KontrolkiGlowne
             this.tabela.Location = new System.Drawing.Point(8, 0);
             this.tabela.Name = "tabela";
             this.tabela.RowCount = 0;
+            this.tabela.SizeChanged += new EventHandler(this.tabela_SizeChanged);
             // 
             // the protocol number
             // 
@@ -291,16 +300,11 @@ namespace LannoTro.KontrolkiGlowne
             // 
             this.DodajNaglowek(this.labelGlobalData, "labelGlobalData");
             this.DodajPole(ProtocolClassMainSettings.KeyEnum.GLOBAL_DATA_dateTimeProtocolDate, "ProtocolDate", false);
-            this.labelFunction.Name = "labelFunction";
-            this.labelFunction.Text = "labelFunction";
-            this.labelName.Name = "labelName";
-            this.labelName.Text = "labelName";
-            wiersz = this.NowyWiersz();
-            this.tabela.Controls.Add(this.labelFunction, 1, wiersz);
-            this.tabela.Controls.Add(this.labelName, 2, wiersz);
-            this.DodajOsobe(1, ProtocolClassMainSettings.KeyEnum.GLOBAL_DATA_comboBoxFunctionData1, ProtocolClassMainSettings.KeyEnum.GLOBAL_DATA_textBoxName1);
-            this.DodajOsobe(2, ProtocolClassMainSettings.KeyEnum.GLOBAL_DATA_comboBoxFunctionData2, ProtocolClassMainSettings.KeyEnum.GLOBAL_DATA_textBoxName2);
-            this.DodajOsobe(3, ProtocolClassMainSettings.KeyEnum.GLOBAL_DATA_comboBoxFunctionData3, ProtocolClassMainSettings.KeyEnum.GLOBAL_DATA_textBoxName3);
+            // 
+            // the persons
+            // 
+            this.podpisy.Location = new System.Drawing.Point(8, 0);
+            this.podpisy.Name = "podpisy";
             // 
             // controlDefinicje
             // 
