@@ -77,6 +77,10 @@ namespace LannoTro.Tests
                 ProtocolTableBase dane = Tabela(TableAndElements.TableR05, obiekt);
                 Assert.Equal(0.025m, decimal.Parse(dane.ValueNeed(0, "TAB_Ta").ToString()));
                 Assert.Equal("RCD 1", dane.ValueNeed(0, "TAB_Name"));
+
+                Wpisz(tabela, 0, "TAB_T", "30");
+                dane.ReLoadRow();
+                Assert.Equal("2", dane.ValueNeed(0, "TAB_Ocena"));
             }
         }
 

@@ -83,6 +83,8 @@ namespace LannoTro.Tests
         [InlineData("TableR01", "TAB_Ra", "0.6", "TAB_Rs", "0.6", "TAB_Kp", "1.2", "2", "TAB_Rsx", "0.72")]
         [InlineData("TableR03", "TAB_Ra", "10", "TAB_Rs", "8", "TAB_User1", "", "1", "TAB_Rs", "8")]
         [InlineData("TableR03", "TAB_Ra", "10", "TAB_Rs", "12", "TAB_User1", "", "2", "TAB_Rs", "12")]
+        [InlineData("TableR05", "TAB_FuseIdn", "0.03", "TAB_FuseIdo", "<15", "TAB_Ia", "0.022", "1", "TAB_FuseIdo", "<15")]
+        [InlineData("TableR05", "TAB_FuseIdn", "0.03", "TAB_FuseIdo", "<15", "TAB_Ia", "0.035", "2", "TAB_FuseIdo", "<15")]
         [InlineData("TableR07", "TAB_Un", "230", "TAB_RL1", "2", "TAB_FuseIa", "80", "1", "TAB_IL1", "115")]
         [InlineData("TableR07", "TAB_Un", "230", "TAB_RL1", "4", "TAB_FuseIa", "80", "2", "TAB_IL1", "57.5")]
         [InlineData("TableR08", "TAB_Ra", "1000000", "TAB_RL1PE", "5000000", "TAB_RL2PE", ">999", "1", "TAB_RL2PE", ">999")]

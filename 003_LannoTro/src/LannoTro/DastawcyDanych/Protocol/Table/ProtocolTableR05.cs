@@ -14,7 +14,7 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
 {
     /// <summary>
     /// Residual-current-device table: device data, measured trip current TAB_Ia and trip time
-    /// TAB_Ta with its limit TAB_T.
+    /// TAB_T with its limit TAB_Ta.
     /// </summary>
     class ProtocolTableR05 : ProtocolTableBase
     {
@@ -82,17 +82,17 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
                 decimal valueT = 0;
                 if (dane.ContainsKey("TAB_FuseIdo"))
                 {
-                    // TAB_FuseIdo is stored as "<value", so the leading '<' is trimmed before
-                    // parsing.
+                    // TAB_FuseIdo is stored as "<value" in the column's prefix, so the leading '<'
+                    // is trimmed before parsing and the number converted to base units.
                     if (decimal.TryParse(dane["TAB_FuseIdo"].ToString().TrimStart('<'), out valueT))
-                    { ido = valueT; }
+                    { ido = KrookooUnit.ConvertFromTo(valueT, columnOptions["TAB_FuseIdo"].prefix, EnumPrefix.NaN); }
                 }
                 else
                 {
                     // Values not in the edit come from the stored row, only when rowIndex > -1; a
                     // missing value leaves that check at 0.
                     if (rowIndex > -1 && decimal.TryParse(ValueNeed(rowIndex, "TAB_FuseIdo").ToString().TrimStart('<'), out valueT))
-                    { ido = valueT; }
+                    { ido = KrookooUnit.ConvertFromTo(valueT, columnOptions["TAB_FuseIdo"].prefix, EnumPrefix.NaN); }
                 }
 
                 if (dane.ContainsKey("TAB_FuseIdn"))
@@ -116,7 +116,7 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
                     if (rowIndex > -1 && decimal.TryParse(ValueNeed(rowIndex, "TAB_Ia").ToString(), out valueT))
                     { ia = valueT; }
                 }
-                // Example: Ido 15, Ia 22, Idn 30 passes; Ia 32 fails.
+                // Example: Ido 0.015, Ia 0.022, Idn 0.03 passes; Ia 0.032 fails.
                 if (ia is decimal && idn is decimal && ido is decimal)
                 {
                     if (((decimal)ido) <= ((decimal)ia) && ((decimal)ia) <= ((decimal)idn))
@@ -152,7 +152,8 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
                     if (rowIndex > -1 && decimal.TryParse(ValueNeed(rowIndex, "TAB_T").ToString(), out valueT))
                     { t = valueT; }
                 }
-                // Passes when TAB_Ta is at least TAB_T, e.g. TAB_Ta 40 with TAB_T 30.
+                // Passes when the limit TAB_Ta is at least the measured time TAB_T, e.g. TAB_Ta 0.3
+                // with TAB_T 0.025; a measured time above its limit fails.
                 if (ta is decimal && t is decimal)
                 {
                     if (((decimal)ta) >= ((decimal)t))
@@ -280,15 +281,12 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
             }
             return newFuse;
         }
-        /// <summary>
-        /// Checks only whether the row can be calculated; CalculateOcena is not called here, so
-        /// edits do not change the rating.
-        /// </summary>
         internal override void CalculateField(int rowIndex, Dictionary<string, object> dane)
         {
             try
             {
                 if (!CanCalculateRow(rowIndex, dane)) { return; }
+                CalculateOcena(rowIndex, dane);
             }
             catch (Exception ex)
             {
