@@ -121,6 +121,10 @@ namespace LannoTro.Tests
                 Wpisz(tabela, 0, "TAB_RL1PE", "0.5");
                 dane.ReLoadRow();
                 Assert.Equal("2", dane.ValueNeed(0, "TAB_Ocena"));
+
+                Wpisz(tabela, 0, "TAB_Ra", "0.4");
+                dane.ReLoadRow();
+                Assert.Equal("1", dane.ValueNeed(0, "TAB_Ocena"));
             }
         }
 

@@ -73,10 +73,9 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
             "TAB_RNPE"   //[9]
         };
             string columnName;
-            bool exist = false;
+            bool exist = dane.ContainsKey("TAB_Ra");
 
-            // Rates only when this edit touches at least one reading; a change to TAB_Ra alone
-            // leaves the stored rating as it was.
+            // Rates only when this edit touches TAB_Ra or at least one reading.
             for (int i = 0; i < columnNameEvaluate.Length; i++)
             {
                 columnName = columnNameEvaluate[i];
@@ -108,6 +107,7 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
             for (int i = 0; i < columnNameEvaluate.Length; i++)
             {
                 columnName = columnNameEvaluate[i];
+                value = null;
                 if (dane.ContainsKey(columnName))
                 {
                     // A reading such as ">500" is an over-range value; the '>' is dropped and the
@@ -161,8 +161,7 @@ namespace LannoTro.DastawcyDanych.Protocol.Table
                     }
                 }
 
-                // value keeps its last parsed number across iterations, so a column that fails to
-                // parse is compared again with the previous column's value.
+                // A column that does not parse leaves value null and is not compared.
                 if (value is decimal)
                 {
                     // Throws when TAB_Ra did not parse and ocenaValue stayed null; CalculateField
