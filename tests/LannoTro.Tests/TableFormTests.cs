@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using LannoTro.DastawcyDanych.BazaDanych;
 using LannoTro.DastawcyDanych.Protocol;
 using LannoTro.DastawcyDanych.Protocol.Table;
 using LannoTro.KontrolkiGlowne.badania.tabele;
@@ -101,6 +102,11 @@ namespace LannoTro.Tests
                 Assert.Equal("x", dane.ValueNeed(0, "TAB_RL2"));
                 Assert.Equal(2m, tabela.dataGridView.Rows[0].Cells["TAB_RL1"].Value);
                 Assert.Equal("x", tabela.dataGridView.Rows[0].Cells["TAB_RL2"].FormattedValue);
+
+                Fuse mcb = dane.GetFuseFromGroup("TAB_FuseName", 0);
+                mcb.Name = "MCB"; mcb.Characteristic = "B"; mcb.In = 16; mcb.Typ = FuseType.Przetezeniowy;
+                dane.InsertFuseIntoField("TAB_FuseName", mcb, 0);
+                Assert.Equal("80", dane.ValueNeed(0, "TAB_FuseIa"));
             }
         }
 
