@@ -88,6 +88,10 @@ namespace LannoTro.Tests
                 ProtocolTableBase dane = Tabela(TableAndElements.TableR05, obiekt);
                 Assert.Equal(0.025m, decimal.Parse(dane.ValueNeed(0, "TAB_Ta").ToString()));
                 Assert.Equal("RCD 1", dane.ValueNeed(0, "TAB_Name"));
+
+                Wpisz(tabela, 0, "TAB_T", "30");
+                dane.ReLoadRow();
+                Assert.Equal("2", dane.ValueNeed(0, "TAB_Ocena"));
             }
         }
 
@@ -108,6 +112,11 @@ namespace LannoTro.Tests
                 Assert.Equal("x", dane.ValueNeed(0, "TAB_RL2"));
                 Assert.Equal(2m, tabela.dataGridView.Rows[0].Cells["TAB_RL1"].Value);
                 Assert.Equal("x", tabela.dataGridView.Rows[0].Cells["TAB_RL2"].FormattedValue);
+
+                Fuse mcb = dane.GetFuseFromGroup("TAB_FuseName", 0);
+                mcb.Name = "MCB"; mcb.Characteristic = "B"; mcb.In = 16; mcb.Typ = FuseType.Przetezeniowy;
+                dane.InsertFuseIntoField("TAB_FuseName", mcb, 0);
+                Assert.Equal("80", dane.ValueNeed(0, "TAB_FuseIa"));
             }
         }
 
@@ -129,6 +138,10 @@ namespace LannoTro.Tests
                 Wpisz(tabela, 0, "TAB_RL1PE", "0.5");
                 dane.ReLoadRow();
                 Assert.Equal("2", dane.ValueNeed(0, "TAB_Ocena"));
+
+                Wpisz(tabela, 0, "TAB_Ra", "0.4");
+                dane.ReLoadRow();
+                Assert.Equal("1", dane.ValueNeed(0, "TAB_Ocena"));
             }
         }
 
