@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
@@ -159,6 +160,10 @@ namespace LannoTro.Tests
                 Kliknij(podglad, "buttonPrint_Click");
             });
 
+            // The running header (and the title page) print the number the definition panel shows.
+            string numer = Program.protokol.mainInformationData.NumerProtokoluValue;
+            Assert.StartsWith("RAP - ", numer);
+            Assert.Equal("Protocol No. " + numer, typeof(SP2ParametryDrukuClass).GetField("naglowekLewy", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
             Assert.Equal(new[] { "stronaTytulowa", "additionInspection", "tableMierniki", "tablePlan", "basicData", "tabelePomiarowe", "teoriaPomiarowa", "ending", "spisTresci" },
                 elementy.Where(e => e != "legendaPomiarowa" && e != "statystyki" && e != "wszystkieUwagi").ToArray());
             Assert.InRange(strony, 5, 16);

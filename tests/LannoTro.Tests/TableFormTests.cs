@@ -77,6 +77,32 @@ namespace LannoTro.Tests
         }
 
         [Fact]
+        public void TableR01Form_TheSevenLinesAreLabelledAsTheyArePrinted_AndKeptWithTheTable()
+        {
+            long obiekt = ObiektDlaFormy("f01.sp2");
+            using (tableR01Form tabela = new tableR01Form(obiekt))
+            {
+                for (int i = 1; i <= 7; i++)
+                {
+                    // The R01 printer joins the label of the form's language section and the value
+                    // with nothing between, so the label ends with its separator.
+                    string etykieta = Pole<KryptonLabel>(tabela, "label" + i).Text;
+                    Assert.Equal(Program.interfaceLang.ReadString("tableR01Form", "label" + i, null), etykieta);
+                    Assert.EndsWith(": ", etykieta);
+                    Pole<KryptonTextBox>(tabela, "textBox" + i).Text = "value " + i;
+                }
+                tabela.SaveData(false);
+            }
+            using (tableR01Form tabela = new tableR01Form(obiekt))
+            {
+                for (int i = 1; i <= 7; i++)
+                {
+                    Assert.Equal("value " + i, Pole<KryptonTextBox>(tabela, "textBox" + i).Text);
+                }
+            }
+        }
+
+        [Fact]
         public void TableR05Form_TypedTripTimeInMilliseconds_IsStoredInSeconds()
         {
             long obiekt = ObiektDlaFormy("f05.sp2");

@@ -35,28 +35,6 @@ namespace LannoTro
             ReloadLang();
         }
 
-        /// <summary>
-        /// Opens table R01, which has no form of its own: its rows measure Ra and Rs as R03's do,
-        /// with the conductor length and Kp beside them, so it is edited in this form. The R01
-        /// general-conditions panel (Ra and Kp) takes the place of R03's.
-        /// </summary>
-        public tableR03Form(ProtocolTableR01 tabelaR01)
-            : this()
-        {
-            tableR01WarunkiOgolne warunkiR01 = new tableR01WarunkiOgolne();
-            warunkiR01.AutoSize = true;
-            warunkiR01.Location = this.tableR03WarunkiOgolne.Location;
-            this.panelStaticSetting.Controls.Remove(this.tableR03WarunkiOgolne);
-            this.tableR03WarunkiOgolne.Dispose();
-            this.panelStaticSetting.Controls.Add(warunkiR01);
-            kontrolkaWarunkowOgolnych = warunkiR01;
-            this.kontrolkaWarunkowOgolnych.owner = this;
-            protocolTable = tabelaR01;
-            initialiseControl();
-            this.labelTheEnd.BackColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(PaletteBackStyle.PanelClient, PaletteState.Disabled);
-            ReloadLang();
-        }
-
         protected override void LoadPanelGorny()
         {
             base.LoadPanelGorny();

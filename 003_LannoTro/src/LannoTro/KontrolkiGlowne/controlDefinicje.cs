@@ -286,9 +286,8 @@ namespace LannoTro.KontrolkiGlowne
             this.DodajPole(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxDateIssued, "DateIssued", false);
             this.DodajPole(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxValidFrom, "ValidFrom", false);
             this.DodajPole(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxValidTo, "ValidTo", false);
-            this.DodajPole(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxLegalAdres, "LegalAdres", false);
-            this.DodajPole(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxPostalAdress, "PostalAdress", false);
-            this.DodajPole(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxProtocolNo, "ProtocolNo", false);
+            this.DodajPole(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxLegalAdres, "LegalAdres", true);
+            this.DodajPole(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxPostalAdress, "PostalAdress", true);
             this.DodajPole(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_comboBoxPurposeOfTest, "PurposeOfTest", false);
             this.DodajPole(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxEnterprise, "Enterprise", false);
             this.DodajPole(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxCustomer, "Customer", false);

@@ -366,7 +366,7 @@ namespace LannoTro.Wydruk
             format.Alignment = StringAlignment.Center;
 
             param = new PrintInstruction.PrintTextParameter();
-            param.text = Program.Lang.ReadString("controlDefinicje", "labelProtocolNo", "labelProtocolNo") + "  " + Program.protokol.mainInformationData.Get(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxProtocolNo, "") + "  " + Program.Lang.ReadString("controlDefinicje", "labelFrom", "labelFrom");
+            param.text = Program.Lang.ReadString("controlDefinicje", "labelProtocolNo", "labelProtocolNo") + "  " + Program.protokol.mainInformationData.NumerProtokoluValue + "  " + Program.Lang.ReadString("controlDefinicje", "labelFrom", "labelFrom");
             param.font = czcionkaBig;
             param.format = format;
             param.color = Color.Black;

@@ -112,7 +112,7 @@ namespace LannoTro.Wydruki
             if (naglowekLewy == null)
             {
                 naglowekLewy = Program.Lang.ReadString("controlDefinicje", "labelProtocolNo", "labelProtocolNo") + " " +
-                    Program.protokol.mainInformationData.Get(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxProtocolNo, "");
+                    Program.protokol.mainInformationData.NumerProtokoluValue;
                 naglowekPrawy = Program.protokol.mainInformationData.Get(ProtocolClassMainSettings.KeyEnum.TITLE_PAGE_textBoxNameOfElectrical, "");
             }
 

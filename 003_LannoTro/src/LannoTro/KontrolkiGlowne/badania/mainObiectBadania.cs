@@ -139,15 +139,14 @@ namespace LannoTro.KontrolkiGlowne.badania
         }
 
         /// <summary>
-        /// Creates the form of the table kind for the object on a new page. R01 has no form of its
-        /// own and is edited in the R03 form (see tableR03Form(ProtocolTableR01)).
+        /// Creates the form of the table kind for the object on a new page.
         /// </summary>
         private void DodajStrone(TableAndElements typ)
         {
             parentTableForm tabela = null;
             switch (typ)
             {
-                case TableAndElements.TableR01: tabela = new tableR03Form(new ProtocolTableR01(_treeID)); break;
+                case TableAndElements.TableR01: tabela = new tableR01Form(_treeID); break;
                 case TableAndElements.TableR03: tabela = new tableR03Form(_treeID); break;
                 case TableAndElements.TableR05: tabela = new tableR05Form(_treeID); break;
                 case TableAndElements.TableR07: tabela = new tableR07Form(_treeID); break;
