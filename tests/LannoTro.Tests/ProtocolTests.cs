@@ -72,6 +72,35 @@ namespace LannoTro.Tests
             Assert.False(protokol.isModified);
         }
 
+        /// <summary>
+        /// Closing the main window closes its protocol as the Close button does: Cancel on the save
+        /// prompt keeps the window and the new object, Yes saves it and leaves no working copy.
+        /// </summary>
+        [Fact]
+        public void ClosingTheMainWindow_CancelKeepsTheProtocolOpen_YesSavesItAndEnds()
+        {
+            string plik = Path.Combine(katalog, "close.sp2");
+            // The window's Load shows the start screen, which reads the registration (demo here).
+            Registration.Initialise(256, false, Program.Lang.WczytajJezyk());
+            Program.mainForm.Show();
+            Application.DoEvents();
+            Assert.True(Program.mainForm.CreateNew(plik, true));
+            Program.protokol.ObiectTree.AddObject(0, "Room 1");
+
+            NaKomunikacie(DialogResult.Cancel);
+            Program.mainForm.Close();
+            Assert.True(Program.mainForm.Visible);
+            Assert.NotNull(Program.protokol);
+
+            NaKomunikacie(DialogResult.Yes);
+            Program.mainForm.Close();
+            Assert.Null(Program.protokol);
+            Assert.False(File.Exists(plik + "_"));
+            Program.protokol = new classProtokol(plik);
+            Assert.True(Program.protokol.Open(false, false, false));
+            Assert.Equal("Room 1", Assert.Single(Program.protokol.ObiectTree.GetNodsChildFor(0)).Text);
+        }
+
         [Fact]
         public void Undo_RevertsTheLastChangeOnly()
         {

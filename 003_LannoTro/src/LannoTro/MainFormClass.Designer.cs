@@ -599,6 +599,7 @@ namespace LannoTro
             this.Text = "LannoTro";
             this.Load += new System.EventHandler(this.MainFormClass_Load);
             this.Shown += new System.EventHandler(this.MainFormClass_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainFormClass_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.kryptonRibbon)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.obszarRoboczy)).EndInit();
             this.statusStrip.ResumeLayout(false);

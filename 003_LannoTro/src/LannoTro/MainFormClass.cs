@@ -631,6 +631,15 @@ namespace LannoTro
             }
         }
 
+        /// <summary>
+        /// Closing the main window closes the protocol as the Close button does; Cancel on its save
+        /// prompt keeps the window open.
+        /// </summary>
+        private void MainFormClass_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            e.Cancel = !this.ZamknijProtokol();
+        }
+
         private void buttonPrint_Click(object sender, EventArgs e)
         {
             // Edits are flushed first so the printout includes changes still held in the open
