@@ -130,8 +130,7 @@ namespace LannoTro.Wydruk
         internal static void Clear()
         {
             DrzewoSpisuTresci = new classSpisTresciElement();
-            pozycje = null;
-            nastepnaPozycja = 0;
+            Reset();
         }
 
         /// <summary>

@@ -548,12 +548,7 @@ namespace LannoTro.Wydruk
         {
             if (checkBoxPrintZalacznikiObiects.Checked && checkBoxPrintZalacznikiObiects.Enabled)
             {
-                parametry.elementydoDruku.Add(SP2ParametryDrukuClass.staleElementy.zalacznikiOgolne.ToString());
-                PrintSpisTresci.classSpisTresciElement spis = new PrintSpisTresci.classSpisTresciElement();
-                spis.identifer = SP2ParametryDrukuClass.staleElementy.zalacznikiOgolne.ToString();
-                spis.text = KRookoo.Wydruki.PrintInstruction.printLang.ReadString("Print", "zalacznikiOgolne", "zalacznikiOgolne");
-                spis.level = 1;
-                PrintSpisTresci.DrzewoSpisuTresci.AddNode(spis);
+                DodajElementZeSpisem(parametry, SP2ParametryDrukuClass.staleElementy.zalacznikiOgolne);
             }
         }
 
@@ -587,21 +582,25 @@ namespace LannoTro.Wydruk
             DodajDorukuLegendePomiarowa(parametry);
             if (printTeoriaPomiarowa.HasAnyTeoriaToPrint())
             {
-                parametry.elementydoDruku.Add(SP2ParametryDrukuClass.staleElementy.teoriaPomiarowa.ToString());
-                PrintSpisTresci.classSpisTresciElement spis = new PrintSpisTresci.classSpisTresciElement();
-                spis.identifer = SP2ParametryDrukuClass.staleElementy.teoriaPomiarowa.ToString();
-                spis.text = KRookoo.Wydruki.PrintInstruction.printLang.ReadString("Print", "teoriaPomiarowa", "teoriaPomiarowa");
-                spis.level = 1;
-                PrintSpisTresci.DrzewoSpisuTresci.AddNode(spis);
+                DodajElementZeSpisem(parametry, SP2ParametryDrukuClass.staleElementy.teoriaPomiarowa);
             }
         }
 
         private void DodajDorukuLegendePomiarowa(SP2ParametryDrukuClass parametry)
         {
-            parametry.elementydoDruku.Add(SP2ParametryDrukuClass.staleElementy.legendaPomiarowa.ToString());
+            DodajElementZeSpisem(parametry, SP2ParametryDrukuClass.staleElementy.legendaPomiarowa);
+        }
+
+        /// <summary>
+        /// Adds the element to the print and a level 1 entry to the contents, titled with the
+        /// element's key in the language section Print.
+        /// </summary>
+        private static void DodajElementZeSpisem(SP2ParametryDrukuClass parametry, SP2ParametryDrukuClass.staleElementy element)
+        {
+            parametry.elementydoDruku.Add(element.ToString());
             PrintSpisTresci.classSpisTresciElement spis = new PrintSpisTresci.classSpisTresciElement();
-            spis.identifer = SP2ParametryDrukuClass.staleElementy.legendaPomiarowa.ToString();
-            spis.text = KRookoo.Wydruki.PrintInstruction.printLang.ReadString("Print", "legendaPomiarowa", "legendaPomiarowa");
+            spis.identifer = element.ToString();
+            spis.text = KRookoo.Wydruki.PrintInstruction.printLang.ReadString("Print", element.ToString(), element.ToString());
             spis.level = 1;
             PrintSpisTresci.DrzewoSpisuTresci.AddNode(spis);
         }

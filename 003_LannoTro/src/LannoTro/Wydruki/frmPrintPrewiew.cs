@@ -135,14 +135,12 @@ namespace LannoTro.Wydruki
         }
 
         /// <summary>
-        /// Prints the document on the printer and page settings of the options; the page total
-        /// of the footer is known from the preview pass.
+        /// Prints the document on the printer and page settings of the options, which it holds
+        /// since the preview was made; the page total of the footer is known from the preview pass.
         /// </summary>
         private void buttonPrint_Click(object sender, EventArgs e)
         {
             Cursor = Cursors.WaitCursor;
-            dokument.PrinterSettings = parametry.ustawieniaDrukarki;
-            dokument.DefaultPageSettings = parametry.ustawieniaStrony;
             dokument.PrintController = new PrintControllerWithStatusDialog(new StandardPrintController());
             dokument.Print();
             Cursor = Cursors.Default;
