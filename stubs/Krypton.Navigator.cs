@@ -109,6 +109,9 @@ namespace ComponentFactory.Krypton.Navigator
         private void SyncPages()
         {
             TabPage selected = SelectedTab;
+            // Under Mono, removing the page that holds the focus moves it to this TabControl while
+            // its pages are half gone; the focus is taken onto the navigator before the pages go.
+            if (ContainsFocus) Focus();
             SuspendLayout();
             TabPages.Clear();
             foreach (KryptonPage page in Pages)

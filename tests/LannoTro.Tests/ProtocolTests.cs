@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using LannoTro.DastawcyDanych;
 using LannoTro.DastawcyDanych.BazaDanych.UniwersalData;
 using LannoTro.DastawcyDanych.Protocol;
+using LannoTro.KontrolkiGlowne;
+using LannoTro.KontrolkiGlowne.badania;
 using LannoTro.Pomocnicze;
 using Xunit;
 
@@ -74,7 +76,8 @@ namespace LannoTro.Tests
 
         /// <summary>
         /// Closing the main window closes its protocol as the Close button does: Cancel on the save
-        /// prompt keeps the window and the new object, Yes saves it and leaves no working copy.
+        /// prompt keeps the window and the new object, Yes saves it and leaves no working copy, also
+        /// with the cursor in a table's grid.
         /// </summary>
         [Fact]
         public void ClosingTheMainWindow_CancelKeepsTheProtocolOpen_YesSavesItAndEnds()
@@ -85,7 +88,14 @@ namespace LannoTro.Tests
             Program.mainForm.Show();
             Application.DoEvents();
             Assert.True(Program.mainForm.CreateNew(plik, true));
-            Program.protokol.ObiectTree.AddObject(0, "Room 1");
+            Program.protokol.ObiectTree.CurrentTREk_1_ID = Program.protokol.ObiectTree.AddObject(0, "Room 1").ToString();
+            // The cursor stays in a cell of the new object's R01 table while the window closes.
+            mainObiectBadania panel = Assert.IsType<mainObiectBadania>(kontrolkaChild.oknoDziecka);
+            panel.DodajTabele(TableAndElements.TableR01);
+            DataGridView siatka = panel.AktywnaTabela.dataGridView;
+            panel.AktywnaTabela.AddNewDataRowInEndTable(1);
+            siatka.CurrentCell = siatka.Rows[0].Cells["TAB_Rs"];
+            Assert.True(siatka.Focus());
 
             NaKomunikacie(DialogResult.Cancel);
             Program.mainForm.Close();
