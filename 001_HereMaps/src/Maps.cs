@@ -152,10 +152,7 @@ namespace HereMaps
                     transport3 = (-1)*(sekundy/3600+transport222/60+transport);
                 else
                     transport3 = sekundy/3600+transport222/60+transport;
-                if (maxLatitude < transport3)
-                    maxLatitude = transport3;
-                if (minLatitude > transport3)
-                    minLatitude = transport3;
+                double latitudeValue = transport3;
                 coordinateAfterParse = transport3.ToString(CultureInfo.InvariantCulture);
                 transport = double.Parse(longitude.Substring(1, longitude.IndexOf("°") - 1));
                 transport222 = double.Parse(longitude.Substring(longitude.IndexOf("°") + 1, longitude.IndexOf("'") - 1 - longitude.IndexOf("°")));
@@ -165,6 +162,10 @@ namespace HereMaps
                     transport3 = (-1) * (sekundy / 3600 + transport222 / 60 + transport);
                 else
                     transport3 = sekundy / 3600 + transport222 / 60 + transport;
+                if (maxLatitude < latitudeValue)
+                    maxLatitude = latitudeValue;
+                if (minLatitude > latitudeValue)
+                    minLatitude = latitudeValue;
                 if (maxLongitude < transport3)
                     maxLongitude = transport3;
                 if (minLongitude > transport3)
