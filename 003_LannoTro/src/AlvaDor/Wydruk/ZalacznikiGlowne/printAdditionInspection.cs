@@ -40,6 +40,12 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
         private static int columnLpValue = 0;
 
         /// <summary>
+        /// Column-1 text of the last group on the previous page, so a page that opens with a
+        /// different group still moves the number on. Empty on the first page.
+        /// </summary>
+        private static string poprzedniTekstKolumny1 = "";
+
+        /// <summary>
         /// Number of the next section to print, 1 to 10. The value 11 means every section is done.
         /// It only moves forward after a whole section fits on the page.
         /// </summary>
@@ -203,6 +209,7 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                 // The extra 5 leaves a small gap between the labelled header and the numbered row.
                 PrintInstruction.CursorY += szerokoscZaglowka + 5;
                 columnLpValue = 1;
+                splitCellArray = null;
             }
 
             // The 1 to 6 numbered row is repeated at the top of every page. It is measured and
@@ -243,6 +250,14 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
             // Every page opens new merged cells at the current Y. Columns 1 and 2 start empty, so
             // the first row on the page adopts its own texts. The number column carries on from
             // columnLpValue, so numbering continues across pages.
+            if (splitCellArray == null)
+            {
+                poprzedniTekstKolumny1 = "";
+            }
+            else if (!String.IsNullOrEmpty(splitCellArray[1].value))
+            {
+                poprzedniTekstKolumny1 = splitCellArray[1].value;
+            }
             splitCellArray = new splitCell[3];
             splitCellArray[0] = new splitCell();
             splitCellArray[0].startY = PrintInstruction.CursorY;
@@ -441,6 +456,11 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
         {
             if (String.IsNullOrEmpty(splitCellArray[1].value))
             {
+                if (!String.IsNullOrEmpty(poprzedniTekstKolumny1) && poprzedniTekstKolumny1 != text)
+                {
+                    columnLpValue++;
+                    splitCellArray[0].value = columnLpValue.ToString();
+                }
                 splitCellArray[1].value = text;
             }
 
@@ -608,21 +628,44 @@ namespace AlvaDor.Wydruk.ZalacznikiGlowne
                 return false;
             }
 
+            // Columns 3 to 5 start below any merged cell that this row closes.
+            float dolY = PrintInstruction.CursorY;
+            PrintInstruction.PrintTextParameter prZamkniete;
+            if (!String.IsNullOrEmpty(splitCellArray[1].value) && splitCellArray[1].value != col1)
+            {
+                prZamkniete = new PrintInstruction.PrintTextParameter();
+                prZamkniete.format.Alignment = StringAlignment.Center;
+                prZamkniete.format.LineAlignment = StringAlignment.Center;
+                prZamkniete.text = splitCellArray[1].value;
+                prZamkniete.width_pix = szerokosciKolumn[1];
+                dolY = Math.Max(dolY, splitCellArray[1].startY + PrintInstruction.PrintTextHeight(kolumnLeft[1], prZamkniete, PrintInstruction.BorderTyp.Empty));
+                prZamkniete.text = splitCellArray[0].value;
+                prZamkniete.width_pix = szerokosciKolumn[0];
+                dolY = Math.Max(dolY, splitCellArray[0].startY + PrintInstruction.PrintTextHeight(kolumnLeft[0], prZamkniete, PrintInstruction.BorderTyp.Empty));
+            }
+            if (!String.IsNullOrEmpty(splitCellArray[2].value) && splitCellArray[2].value != col2)
+            {
+                prZamkniete = new PrintInstruction.PrintTextParameter();
+                prZamkniete.text = splitCellArray[2].value;
+                prZamkniete.width_pix = szerokosciKolumn[2];
+                dolY = Math.Max(dolY, splitCellArray[2].startY + PrintInstruction.PrintTextHeight(kolumnLeft[2], prZamkniete, PrintInstruction.BorderTyp.Empty));
+            }
+
             PrintInstruction.PrintTextParameter pr = new PrintInstruction.PrintTextParameter();
             pr.text = col5;
             pr.width_pix = szerokosciKolumn[5];
             float realY = PrintInstruction.PrintTextHeight(kolumnLeft[5], pr, PrintInstruction.BorderTyp.Empty);
-            if (PrintInstruction.CursorY + realY > PrintInstruction.obszarZadruku.Bottom) return false;
+            if (dolY + realY > PrintInstruction.obszarZadruku.Bottom) return false;
 
             pr.text = col4;
             pr.width_pix = szerokosciKolumn[4];
             realY = PrintInstruction.PrintTextHeight(kolumnLeft[4], pr, PrintInstruction.BorderTyp.Empty);
-            if (PrintInstruction.CursorY + realY > PrintInstruction.obszarZadruku.Bottom) return false;
+            if (dolY + realY > PrintInstruction.obszarZadruku.Bottom) return false;
 
             pr.text = col3;
             pr.width_pix = szerokosciKolumn[3];
             realY = PrintInstruction.PrintTextHeight(kolumnLeft[3], pr, PrintInstruction.BorderTyp.Empty);
-            if (PrintInstruction.CursorY + realY > PrintInstruction.obszarZadruku.Bottom) return false;
+            if (dolY + realY > PrintInstruction.obszarZadruku.Bottom) return false;
 
             return true;
 
