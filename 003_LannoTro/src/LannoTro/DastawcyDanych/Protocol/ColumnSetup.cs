@@ -38,15 +38,16 @@ namespace LannoTro.DastawcyDanych.Protocol {
         internal string dataSource;
         internal string round;
         /// <summary>
-        /// A null or empty round gives 0 decimal places. Otherwise the result is the length of the
-        /// text from the last '.' to the end.
+        /// A null or empty round gives 0 decimal places. Otherwise the result is the number of
+        /// characters after the last '.', or 0 when there is no '.'.
         /// </summary>
         internal int decimalPlace {
             get {
                 if (string.IsNullOrEmpty(round)) return 0;
 
                 int a = this.round.LastIndexOf('.');
-                int ia = this.round.Length - a;
+                if (a < 0) return 0;
+                int ia = this.round.Length - a - 1;
                 if (ia < 0) ia = 0;
 
                 return ia;
