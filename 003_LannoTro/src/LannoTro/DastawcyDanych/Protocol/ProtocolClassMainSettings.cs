@@ -500,7 +500,7 @@ namespace LannoTro.DastawcyDanych.Protocol
             // certificate scan is joined from ZASOBY by ZAS_Name 'OSOk_1_ID.SETk_1_ID'
             // concatenated with the row id, plus the uprawnieniaPomiarowca type key; the LEFT JOIN
             // keeps installers that have no scan.
-            Command.CommandText = "SELECT `SETk_1_ID` AS `OSOk_1_ID`,`SET_Value1` AS 'OSO_Imie',`SET_Value2` AS 'OSO_Nazwisko',`SET_Value3` AS 'OSO_Adres',`SET_Value4` AS 'OSO_NrUprawnien',`SET_Value5` AS 'OSO_Stanowisko',CAST(`SET_Value6` AS BLOB)AS 'OSO_Podpis',`ZASOBY`.`ZASk_1_ID` AS 'OSO_Uprawnienia' FROM `SettingShortTable` LEFT JOIN  `ZASOBY` ON (`ZASOBY`.`ZAS_Name`='OSOk_1_ID.SETk_1_ID'|`SettingShortTable`.`SETk_1_ID`) AND (`ZASOBY`.`ZAS_Key`='" + ProtocolZasoby.typSwiadectwa.uprawnieniaPomiarowca.ToString() + "') WHERE `SET_Key`='INSTALATORZY'";
+            Command.CommandText = "SELECT `SETk_1_ID` AS `OSOk_1_ID`,`SET_Value1` AS 'OSO_Imie',`SET_Value2` AS 'OSO_Nazwisko',`SET_Value3` AS 'OSO_Adres',`SET_Value4` AS 'OSO_NrUprawnien',`SET_Value5` AS 'OSO_Stanowisko',CAST(`SET_Value6` AS BLOB)AS 'OSO_Podpis',`ZASOBY`.`ZASk_1_ID` AS 'OSO_Uprawnienia' FROM `SettingShortTable` LEFT JOIN  `ZASOBY` ON (`ZASOBY`.`ZAS_Name`='OSOk_1_ID.SETk_1_ID'||`SettingShortTable`.`SETk_1_ID`) AND (`ZASOBY`.`ZAS_Key`='" + ProtocolZasoby.typSwiadectwa.uprawnieniaPomiarowca.ToString() + "') WHERE `SET_Key`='INSTALATORZY'";
             if (!owner.Execute(Command, table))
             {
                 table = null;
