@@ -72,6 +72,14 @@ namespace LannoTro.Tests
             Assert.Equal("RAP - 0001 - " + DateTime.Now.Year, protokol.mainInformationData.NumerProtokoluValue);
             Assert.Equal(2, Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.NumberNextProtocol, 0));
             Assert.False(protokol.isModified);
+
+            // A file of an older structure version opens and is brought up to the current one.
+            protokol.ustawienia.ProtocolVersionStructure = 3;
+            protokol.Save();
+            protokol.Close(false);
+            Program.protokol = protokol = new classProtokol(Path.Combine(katalog, "a.sp2"));
+            Assert.True(protokol.Open(false, false, false));
+            Assert.Equal(4, protokol.ustawienia.ProtocolVersionStructure);
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace LannoTro.DastawcyDanych.Protocol
         /// <summary>
         /// Aktualna wersja protoiku
         /// </summary>
-        private const int actualVersionProtocol = 0;
+        private const int actualVersionProtocol = 4;
         /// <summary>
         /// Obiekt zawierający główne informacje dotyczące tego protokołu
         /// </summary>
@@ -608,7 +608,7 @@ namespace LannoTro.DastawcyDanych.Protocol
             try
             {
                 cmd.Connection = _Connection;
-                // An undo point is created only when a label is given. On failure the last undo
+                // An undo point is created only when a label is given. On failure that undo
                 // point is rolled back and odp is null.
                 if (saveObject != null && !string.IsNullOrEmpty(transacrionLabel)) saveObject.CreateNewUndoPoint(transacrionLabel);
                 odp = cmd.ExecuteScalar();
@@ -618,7 +618,7 @@ namespace LannoTro.DastawcyDanych.Protocol
             catch (Exception ee)
             {
                 Logger.WriteError("WykonajPolecenie-sql=" + cmd.CommandText + " :" + ee.Message, true);
-                if (saveObject != null) saveObject.UndoLast();//Cofnij zmiany
+                if (saveObject != null && !string.IsNullOrEmpty(transacrionLabel)) saveObject.UndoLast();//Cofnij zmiany
                 odp = null;
                 return false;
             }
@@ -774,9 +774,9 @@ namespace LannoTro.DastawcyDanych.Protocol
             {
                 if (!string.IsNullOrEmpty(key))
                 {
-                    // GetBuffer returns the whole internal buffer of the stream, which can be
-                    // longer than strumien.Length, and that whole array is stored.
-                    var ff = strumien.GetBuffer();
+                    // ToArray returns only the bytes up to strumien.Length, and that array is
+                    // stored.
+                    var ff = strumien.ToArray();
                     System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand()
                     { Connection = _Connection, CommandText = "DELETE FROM `SettingShortString`  WHERE `SET_Key`=@SET_Key", Parameters = { { "@SET_Key", System.Data.DbType.String, 255 } } };
                     cmd.Parameters["@SET_Key"].Value = key;

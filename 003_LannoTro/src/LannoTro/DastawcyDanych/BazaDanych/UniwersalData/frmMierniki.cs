@@ -171,7 +171,7 @@ namespace LannoTro.DastawcyDanych.BazaDanych.UniwersalData
 					MemoryStream ms = new MemoryStream();
 					b.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
 					b.Dispose();
-					dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = ms.GetBuffer();
+					dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = ms.ToArray();
 					e.Handled = true;
 #pragma warning disable S1143 // Jump statements should not be used unconditionally
 					return;
