@@ -139,6 +139,12 @@ namespace LannoTro.Tests
                 Assert.Equal(2m, tabela.dataGridView.Rows[0].Cells["TAB_RL1"].Value);
                 Assert.Equal("x", tabela.dataGridView.Rows[0].Cells["TAB_RL2"].FormattedValue);
 
+                // A typed letter opens the cell's editor with that letter, q as any other.
+                tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_RL3"];
+                NacisnijKlawisz(tabela, 'q');
+                Assert.Equal("q", tabela.dataGridView.EditingControl.Text);
+                Assert.True(tabela.dataGridView.EndEdit());
+
                 Fuse mcb = dane.GetFuseFromGroup("TAB_FuseName", 0);
                 mcb.Name = "MCB"; mcb.Characteristic = "B"; mcb.In = 16; mcb.Typ = FuseType.Przetezeniowy;
                 dane.InsertFuseIntoField("TAB_FuseName", mcb, 0);

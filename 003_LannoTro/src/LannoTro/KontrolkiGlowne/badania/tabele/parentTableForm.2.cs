@@ -118,9 +118,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
                     return;
                 }
 
-                if (e.KeyChar == (char)13 ||
-                    e.KeyChar == 'q'
-                    )
+                if (e.KeyChar == (char)13)
                 {//wciśnięcie klawisza enter
                     e.Handled = true;
                     becauseEnter = true;
