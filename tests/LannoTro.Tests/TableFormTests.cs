@@ -144,6 +144,14 @@ namespace LannoTro.Tests
                 NacisnijKlawisz(tabela, 'q');
                 Assert.Equal("q", tabela.dataGridView.EditingControl.Text);
                 Assert.True(tabela.dataGridView.EndEdit());
+                // The conditions' OK refuses a value that is not a number and leaves the row as it was.
+                warunkiOgolne warunki = Pole<warunkiOgolne>(tabela, "kontrolkaWarunkowOgolnych");
+                object ta = dane.ValueNeed(0, "TAB_Ta");
+                Pole<KryptonTextBox>(warunki, "textBoxTa").Text = "abc";
+                NaKomunikacie(DialogResult.OK);
+                Kliknij(warunki, "buttonOk_Click");
+                dane.ReLoadRow();
+                Assert.Equal(ta, dane.ValueNeed(0, "TAB_Ta"));
 
                 Fuse mcb = dane.GetFuseFromGroup("TAB_FuseName", 0);
                 mcb.Name = "MCB"; mcb.Characteristic = "B"; mcb.In = 16; mcb.Typ = FuseType.Przetezeniowy;

@@ -96,6 +96,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
         }
         private void buttonOk_Click(object sender, EventArgs e)
         {
+            if (!CzyLiczba(textBoxRa, labelRa) || !CzyLiczba(textBoxKp, labelKp)) return;
             UpdateValueInProtocol();
         }
 

@@ -89,6 +89,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele {
         }
 
         private void buttonOk_Click(object sender, EventArgs e) {
+            if (!CzyLiczba(textBoxRa, labelRa)) return;
             UpdateValueInProtocol();
         }
 

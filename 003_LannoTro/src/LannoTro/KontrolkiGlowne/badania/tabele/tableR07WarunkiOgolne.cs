@@ -90,6 +90,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
         }
         private void buttonOk_Click(object sender, EventArgs e)
         {
+            if (!CzyLiczba(textBoxTa, labelTa) || !CzyLiczba(textBoxUn, labelUn)) return;
             UpdateValueInProtocol();
         }
         protected override void SaveUserValue()

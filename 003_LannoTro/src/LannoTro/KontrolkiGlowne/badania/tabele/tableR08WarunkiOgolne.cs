@@ -116,6 +116,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
 
         private void buttonOk_Click(object sender, EventArgs e)
         {
+            if (!CzyLiczba(textBoxRa, labelRa) || !CzyLiczba(textBoxUiso, labelUiso)) return;
             UpdateValueInProtocol();
         }
 

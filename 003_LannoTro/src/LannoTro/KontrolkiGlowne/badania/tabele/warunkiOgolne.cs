@@ -86,5 +86,19 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
         protected virtual void SaveUserValue()
         {
         }
+
+        /// <summary>
+        /// True when the box reads as a number in the column's unit; else the user is told, the
+        /// box gets the focus and false is returned.
+        /// </summary>
+        protected bool CzyLiczba(Control pole, Control etykieta)
+        {
+            ColumnSetup kolumna = (ColumnSetup)etykieta.Tag;
+            decimal wartosc;
+            if (KrookooUnit.ParseToDefaultUnit(pole.Text + kolumna.getUnit, out wartosc)) return true;
+            KryptonMessageBox.Show(this, Program.interfaceLang.ReadString("warunkiOgolne", "wrongValue", "wrongValue").Replace("%1%", kolumna.shortValue), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            pole.Focus();
+            return false;
+        }
     }
 }
