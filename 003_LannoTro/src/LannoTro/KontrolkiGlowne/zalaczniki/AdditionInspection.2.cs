@@ -299,8 +299,8 @@ namespace LannoTro.KontrolkiGlowne.zalaczniki
             buildData(tableLayoutPanel9, dd);
             buildData(tableLayoutPanel10, dd);
             // The dictionary is rebuilt from scratch on every save, so it holds only the currently
-            // non-empty fields of all ten pages; nothing from the previously loaded entries is
-            // carried over.
+            // non-empty fields and fields with a localized default of all ten pages; nothing from
+            // the previously loaded entries is carried over.
             Program.protokol.Zalaczniki.SaveAttachmentDictionary(ZalcznikiType.Inspection, _treeID, dd);
 
             // Cleared only after the save call returns; if saving throws, the attachment stays
@@ -317,10 +317,11 @@ namespace LannoTro.KontrolkiGlowne.zalaczniki
             {
                 if (panel.Controls[i] is KryptonTextBox)
                 {
-                    // Whitespace-only fields are skipped, but a kept field is stored untrimmed. A
-                    // field cleared by the user is left out, so on the next load it falls back to
-                    // the localized default instead of staying empty.
-                    if (!string.IsNullOrEmpty(( panel.Controls[i]).Text.Trim()))
+                    // Whitespace-only fields are skipped unless the field has a localized default,
+                    // and a kept field is stored untrimmed. A field with a default is always
+                    // stored, so a field cleared by the user stays empty on the next load.
+                    if (!string.IsNullOrEmpty(( panel.Controls[i]).Text.Trim())
+                        || !string.IsNullOrEmpty(Program.Lang.ReadString("AdditionInspection", panel.Controls[i].Name, "")))
                     {
                         // Dictionary.Add throws on a duplicate key, so text box names must be
                         // unique across all ten panels; the same name on two pages would make
