@@ -226,9 +226,9 @@ namespace LannoTro.Wydruk.WzorceTabel
                         if (dataSubHead.Length == 1)
                         {
                             // A single-level cell is measured and drawn from headerText, not from
-                            // the split part of text. In the painting pass it is stretched to the
-                            // full header height, so it fills whatever is left under any spanning
-                            // cells.
+                            // the split part of text. In the painting pass it is stretched down to
+                            // the bottom of the header, so it fills whatever is left under any
+                            // spanning cells.
                             SizeF textSize = PrintInstruction.TextSize(
                                         listaKolumn[idxListaKolumn].headerText.TrimEnd('\n'),
                                         styleTabeli.CzcionkaNaglowka,
@@ -236,8 +236,8 @@ namespace LannoTro.Wydruk.WzorceTabel
 
                             if (paint)
                             {
-                                if (textSize.Height < wymaganaWysokosc)
-                                    textSize.Height = wymaganaWysokosc;
+                                if (textSize.Height < wymaganaWysokosc - wys)
+                                    textSize.Height = wymaganaWysokosc - wys;
                                 if (textSize.Width < listaKolumn[idxListaKolumn].width)
                                     textSize.Width = listaKolumn[idxListaKolumn].width;
 
@@ -405,7 +405,7 @@ namespace LannoTro.Wydruk.WzorceTabel
                         //nie da sie wydrukować normalnie,
                         //trzeba uzupełnić do dolu strony dla pierwszego w kolejce wiersza
                         //print for last acctualy page
-                        wymaganaWysokosc = PrintInstruction.obszarZadruku.Height - PrintInstruction.CursorY;
+                        wymaganaWysokosc = PrintInstruction.obszarZadruku.Bottom - PrintInstruction.CursorY;
                         if (wymaganaWysokosc < 0) return false;//jeżeli aktualny wiersz wskakuje na następną stronę, to nie drukują
                         PrintTestRow(currentRow, true, ref wymaganaWysokosc);
                         PrintInstruction.CursorY += wymaganaWysokosc;
