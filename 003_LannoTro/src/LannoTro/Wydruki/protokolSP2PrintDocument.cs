@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 
@@ -234,9 +235,10 @@ namespace LannoTro.Wydruki
                     }
                     else
                     {
-                        // There is no bounds check here. If theory is the last entry, the next
-                        // lookup goes past the end of elementydoDruku.
+                        // If theory is the last entry, the loop stops here instead of looking
+                        // past the end of elementydoDruku.
                         PrintInstruction.parametry.currentElementIndex++;
+                        if (PrintInstruction.parametry.currentElementIndex >= (parametry as SP2ParametryDrukuClass).elementydoDruku.Count()) break;
                         continue;
                     }
                 }
