@@ -37,7 +37,10 @@ namespace lannoTro.resource
             // A name with no matching resource yields null rather than an exception.
             if (stream != null)
             {
-                image = Image.FromStream(stream);
+                using (Image zrodlo = Image.FromStream(stream))
+                {
+                    image = new Bitmap(zrodlo);
+                }
                 stream.Close();
                 stream.Dispose();
             }
