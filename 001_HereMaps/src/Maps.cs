@@ -143,34 +143,34 @@ namespace HereMaps
                 // Character 0 is the compass letter. Degrees run up to "°", minutes sit between
                 // "°" and "'" and seconds between "'" and the closing quote, so N33°12'51" gives
                 // 33 + 12/60 + 51/3600 = 33.2141666666667.
-                double transport = double.Parse(latitude.Substring(1, latitude.IndexOf("°") - 1));
-                double transport222 = double.Parse(latitude.Substring(latitude.IndexOf("°") + 1, latitude.IndexOf("'") - 1 - latitude.IndexOf("°")));
+                double stopnie = double.Parse(latitude.Substring(1, latitude.IndexOf("°") - 1));
+                double minuty = double.Parse(latitude.Substring(latitude.IndexOf("°") + 1, latitude.IndexOf("'") - 1 - latitude.IndexOf("°")));
                 double sekundy = double.Parse(latitude.Substring(latitude.IndexOf("'") + 1, latitude.IndexOf("\"") - 1 - latitude.IndexOf("'")));
-                double transport3;
+                double wartosc;
                 // South latitudes become negative.
                 if(latitude[0]=='S')
-                    transport3 = (-1)*(sekundy/3600+transport222/60+transport);
+                    wartosc = (-1)*(sekundy/3600+minuty/60+stopnie);
                 else
-                    transport3 = sekundy/3600+transport222/60+transport;
-                double latitudeValue = transport3;
-                coordinateAfterParse = transport3.ToString(CultureInfo.InvariantCulture);
-                transport = double.Parse(longitude.Substring(1, longitude.IndexOf("°") - 1));
-                transport222 = double.Parse(longitude.Substring(longitude.IndexOf("°") + 1, longitude.IndexOf("'") - 1 - longitude.IndexOf("°")));
+                    wartosc = sekundy/3600+minuty/60+stopnie;
+                double latitudeValue = wartosc;
+                coordinateAfterParse = wartosc.ToString(CultureInfo.InvariantCulture);
+                stopnie = double.Parse(longitude.Substring(1, longitude.IndexOf("°") - 1));
+                minuty = double.Parse(longitude.Substring(longitude.IndexOf("°") + 1, longitude.IndexOf("'") - 1 - longitude.IndexOf("°")));
                 sekundy = double.Parse(longitude.Substring(longitude.IndexOf("'") + 1, longitude.IndexOf("\"") - 1 - longitude.IndexOf("'")));
                 // West longitudes become negative.
                 if (longitude[0] == 'W')
-                    transport3 = (-1) * (sekundy / 3600 + transport222 / 60 + transport);
+                    wartosc = (-1) * (sekundy / 3600 + minuty / 60 + stopnie);
                 else
-                    transport3 = sekundy / 3600 + transport222 / 60 + transport;
+                    wartosc = sekundy / 3600 + minuty / 60 + stopnie;
                 if (maxLatitude < latitudeValue)
                     maxLatitude = latitudeValue;
                 if (minLatitude > latitudeValue)
                     minLatitude = latitudeValue;
-                if (maxLongitude < transport3)
-                    maxLongitude = transport3;
-                if (minLongitude > transport3)
-                    minLongitude = transport3;
-                coordinateAfterParse = coordinateAfterParse + "," + transport3.ToString(CultureInfo.InvariantCulture);
+                if (maxLongitude < wartosc)
+                    maxLongitude = wartosc;
+                if (minLongitude > wartosc)
+                    minLongitude = wartosc;
+                coordinateAfterParse = coordinateAfterParse + "," + wartosc.ToString(CultureInfo.InvariantCulture);
                 // The result looks like "1,33.2141666666667,45.8786111111111|". Here the label is
                 // the marker number and the values are decimal degrees in invariant culture.
                 return (index+1) +","+ coordinateAfterParse + "|"; 
