@@ -776,7 +776,7 @@ namespace LannoTro.DastawcyDanych.Protocol
                 {
                     // ToArray returns only the bytes up to strumien.Length, and that array is
                     // stored.
-                    var ff = strumien.ToArray();
+                    var dane = strumien.ToArray();
                     System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand()
                     { Connection = _Connection, CommandText = "DELETE FROM `SettingShortString`  WHERE `SET_Key`=@SET_Key", Parameters = { { "@SET_Key", System.Data.DbType.String, 255 } } };
                     cmd.Parameters["@SET_Key"].Value = key;
@@ -785,8 +785,8 @@ namespace LannoTro.DastawcyDanych.Protocol
                     cmd.CommandText = "INSERT INTO `SettingShortString` (`SET_Key`,`SET_Value`) VALUES (@SET_Key,@SET_Value)";
                     cmd.Parameters.Add("@SET_Key", System.Data.DbType.String, 255);
                     cmd.Parameters["@SET_Key"].Value = key;
-                    cmd.Parameters.Add("@SET_Value", System.Data.DbType.Binary, ff.Length);
-                    cmd.Parameters["@SET_Value"].Value = ff;
+                    cmd.Parameters.Add("@SET_Value", System.Data.DbType.Binary, dane.Length);
+                    cmd.Parameters["@SET_Value"].Value = dane;
                     cmd.ExecuteNonQuery();
                     cmd.Dispose();
 

@@ -105,7 +105,7 @@ namespace LannoTro.DastawcyDanych.Protocol
                 DataTable settingCategory = Program.bazaDanych.defaultProtocolSetting.GetAllDefaultSetting();
                 String message = Program.interfaceLang.ReadString(Program.mainForm.Name, "OpenDocumentStatus", "OpenDocumentStatus")
                     .Replace("%1%", Path.GetFileName(owner.FileName));
-                int nnn = 0;
+                int licznikPostepu = 0;
                 for (int i = 0; i < settingCategory.Rows.Count; i++)
                 {
                     // A key stored with an empty value counts as missing and is filled with the
@@ -128,13 +128,13 @@ namespace LannoTro.DastawcyDanych.Protocol
                         }
                     }
 
-                    nnn++;
+                    licznikPostepu++;
                     // The status bar is updated only about once every 101 rows so the loop is not
                     // slowed by repainting; for example i = 250 of 1000 rows shows "25 %".
-                    if (nnn > 100)
+                    if (licznikPostepu > 100)
                     {
                         Program.mainForm.ShowStatusBarText(message + " - " + (((double)i) / ((double)settingCategory.Rows.Count)).ToString("P0"));
-                        nnn = 0;
+                        licznikPostepu = 0;
                     }
 
                 }

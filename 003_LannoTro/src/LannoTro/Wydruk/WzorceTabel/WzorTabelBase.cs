@@ -467,17 +467,17 @@ namespace LannoTro.Wydruk.WzorceTabel
         {
             // With no verdict column the verdict counts as "0", so only the remarks column can
             // turn the row to the warning colours. A verdict of "2" takes precedence over remarks.
-            object oo;
+            object ocena;
             if (SpecyficzneKolumny.ColumnOcena == null)
-                oo = "0";
+                ocena = "0";
             else
-                oo = tabela.Rows[currentRow][SpecyficzneKolumny.ColumnOcena];
+                ocena = tabela.Rows[currentRow][SpecyficzneKolumny.ColumnOcena];
 
             // The verdict and remarks values are compared only as strings. Values of any other
             // type, DBNull included, lead to the OK colours.
             object uw = tabela.Rows[currentRow][SpecyficzneKolumny.ColumnUwagi];
 
-            if (oo is string && (string)oo == "2")
+            if (ocena is string && (string)ocena == "2")
             {
                 textColor = styleTabeli.KolorPomiarowTextNOK;
                 backgroundColor = styleTabeli.KolorPomiarowTloNOK;
