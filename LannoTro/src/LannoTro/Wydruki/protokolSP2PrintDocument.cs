@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 
@@ -238,7 +237,7 @@ namespace LannoTro.Wydruki
                         // If theory is the last entry, the loop stops here instead of looking
                         // past the end of elementydoDruku.
                         PrintInstruction.parametry.currentElementIndex++;
-                        if (PrintInstruction.parametry.currentElementIndex >= (parametry as SP2ParametryDrukuClass).elementydoDruku.Count()) break;
+                        if (PrintInstruction.parametry.currentElementIndex >= parametry.iloscElementowDoDruku) break;
                         continue;
                     }
                 }
