@@ -210,5 +210,37 @@ namespace LannoTro.Tests
                 Assert.Equal(16m, decimal.Parse(dane.ValueNeed(0, "TAB_FuseIn").ToString()));
             }
         }
+
+        [Fact]
+        public void MetersOfATable_AddedOneAfterTheOther_OnlyTheLastIsSelected_AndDeleteTakesOnlyIt()
+        {
+            long obiekt = ObiektDlaFormy("tm.sp2");
+            string numer = System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            foreach (string litera in new[] { "A", "B" })
+                Assert.True(Program.bazaDanych.Zasoby.DodajMiernik("Tester " + litera + numer, "", litera + numer, "", "", System.DateTime.MinValue, System.DateTime.MinValue, "", "", null));
+            using (AlvaDor.KontrolkiGlowne.badania.tabele.frmTableProtocolMeters okno = new AlvaDor.KontrolkiGlowne.badania.tabele.frmTableProtocolMeters(obiekt, TableAndElements.TableR03))
+            {
+                okno.Show();
+                DataGridView siatka = Pole<KryptonDataGridView>(okno, "kryptonDataGridView1");
+                foreach (string litera in new[] { "A", "B" })
+                {
+                    NaOknie<LannoTro.DastawcyDanych.BazaDanych.UniwersalData.frmMierniki>(f =>
+                    {
+                        DataGridView katalog = Pole<DataGridView>(f, "dataGridView1");
+                        foreach (DataGridViewRow wiersz in katalog.Rows)
+                            if (wiersz.Cells["MIE_SN"].Value.ToString() == litera + numer) katalog.CurrentCell = wiersz.Cells["MIE_Name"];
+                        Kliknij(f, "ribbonButtonSelect_Click");
+                    });
+                    Kliknij(okno, "buttonAdd_Click");
+                }
+                Assert.Equal(1, siatka.SelectedRows.Count);
+                Assert.Equal("B" + numer, siatka.SelectedRows[0].Cells["MIE_SN"].Value);
+
+                NaKomunikacie(DialogResult.Yes);
+                Kliknij(okno, "buttonDelete_Click");
+                Assert.Equal(1, siatka.Rows.Count);
+                Assert.Equal("A" + numer, siatka.Rows[0].Cells["MIE_SN"].Value);
+            }
+        }
     }
 }

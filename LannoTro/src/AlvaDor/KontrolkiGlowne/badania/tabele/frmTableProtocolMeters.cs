@@ -79,10 +79,10 @@ namespace AlvaDor.KontrolkiGlowne.badania.tabele {
 
                 //Odśwież i zaznacz ostatni dodany
                 this.kryptonDataGridView1.SuspendLayout();
-                // The selection is cleared before the data source is replaced, so the new table
-                // starts with nothing selected before the last added row is picked.
-                this.kryptonDataGridView1.ClearSelection();
+                // The selection is cleared after the data source is replaced, since binding selects
+                // the first row again; only the last added row is then picked.
                 this.kryptonDataGridView1.DataSource = Program.protokol.metersOfProtocolTable.GetMeters(_TREk_1_ID, _tableTyp);
+                this.kryptonDataGridView1.ClearSelection();
 
                 //Zaznacz ostatni dodany
                 for(int i = 0; i < this.kryptonDataGridView1.Rows.Count; i++) {
