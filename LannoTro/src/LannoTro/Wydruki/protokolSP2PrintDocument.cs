@@ -63,7 +63,8 @@ namespace LannoTro.Wydruki
             SP2ParametryDrukuClass.Reset();
             printAdditionInspection.Reset();
             printAdditionalTableMeter.Reset();
-            printAdditionInspection.Reset();
+            printUserSignaturesImage.Reset();
+            printAdditionalTablePlan.Reset();
             printAdditionBasicData.Reset();
         }
 
