@@ -40,6 +40,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
                     dc.ExtendedProperties.Add("selected", true);
                     dc.ExtendedProperties.Add("hint", tag.hint);
                     dc.ExtendedProperties.Add("visible", tag.visible);
+                    dc.ExtendedProperties.Add("readonly", !tag.canEdit);
                     dt.Columns.Add(dc);
                 }
                 List<int> ls = new List<int>();
@@ -169,6 +170,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
                     dc.ExtendedProperties.Add("selected", false);
                     dc.ExtendedProperties.Add("hint", tag.hint);
                     dc.ExtendedProperties.Add("visible", tag.visible);
+                    dc.ExtendedProperties.Add("readonly", !tag.canEdit);
                     dc.DefaultValue = null;
                 }
             }
@@ -313,7 +315,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
                                                     {
                                                         ls[r3].Remove(dane.tabela.Columns[r4].ColumnName);
                                                     }
-                                                    ls[r3].Add(dane.tabela.Columns[r4].ColumnName, dane.tabela.Rows[r3][r4]);
+                                                    ls[r3].Add(dane.tabela.Columns[r4].ColumnName, dane.tabela.Rows[posWlkslTyt + r3][r4]);
                                                 }
                                             }
                                         }
