@@ -95,6 +95,46 @@ namespace LannoTro.Tests
         }
 
         [Fact]
+        public void CopiedCells_OverwriteUpToATitleRow_ThenGoInBeforeIt_AndFillAnEmptyTable()
+        {
+            tableR08Form tabela;
+            using (R08ZWierszami("cells.sp2", out tabela, "A1", "B1", "C1"))
+            {
+                ProtocolTableBase dane = Tabela(TableAndElements.TableR08, tabela.GetTreeID);
+                Dictionary<string, object> tytul = dane.DictionaryForTitleRowOnBefore(2, null);
+                tytul.Add(dane.SpecyficzneKolumny.ColumnTitleText, "Room 1");
+                dane.InsertDataRow(null, tytul, "title");
+                tabela.LoadData();
+                DataGridView grid = tabela.dataGridView;
+                grid.SelectionMode = DataGridViewSelectionMode.CellSelect;
+                grid.CurrentCell = grid.Rows[0].Cells["TAB_Symbol"];
+                grid.ClearSelection();
+                grid.Rows[0].Cells["TAB_Symbol"].Selected = true;
+                grid.Rows[1].Cells["TAB_Symbol"].Selected = true;
+                tabela.Copy();
+                Assert.Equal("LannoTro.protocolData.CellSelect", tabela.AnalizaSchowka());
+
+                // From B1 down: A1 over B1, then the title row stops the overwrite and B1 goes in before it.
+                grid.CurrentCell = grid.Rows[1].Cells["TAB_Symbol"];
+                tabela.Past(1);
+                dane.ReLoadRow();
+                Assert.Equal(new[] { "A1", "A1", "B1", "Room 1", "C1" }, new[] { 0, 1, 2, 3, 4 }.Select(i => (dane.ValueNeed(i, (i == 3 ? dane.SpecyficzneKolumny.ColumnTitleText : "TAB_Symbol")) ?? "").ToString()));
+                Assert.Equal(ProtocolTableBase.rowType.TitleRow, dane.GetRowType(3));
+
+                // A table with no rows has no current cell: the cells are appended.
+                tableR08Form pusta = new tableR08Form(Program.protokol.ObiectTree.AddObject(0, "Switchboard B"));
+                using (Form okno = new Form())
+                {
+                    pusta.Dock = DockStyle.Fill;
+                    okno.Controls.Add(pusta);
+                    okno.Show();
+                    pusta.Past(1);
+                    Assert.Equal(new[] { "A1", "B1" }, Symbole(pusta));
+                }
+            }
+        }
+
+        [Fact]
         public void TextFromASpreadsheet_IsLaidOverTheVisibleColumnsFromTheCurrentCell()
         {
             tableR08Form tabela;

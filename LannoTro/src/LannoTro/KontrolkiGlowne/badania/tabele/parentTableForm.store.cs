@@ -592,8 +592,9 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
         /// </summary>
         private void PastFromLannoTro(ClibboardData dane, bool pastAsNewRow, bool pastOnEnd, bool pastIfEmpty)
         {
-            // -1 marks that there is no current cell.
-            int rId = -1;
+            // With no current cell, e.g. in an empty table, the index starts past the last row,
+            // so the paste appends, as the other paste paths do.
+            int rId = dataGridView.Rows.Count;
             if (dataGridView.CurrentCell != null)
             {
                 rId = dataGridView.CurrentCell.RowIndex;
@@ -621,13 +622,14 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
                 if (!pastAsNewRow)
                 {
                     // When overwriting reaches a title row in the target, the pending run is
-                    // written, and blokadaIfKolejna switches the paste to inserting after that
-                    // write, so rows beyond it are inserted rather than written over.
+                    // written over the rows before it, and blokadaIfKolejna switches the paste to
+                    // inserting after that write, so the title row is not written over and the
+                    // rest goes in before it. With no pending run the switch is made at once.
                     if (((int)(long)protocolTable.GetRowType(rId + k)).ToString() == ((int)(ProtocolTableBase.rowType.TitleRow)).ToString())
                     {
                         wklej = true;
                         blokadaIfKolejna = true;
-                        k++;
+                        if (k == 0) pastAsNewRow = true;
                     }
                     else if (rId + k >= dataGridView.Rows.Count - 1)
                     {
