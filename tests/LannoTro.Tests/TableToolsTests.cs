@@ -10,6 +10,7 @@ using LannoTro.DastawcyDanych.Protocol.Table;
 using ComponentFactory.Krypton.Ribbon;
 using LannoTro.KontrolkiGlowne.badania;
 using LannoTro.KontrolkiGlowne.badania.tabele;
+using LannoTro.DastawcyDanych.ClassDaneZTelbetorSchematic;
 using Xunit;
 
 namespace LannoTro.Tests
@@ -234,9 +235,60 @@ namespace LannoTro.Tests
                 Assert.Equal(700000000m, decimal.Parse(dane.ValueNeed(3, "TAB_RNPE").ToString()));
                 Assert.Equal("Meter:—/—", dane.ValueNeed(3, "TAB_RowInfo"));
 
+                // Overwrite from the first row: a reading with no bound value leaves its row as it is.
+                ((parentTableForm)miernik.funckja_NadpiszPomiarClick.Target).dataGridView.CurrentCell = ((parentTableForm)miernik.funckja_NadpiszPomiarClick.Target).dataGridView.Rows[0].Cells["TAB_RL1PE"];
+                odczyty = new List<Dictionary<string, string>>
+                {
+                    new Dictionary<string, string> { { "MIE_RISO_R1", "100M" } },
+                    new Dictionary<string, string> { { "MIE_Cell", "9" } },
+                    new Dictionary<string, string> { { "MIE_RISO_R1", "300M" } },
+                };
+                miernik.funckja_NadpiszPomiarClick(new Reader5.EventArgDaneZmiernika("Meter", odczyty, null));
+                dane.ReLoadRow();
+                Assert.Equal(4, dane.RowCount);
+                Assert.Equal(new[] { 100000000m, 300000000m }, new[] { 0, 2 }.Select(i => decimal.Parse(dane.ValueNeed(i, "TAB_RL1PE").ToString())));
+                Assert.Equal(">999.00", dane.ValueNeed(1, "TAB_RL1PE"));
+
                 panel.Zamknij();
                 Assert.Null(miernik.funckja_DodajPomiarClick);
             }
+        }
+
+        [Fact]
+        public void SchematicEntriesWithValuesButNoTargetColumn_AreInsertedAndWrittenOverWithTheirSymbols()
+        {
+            tableR08Form tabela;
+            using (R08ZWierszami("schematic.sp2", out tabela, "A1", "B1"))
+            {
+                tabela.OdbiorcaDanych(true);
+                frmDaneZTelbetorSchematic okno = Program.bazaDanych.oknoDanychSS;
+                tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[1].Cells["TAB_Symbol"];
+                okno.funckja_WstawPomiarClick(Wpisy("S1"));
+                Assert.Equal(new[] { "A1", "S1", "B1" }, Symbole(tabela));
+
+                tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Symbol"];
+                okno.funckja_NadpiszPomiarClick(Wpisy("S0"));
+                tabela.LoadData();
+                Assert.Equal(new[] { "S0", "S1", "B1" }, Symbole(tabela));
+                tabela.OdbiorcaDanych(false);
+            }
+        }
+
+        /// <summary>
+        /// One schematic entry with a symbol and a value, with no table column chosen for values.
+        /// </summary>
+        private static EventArgDaneZSS Wpisy(string symbol)
+        {
+            EventArgDaneZSS dane = new EventArgDaneZSS();
+            dane.dane = new List<Dictionary<EventArgDaneZSS.EnumValueType, string>>
+            {
+                new Dictionary<EventArgDaneZSS.EnumValueType, string>
+                {
+                    { EventArgDaneZSS.EnumValueType.Symbol, symbol },
+                    { EventArgDaneZSS.EnumValueType.Value, "5" },
+                },
+            };
+            return dane;
         }
 
         /// <summary>

@@ -378,7 +378,9 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
 									rowDefaultPossible[ii].Add(this.protocolTable.SpecyficzneKolumny.ColumnRowInfo, infoAboutRow.ToString());
 								}
 								
-								if(add == false)	rowDefaultPossible.RemoveAt(ii);
+								// A reading with no bound value leaves its row as it is; it keeps
+								// its place so the later readings stay on their own rows.
+								if(add == false)	rowDefaultPossible[ii] = new Dictionary<string, object>();
 							}
 							if(rowDefaultPossible.Count > 0)
 							{
@@ -631,7 +633,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
 					}
 					rowDefault[ii].Add(this.protocolTable.SpecyficzneKolumny.ColumnTitleText, dane.dane[ii][EventArgDaneZSS.EnumValueType.Punkt]);
 				}
-				if(dane.dane[ii].ContainsKey(LannoTro.DastawcyDanych.ClassDaneZTelbetorSchematic.EventArgDaneZSS.EnumValueType.Value))
+				if( (string.IsNullOrEmpty(dane.valueToColumn)==false)&&(dane.dane[ii].ContainsKey(LannoTro.DastawcyDanych.ClassDaneZTelbetorSchematic.EventArgDaneZSS.EnumValueType.Value)))
 				{
 					if(rowDefault[ii].ContainsKey(dane.valueToColumn))
 					{ //wyczyszczenie z aktualnej ustawionej wartości
@@ -695,7 +697,7 @@ namespace LannoTro.KontrolkiGlowne.badania.tabele
 						rowDefault[ii].Add(this.protocolTable.SpecyficzneKolumny.ColumnTitleText, dane.dane[ii][EventArgDaneZSS.EnumValueType.Punkt]);
 						notEditTmp.Add(this.protocolTable.SpecyficzneKolumny.ColumnTitleText);
 					}
-					if(dane.dane[ii].ContainsKey(LannoTro.DastawcyDanych.ClassDaneZTelbetorSchematic.EventArgDaneZSS.EnumValueType.Value))
+					if( (string.IsNullOrEmpty(dane.valueToColumn)==false)&&(dane.dane[ii].ContainsKey(LannoTro.DastawcyDanych.ClassDaneZTelbetorSchematic.EventArgDaneZSS.EnumValueType.Value)))
 					{
 						if(rowDefault[ii].ContainsKey(dane.valueToColumn))
 						{ //wyczyszczenie z aktualnej ustawionej wartości
