@@ -119,7 +119,8 @@ namespace LannoTro.Tests
                 grid.CurrentCell = grid.Rows[1].Cells["TAB_Symbol"];
                 tabela.Past(1);
                 dane.ReLoadRow();
-                Assert.Equal(new[] { "A1", "A1", "B1", "Room 1", "C1" }, new[] { 0, 1, 2, 3, 4 }.Select(i => (dane.ValueNeed(i, (i == 3 ? dane.SpecyficzneKolumny.ColumnTitleText : "TAB_Symbol")) ?? "").ToString()));
+                Assert.Equal(new[] { "A1", "A1", "B1", "C1" }, new[] { 0, 1, 2, 4 }.Select(i => (dane.ValueNeed(i, "TAB_Symbol") ?? "").ToString()));
+                Assert.Equal("Room 1", dane.ValueNeed(3, dane.SpecyficzneKolumny.ColumnTitleText));
                 Assert.Equal(ProtocolTableBase.rowType.TitleRow, dane.GetRowType(3));
 
                 // A table with no rows has no current cell: the cells are appended.
@@ -236,7 +237,8 @@ namespace LannoTro.Tests
                 Assert.Equal("Meter:—/—", dane.ValueNeed(3, "TAB_RowInfo"));
 
                 // Overwrite from the first row: a reading with no bound value leaves its row as it is.
-                ((parentTableForm)miernik.funckja_NadpiszPomiarClick.Target).dataGridView.CurrentCell = ((parentTableForm)miernik.funckja_NadpiszPomiarClick.Target).dataGridView.Rows[0].Cells["TAB_RL1PE"];
+                DataGridView grid = ((parentTableForm)miernik.funckja_NadpiszPomiarClick.Target).dataGridView;
+                grid.CurrentCell = grid.Rows[0].Cells["TAB_RL1PE"];
                 odczyty = new List<Dictionary<string, string>>
                 {
                     new Dictionary<string, string> { { "MIE_RISO_R1", "100M" } },
